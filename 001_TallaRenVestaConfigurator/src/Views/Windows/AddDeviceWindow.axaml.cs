@@ -1,0 +1,51 @@
+using System;
+using Avalonia.Controls;
+using TallaRen.Vesta.Configurator.Models;
+using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
+using Eremex.AvaloniaUI.Controls.Common;
+using Eremex.AvaloniaUI.Controls.TreeList;
+
+namespace TallaRen.Vesta.Configurator.Views.Windows;
+
+public sealed partial class AddDeviceWindow : MxWindow
+{
+    public AddDeviceWindow()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Orders device-type nodes by group, then by device priority, then by ordinal text of the
+    /// sorted column. Example: same group, priorities 2 and 5 gives -1.
+    /// </summary>
+    private void OnCustomColumnSort(object? sender, TreeListCustomColumnSortEventArgs e)
+    {
+        // If either node is not a DeviceTypeNode, the result is left untouched.
+        if (e.Node1.Content is not DeviceTypeNode node1 || e.Node2.Content is not DeviceTypeNode node2)
+        {
+            return;
+        }
+
+        if (node1.Group == node2.Group)
+        {
+            var p1 = DeviceHelper.GetDevicePriority(node1.Type);
+            var p2 = DeviceHelper.GetDevicePriority(node2.Type);
+            
+            if (p1 == p2)
+            {
+                var res = string.Compare(e.Value1.ToString(), e.Value2.ToString(), StringComparison.Ordinal);
+                // Ordinal compare returns any sign magnitude; this clamps it to -1, 0 or 1.
+                e.Result = res == 0 ? 0 : (res > 0 ? 1 : -1);
+            }
+            else
+            {
+                e.Result = (p1 - p2) > 0 ? 1 : -1;
+            }
+
+            return;
+        }
+        
+        // Groups are never equal here, so the result is only 1 or -1.
+        e.Result = ((int)node1.Group - (int)node2.Group) > 0 ? 1 : -1;
+    }
+}

@@ -1,0 +1,74 @@
+using TallaRen.Vesta.Common;
+using TallaRen.Vesta.Common.Attribute;
+using TallaRen.Vesta.Common.Extensions;
+using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
+using TallaRen.Vesta.Vesta.DB.Models;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using Newtonsoft.Json;
+
+namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
+{
+    /// <summary>
+    /// NotMapped keeps this type out of the EF model; its settings travel through JSON, as the
+    /// JsonProperty attributes show.
+    /// </summary>
+    [NotMapped]
+    [UndoRedo]
+    public sealed class IPDADevice : DetectorDevice
+    {
+        #region Properties
+
+        private int flowRate;
+        [UndoRedo]
+        [JsonProperty]
+        [CompareProperty, CopiedProperty]
+        [Display(Name = nameof(ResManager.FlowRate), ResourceType = typeof(ResManager))]
+        [Category("Функциональные настройки")]
+        public int FlowRate
+        {
+            get => flowRate;
+            set => Set(ref flowRate, value);
+        }
+
+        private double flowSensitivity;
+        [UndoRedo]
+        [JsonProperty]
+        [CompareProperty, CopiedProperty]
+        [Display(Name = nameof(ResManager.FlowSensitivity), ResourceType = typeof(ResManager))]
+        [Category("Функциональные настройки")]
+        public double FlowSensitivity
+        {
+            get => flowSensitivity;
+            set => Set(ref flowSensitivity, value);
+        }
+
+        #endregion
+
+        internal override void SetSettings(DeviceSetting deviceSetting)
+        {
+            base.SetSettings(deviceSetting);
+            // Both flow values are copied straight from the settings after the base defaults, with
+            // no range check.
+            FlowRate = deviceSetting.FlowRate;
+            FlowSensitivity = deviceSetting.FlowSensitivity;
+        }
+
+        public override int GetCRC()
+        {
+            // The checksum is an 8-bit CRC over the compared settings, so FlowRate and
+            // FlowSensitivity both contribute.
+            var points = CompareProperty<IPDADevice>.GetCompareSettings(this);
+            var c = Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
+            return c;
+        }
+
+        public override string GetNoCompareMessage(Device element)
+        {
+            // Casting through object gives null for a device of another type instead of a
+            // compile-time conversion error.
+            return CompareProperty<IPDADevice>.GetCompare(this, (object)element as IPDADevice);
+        }
+    }
+}

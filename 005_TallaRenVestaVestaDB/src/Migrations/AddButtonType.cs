@@ -1,0 +1,1651 @@
+using System;
+using TallaRen.Vesta.Vesta.DB.Context;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace TallaRen.Vesta.Vesta.DB.Migrations
+{
+    /// <summary>
+    /// These attributes bind the migration to the VestaDb context and give it its id. EF orders
+    /// migrations by this id and records it once applied. Changing the id would make EF treat this
+    /// as a new, unapplied migration.
+    /// </summary>
+    [DbContext(typeof(VestaDb))]
+    [Migration("20220404061057_AddButtonType")]
+    public class AddButtonType : Migration
+    {
+        /// <summary>
+        /// Up drops the keypad name, makes the KeyboardId links required, adds Type to keys, and
+        /// seeds two special keys per existing keypad.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Dropping the column discards every keypad name. Down adds the column back as
+            // nullable and empty, so the names are not restored.
+            migrationBuilder.DropColumn(
+                name: "Name",
+                table: "Keyboards");
+
+            // Makes a keypad link required on sections. Rows that supply no value get the default
+            // 0. The three tables that follow get the same change, and the model below marks all
+            // four links as required with cascade delete.
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "Sections",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0,
+                oldClrType: typeof(int),
+                oldType: "INTEGER",
+                oldNullable: true);
+
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "PublicLeds",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0,
+                oldClrType: typeof(int),
+                oldType: "INTEGER",
+                oldNullable: true);
+
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "Leds",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0,
+                oldClrType: typeof(int),
+                oldType: "INTEGER",
+                oldNullable: true);
+
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "Keys",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0,
+                oldClrType: typeof(int),
+                oldType: "INTEGER",
+                oldNullable: true);
+
+            // Existing keys receive Type 0. Down treats 0 as an ordinary key and deletes any row
+            // whose Type is anything else.
+            migrationBuilder.AddColumn<int>(
+                name: "Type",
+                table: "Keys",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0);
+
+            // Adds one key with Type 1 to every keypad. The CTE yields (0, 0, Id) for each
+            // keyboard, and SELECT * appends the literal 1. The values map by position onto
+            // Address, Access, KeyboardId and Type, so the column list and the CTE must stay in
+            // the same order. For example, keyboards 3 and 7 produce the rows (0,0,3,1) and
+            // (0,0,7,1). With no keyboards nothing is inserted. Action is not listed, so it stays
+            // null. This must run after the Type column is added above, and running it again would
+            // add a second set of rows.
+            migrationBuilder.Sql("WITH one AS(SELECT 0,0,Id FROM Keyboards)" +
+                                 "INSERT INTO Keys(Address, Access, KeyboardId, Type) SELECT *,1 FROM one");
+            
+            // Same pattern with Type 2, so each keypad ends up with one key of each special type.
+            // Together with the statement above, keyboards 3 and 7 yield four new key rows in
+            // total.
+            migrationBuilder.Sql("WITH one AS(SELECT 0,0,Id FROM Keyboards)" +
+                                 "INSERT INTO Keys(Address, Access, KeyboardId, Type) SELECT *,2 FROM one");
+        }
+
+        /// <summary>
+        /// Down reverses Up in the opposite order: first the rows that depend on Type, then the
+        /// column itself, then the nullability changes, and last the keypad name column.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // This runs before the Type column is dropped, because afterwards the special keys can
+            // no longer be told apart from ordinary ones. It removes every key with a nonzero
+            // Type, not only the rows Up inserted. Any key given a nonzero type since then is
+            // deleted too.
+            migrationBuilder.Sql("DELETE FROM Keys WHERE Type != 0");
+            
+            migrationBuilder.DropColumn(
+                name: "Type",
+                table: "Keys");
+
+            // Relaxing the column back to nullable keeps every existing value, so this step loses
+            // no data.
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "Sections",
+                type: "INTEGER",
+                nullable: true,
+                oldClrType: typeof(int),
+                oldType: "INTEGER");
+
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "PublicLeds",
+                type: "INTEGER",
+                nullable: true,
+                oldClrType: typeof(int),
+                oldType: "INTEGER");
+
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "Leds",
+                type: "INTEGER",
+                nullable: true,
+                oldClrType: typeof(int),
+                oldType: "INTEGER");
+
+            migrationBuilder.AlterColumn<int>(
+                name: "KeyboardId",
+                table: "Keys",
+                type: "INTEGER",
+                nullable: true,
+                oldClrType: typeof(int),
+                oldType: "INTEGER");
+
+            // The column comes back empty (all null), because the data was lost when Up dropped
+            // it.
+            migrationBuilder.AddColumn<string>(
+                name: "Name",
+                table: "Keyboards",
+                type: "TEXT",
+                nullable: true);
+        }
+
+        /// <summary>
+        /// This is the snapshot of the whole model as it stands after this migration, and EF
+        /// compares against it when computing the next migration. It has to match the entity
+        /// classes. A hand edit here without a matching schema change makes the next diff wrong.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            modelBuilder
+                .HasAnnotation("ProductVersion", "6.0.3");
+
+            modelBuilder.Entity("AccessKeyKey", b =>
+            {
+                b.Property<int>("AccessKeysId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("KeysId")
+                    .HasColumnType("INTEGER");
+
+                // Join tables use the pair of foreign keys as a composite primary key, so the same
+                // pair cannot be stored twice.
+                b.HasKey("AccessKeysId", "KeysId");
+
+                b.HasIndex("KeysId");
+
+                b.ToTable("AccessKeyUseKeys");
+            });
+
+            modelBuilder.Entity("AccessKeyLogicalElement", b =>
+            {
+                b.Property<int>("AccessKeysDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("DeviceLogicalElementsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("AccessKeysDevicesId", "DeviceLogicalElementsId");
+
+                b.HasIndex("DeviceLogicalElementsId");
+
+                b.ToTable("AccessKeysDevicesToLogicalElement");
+            });
+
+            modelBuilder.Entity("AccessKeyLogicalElement1", b =>
+            {
+                b.Property<int>("AccessKeysZonesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ZoneLogicalElementsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("AccessKeysZonesId", "ZoneLogicalElementsId");
+
+                b.HasIndex("ZoneLogicalElementsId");
+
+                b.ToTable("AccessKeysZonesToLogicalElement");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Action")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Code")
+                    .HasColumnType("TEXT");
+
+                b.HasKey("Id");
+
+                b.ToTable("AccessKeys");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Description", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Abbreviation")
+                    .HasColumnType("TEXT");
+
+                b.Property<bool>("IsDefaultDescription")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Notation")
+                    .HasColumnType("TEXT");
+
+                b.HasKey("Id");
+
+                b.ToTable("Descriptions");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Device", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("Active")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("Address")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("AddressString")
+                    .HasColumnType("TEXT");
+
+                b.Property<int>("CountNoAddressDevice")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("DescriptionId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("DeviceTypeId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Floor")
+                    .HasColumnType("TEXT");
+
+                b.Property<bool>("IsUniqTextForLoading")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Name")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("NameRoom")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("Notation")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("NumberRoom")
+                    .HasColumnType("TEXT");
+
+                b.Property<int?>("ParentId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("ParentPanelId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("SerialNumber")
+                    .HasColumnType("TEXT");
+
+                b.Property<int?>("SettingId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("State")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("TextForLoading")
+                    .HasColumnType("TEXT");
+
+                b.HasKey("Id");
+
+                b.HasIndex("DescriptionId");
+
+                b.HasIndex("DeviceTypeId");
+
+                b.HasIndex("ParentId");
+
+                b.HasIndex("ParentPanelId");
+
+                b.HasIndex("SettingId");
+
+                b.ToTable("Devices");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.DeviceType", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("EDeviceType")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("HasChildrenDevice")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("MaxChildrenDevice")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("MaxCountNoAddressDevice")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("MaxSerialNumber")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("MinSerialNumber")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Mode")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.ToTable("DeviceTypes");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Entry", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("AlarmDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("AlarmOffDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("DeviceId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("EAlarm")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("EBreak")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("EShort")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("EnableAlarmAfterBad")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("EnableAutoRearm")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("EnableResetShl")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("FailureDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("FailureOffDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("NoAnswerDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("NoBadIfZoneAlarm")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("NoBadToZone")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("TypeEntry")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("TypeSignal")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                // The unique index on DeviceId allows at most one Entry per device. Exits and
+                // Panels below follow the same rule.
+                b.HasIndex("DeviceId")
+                    .IsUnique();
+
+                b.ToTable("Entries");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Exit", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Active")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ActiveTime")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("DeviceId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("FailureDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("FailureOffDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("NoAnswerDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("NoBadToZone")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("NoFailureIfOff")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("NoFailureIfOn")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("NoFailureIfZoneAlarm")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Passive")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("PowerOff")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("PowerOn")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Signal")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("StartStage")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("DeviceId")
+                    .IsUnique();
+
+                b.ToTable("Exits");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.GeneralSetting", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("AdditionalFloor1")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("AdditionalFloor2")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("ConstructionDescription")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("ConstructionName")
+                    .HasColumnType("TEXT");
+
+                b.Property<int>("EntryCategory")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ExitCategory")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("IsBasement")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("IsZeroFloor")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("MaxFloor")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("MinFloor")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("TextSettingDetector")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("TextSettingEntry")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("TextSettingExit")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("TextSettingPanel")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("TextSettingPowerSupply")
+                    .HasColumnType("TEXT");
+
+                b.HasKey("Id");
+
+                b.ToTable("GeneralSettings");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Group", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("Address")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("AddressString")
+                    .HasColumnType("TEXT");
+
+                b.Property<int>("AutoOnInit")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Blocked")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("FailureIfAuxFailure")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("FailureIfReserveFailure")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("GroupType")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("IsGeneralGroup")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Name")
+                    .HasColumnType("TEXT");
+
+                b.Property<int?>("ParentPanelId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("RestoreAutoOnDoor")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("SkipStartMsg")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("StartDelay")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("StartReserveIfSuccessOff")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("StartStepCount")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("StartStepTime")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("StartSuccessTime")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("StopIfStartReserve")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("ParentPanelId");
+
+                b.ToTable("Groups");
+            });
+
+            // Key now carries a required int Type and a required KeyboardId, matching the columns
+            // changed in Up.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Key", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Access")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("Action")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Address")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("KeyboardId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Type")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("KeyboardId");
+
+                b.ToTable("Keys");
+            });
+
+            // Keyboard has no Name property here, which matches the column that Up drops.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckConnectRs1")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckConnectRs2")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckLoopRs")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("DeviceId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                // The unique index keeps this relationship one-to-one, so each device has at most
+                // one keyboard.
+                b.HasIndex("DeviceId")
+                    .IsUnique();
+
+                b.ToTable("Keyboards");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Led", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Address")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("KeyboardId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("Mode")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("Sound")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("KeyboardId");
+
+                b.ToTable("Leds");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("DeviceId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("GroupDevice")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("GroupId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("ParentId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("RayId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("DeviceId");
+
+                b.HasIndex("GroupId");
+
+                b.HasIndex("ParentId");
+
+                b.HasIndex("RayId");
+
+                b.ToTable("LogicalElements");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Panel", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckConnectRs1")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckConnectRs2")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckLeakage")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckLoopDev")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckLoopRs")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("CheckPower")
+                    .HasColumnType("INTEGER");
+
+                b.Property<DateTime>("DataVersion")
+                    .HasColumnType("TEXT");
+
+                b.Property<int>("DeviceId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Password2")
+                    .HasColumnType("TEXT");
+
+                b.Property<string>("Password3")
+                    .HasColumnType("TEXT");
+
+                b.HasKey("Id");
+
+                b.HasIndex("DeviceId")
+                    .IsUnique();
+
+                b.ToTable("Panels");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.PublicLed", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("KeyboardId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("Sound")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Type")
+                    .HasColumnType("INTEGER");
+
+                b.Property<bool>("Use")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("KeyboardId");
+
+                b.ToTable("PublicLeds");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Ray", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("Address")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("AddressString")
+                    .HasColumnType("TEXT");
+
+                b.Property<int>("Algorithm")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Blocked")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ERayType")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Name")
+                    .HasColumnType("TEXT");
+
+                b.Property<int?>("ParentPanelId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Reask")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ReaskTime")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("ParentPanelId");
+
+                b.ToTable("Rays");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Section", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Address")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("AutoOff")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("AutoOn")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("KeyboardId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Reset")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Start")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Stop")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("ZoneId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("KeyboardId");
+
+                b.HasIndex("ZoneId");
+
+                b.ToTable("Sections");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Tactic", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Address")
+                    .HasColumnType("INTEGER");
+
+                b.Property<string>("Name")
+                    .HasColumnType("TEXT");
+
+                b.Property<int?>("ParentPanelId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("ParentPanelId");
+
+                b.ToTable("Tactics");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.TacticElement", b =>
+            {
+                b.Property<int>("Id")
+                    .ValueGeneratedOnAdd()
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("LogicalElementId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int?>("TacticId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("Type")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("Id");
+
+                b.HasIndex("LogicalElementId");
+
+                b.HasIndex("TacticId");
+
+                b.ToTable("TacticElements");
+            });
+
+            modelBuilder.Entity("DevicePanel", b =>
+            {
+                b.Property<int>("ShowMsgDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ShowMsgPanelsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("ShowMsgDevicesId", "ShowMsgPanelsId");
+
+                b.HasIndex("ShowMsgPanelsId");
+
+                b.ToTable("ShowMsg");
+            });
+
+            modelBuilder.Entity("DeviceRay", b =>
+            {
+                b.Property<int>("ExitsDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ExitsRaysId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("ExitsDevicesId", "ExitsRaysId");
+
+                b.HasIndex("ExitsRaysId");
+
+                b.ToTable("ExitsDevices");
+            });
+
+            modelBuilder.Entity("DeviceSection", b =>
+            {
+                b.Property<int>("LeakageDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("LeakageSectionsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("LeakageDevicesId", "LeakageSectionsId");
+
+                b.HasIndex("LeakageSectionsId");
+
+                b.ToTable("LeakageDevice");
+            });
+
+            modelBuilder.Entity("DeviceSection1", b =>
+            {
+                b.Property<int>("DoorDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("DoorSectionsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("DoorDevicesId", "DoorSectionsId");
+
+                b.HasIndex("DoorSectionsId");
+
+                b.ToTable("DoorDevice");
+            });
+
+            modelBuilder.Entity("DeviceSection2", b =>
+            {
+                b.Property<int>("DoneOkDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("DoneOkSectionsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("DoneOkDevicesId", "DoneOkSectionsId");
+
+                b.HasIndex("DoneOkSectionsId");
+
+                b.ToTable("DoneOkDevice");
+            });
+
+            modelBuilder.Entity("GroupGroup", b =>
+            {
+                b.Property<int>("AdditionalGroupsId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ParentAdditionalGroupsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("AdditionalGroupsId", "ParentAdditionalGroupsId");
+
+                b.HasIndex("ParentAdditionalGroupsId");
+
+                b.ToTable("AdditionalGroups");
+            });
+
+            modelBuilder.Entity("GroupGroup1", b =>
+            {
+                b.Property<int>("ParentReservGroupsId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ReservGroupsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("ParentReservGroupsId", "ReservGroupsId");
+
+                b.HasIndex("ReservGroupsId");
+
+                b.ToTable("ReservGroups");
+            });
+
+            modelBuilder.Entity("KeyLogicalElement", b =>
+            {
+                b.Property<int>("DeviceLogicalElementsId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("KeysDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("DeviceLogicalElementsId", "KeysDevicesId");
+
+                b.HasIndex("KeysDevicesId");
+
+                b.ToTable("KeyDevicesToLogicalElement");
+            });
+
+            modelBuilder.Entity("KeyLogicalElement1", b =>
+            {
+                b.Property<int>("KeysZonesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ZoneLogicalElementsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("KeysZonesId", "ZoneLogicalElementsId");
+
+                b.HasIndex("ZoneLogicalElementsId");
+
+                b.ToTable("ZonesToLogicalElement");
+            });
+
+            modelBuilder.Entity("LedLogicalElement", b =>
+            {
+                b.Property<int>("DeviceLogicalElementsId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("LedsDevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("DeviceLogicalElementsId", "LedsDevicesId");
+
+                b.HasIndex("LedsDevicesId");
+
+                b.ToTable("LedDevicesToLogicalElement");
+            });
+
+            modelBuilder.Entity("LedLogicalElement1", b =>
+            {
+                b.Property<int>("LedsZonesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("ZoneLogicalElementsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("LedsZonesId", "ZoneLogicalElementsId");
+
+                b.HasIndex("ZoneLogicalElementsId");
+
+                b.ToTable("LedZonesToLogicalElement");
+            });
+
+            modelBuilder.Entity("LogicalElementPublicLed", b =>
+            {
+                b.Property<int>("DevicesId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("PublicLedsId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("DevicesId", "PublicLedsId");
+
+                b.HasIndex("PublicLedsId");
+
+                b.ToTable("LogicalElementPublicLed");
+            });
+
+            modelBuilder.Entity("RaySection", b =>
+            {
+                b.Property<int>("FireSectionsId")
+                    .HasColumnType("INTEGER");
+
+                b.Property<int>("FireZonesId")
+                    .HasColumnType("INTEGER");
+
+                b.HasKey("FireSectionsId", "FireZonesId");
+
+                b.HasIndex("FireZonesId");
+
+                b.ToTable("FireZone");
+            });
+
+            // Both sides of each join row are required and cascade, so removing either end removes
+            // the link row.
+            modelBuilder.Entity("AccessKeyKey", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                    .WithMany()
+                    .HasForeignKey("AccessKeysId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Key", null)
+                    .WithMany()
+                    .HasForeignKey("KeysId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("AccessKeyLogicalElement", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                    .WithMany()
+                    .HasForeignKey("AccessKeysDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                    .WithMany()
+                    .HasForeignKey("DeviceLogicalElementsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("AccessKeyLogicalElement1", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                    .WithMany()
+                    .HasForeignKey("AccessKeysZonesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                    .WithMany()
+                    .HasForeignKey("ZoneLogicalElementsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Device", b =>
+            {
+                // Deleting a description leaves its devices in place and nulls their
+                // DescriptionId.
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Description", "Description")
+                    .WithMany("Devices")
+                    .HasForeignKey("DescriptionId")
+                    .OnDelete(DeleteBehavior.SetNull);
+
+                // No delete behavior is set on this optional link, so EF applies its default for
+                // optional relationships rather than cascading the delete.
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.DeviceType", "DeviceType")
+                    .WithMany("Devices")
+                    .HasForeignKey("DeviceTypeId");
+
+                // Devices form a tree through ParentId. Deleting a device cascades to its
+                // children.
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Parent")
+                    .WithMany("Children")
+                    .HasForeignKey("ParentId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                    .WithMany("ChildrenDevices")
+                    .HasForeignKey("ParentPanelId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.GeneralSetting", "Setting")
+                    .WithMany("Devices")
+                    .HasForeignKey("SettingId");
+
+                b.Navigation("Description");
+
+                b.Navigation("DeviceType");
+
+                b.Navigation("Parent");
+
+                b.Navigation("ParentPanel");
+
+                b.Navigation("Setting");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Entry", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                    .WithOne("Entry")
+                    .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Entry", "DeviceId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.Navigation("Device");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Exit", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                    .WithOne("Exit")
+                    .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Exit", "DeviceId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.Navigation("Device");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Group", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                    .WithMany("Groups")
+                    .HasForeignKey("ParentPanelId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.Navigation("ParentPanel");
+            });
+
+            // Deleting a keyboard cascades to its keys, including the two special keys added in
+            // Up.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Key", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                    .WithMany("Keys")
+                    .HasForeignKey("KeyboardId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.Navigation("Keyboard");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                    .WithOne("Keyboard")
+                    .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "DeviceId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.Navigation("Device");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Led", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                    .WithMany("Leds")
+                    .HasForeignKey("KeyboardId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.Navigation("Keyboard");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                    .WithMany("LogicalElements")
+                    .HasForeignKey("DeviceId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", "Group")
+                    .WithMany("LogicalElements")
+                    .HasForeignKey("GroupId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                // Logical elements also nest. Deleting a parent cascades down its subtree.
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", "Parent")
+                    .WithMany("Children")
+                    .HasForeignKey("ParentId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Ray", "Ray")
+                    .WithMany("LogicalElements")
+                    .HasForeignKey("RayId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.Navigation("Device");
+
+                b.Navigation("Group");
+
+                b.Navigation("Parent");
+
+                b.Navigation("Ray");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Panel", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                    .WithOne("Panel")
+                    .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Panel", "DeviceId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.Navigation("Device");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.PublicLed", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                    .WithMany("PublicLeds")
+                    .HasForeignKey("KeyboardId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.Navigation("Keyboard");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Ray", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                    .WithMany("Rays")
+                    .HasForeignKey("ParentPanelId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.Navigation("ParentPanel");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Section", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                    .WithMany("Sections")
+                    .HasForeignKey("KeyboardId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                // A section outlives its zone: deleting the group nulls ZoneId instead of deleting
+                // the section.
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", "Zone")
+                    .WithMany("Sections")
+                    .HasForeignKey("ZoneId")
+                    .OnDelete(DeleteBehavior.SetNull);
+
+                b.Navigation("Keyboard");
+
+                b.Navigation("Zone");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Tactic", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                    .WithMany("Tactics")
+                    .HasForeignKey("ParentPanelId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.Navigation("ParentPanel");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.TacticElement", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", "LogicalElement")
+                    .WithMany("TacticElements")
+                    .HasForeignKey("LogicalElementId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Tactic", "Tactic")
+                    .WithMany("TacticElements")
+                    .HasForeignKey("TacticId")
+                    .OnDelete(DeleteBehavior.Cascade);
+
+                b.Navigation("LogicalElement");
+
+                b.Navigation("Tactic");
+            });
+
+            modelBuilder.Entity("DevicePanel", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                    .WithMany()
+                    .HasForeignKey("ShowMsgDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Panel", null)
+                    .WithMany()
+                    .HasForeignKey("ShowMsgPanelsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("DeviceRay", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                    .WithMany()
+                    .HasForeignKey("ExitsDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Ray", null)
+                    .WithMany()
+                    .HasForeignKey("ExitsRaysId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("DeviceSection", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                    .WithMany()
+                    .HasForeignKey("LeakageDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                    .WithMany()
+                    .HasForeignKey("LeakageSectionsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("DeviceSection1", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                    .WithMany()
+                    .HasForeignKey("DoorDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                    .WithMany()
+                    .HasForeignKey("DoorSectionsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("DeviceSection2", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                    .WithMany()
+                    .HasForeignKey("DoneOkDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                    .WithMany()
+                    .HasForeignKey("DoneOkSectionsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("GroupGroup", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                    .WithMany()
+                    .HasForeignKey("AdditionalGroupsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                    .WithMany()
+                    .HasForeignKey("ParentAdditionalGroupsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("GroupGroup1", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                    .WithMany()
+                    .HasForeignKey("ParentReservGroupsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                    .WithMany()
+                    .HasForeignKey("ReservGroupsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("KeyLogicalElement", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                    .WithMany()
+                    .HasForeignKey("DeviceLogicalElementsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Key", null)
+                    .WithMany()
+                    .HasForeignKey("KeysDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("KeyLogicalElement1", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Key", null)
+                    .WithMany()
+                    .HasForeignKey("KeysZonesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                    .WithMany()
+                    .HasForeignKey("ZoneLogicalElementsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("LedLogicalElement", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                    .WithMany()
+                    .HasForeignKey("DeviceLogicalElementsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Led", null)
+                    .WithMany()
+                    .HasForeignKey("LedsDevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("LedLogicalElement1", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Led", null)
+                    .WithMany()
+                    .HasForeignKey("LedsZonesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                    .WithMany()
+                    .HasForeignKey("ZoneLogicalElementsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("LogicalElementPublicLed", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                    .WithMany()
+                    .HasForeignKey("DevicesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.PublicLed", null)
+                    .WithMany()
+                    .HasForeignKey("PublicLedsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("RaySection", b =>
+            {
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                    .WithMany()
+                    .HasForeignKey("FireSectionsId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+
+                b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Ray", null)
+                    .WithMany()
+                    .HasForeignKey("FireZonesId")
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .IsRequired();
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Description", b =>
+            {
+                b.Navigation("Devices");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Device", b =>
+            {
+                b.Navigation("Children");
+
+                b.Navigation("ChildrenDevices");
+
+                b.Navigation("Entry");
+
+                b.Navigation("Exit");
+
+                b.Navigation("Groups");
+
+                b.Navigation("Keyboard");
+
+                b.Navigation("LogicalElements");
+
+                b.Navigation("Panel");
+
+                b.Navigation("Rays");
+
+                b.Navigation("Tactics");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.DeviceType", b =>
+            {
+                b.Navigation("Devices");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.GeneralSetting", b =>
+            {
+                b.Navigation("Devices");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Group", b =>
+            {
+                b.Navigation("LogicalElements");
+
+                b.Navigation("Sections");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", b =>
+            {
+                b.Navigation("Keys");
+
+                b.Navigation("Leds");
+
+                b.Navigation("PublicLeds");
+
+                b.Navigation("Sections");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", b =>
+            {
+                b.Navigation("Children");
+
+                b.Navigation("TacticElements");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Ray", b =>
+            {
+                b.Navigation("LogicalElements");
+            });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Tactic", b =>
+            {
+                b.Navigation("TacticElements");
+            });
+#pragma warning restore 612, 618
+        }
+    }
+}

@@ -1,0 +1,1821 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace TallaRen.Vesta.Vesta.DB.Migrations
+{
+    [DbContext(typeof(Context.VestaDb))]
+    [Migration("20230503063522_AddLinkModbus")]
+    partial class AddLinkModbus
+    {
+        /// <inheritdoc />
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+#pragma warning disable 612, 618
+
+            // Records the EF Core tooling version that produced this model; it is metadata only
+            // and does not change the schema.
+            modelBuilder
+                .HasAnnotation("ProductVersion", "7.0.0");
+
+            // Shadow join entity between access keys and keys. It has no CLR type, so it is
+            // configured by name and maps to the table given below.
+            modelBuilder.Entity("AccessKeyKey", b =>
+                {
+                    b.Property<int>("AccessKeysId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("KeysId")
+                        .HasColumnType("INTEGER");
+
+                    // Composite key of both sides, so each access key and key pair can appear only
+                    // once.
+                    b.HasKey("AccessKeysId", "KeysId");
+
+                    // The second key column is indexed on its own because the composite key only
+                    // helps lookups that start with AccessKeysId.
+                    b.HasIndex("KeysId");
+
+                    // A null schema means the default schema, which is the only one SQLite has.
+                    b.ToTable("AccessKeyUseKeys", (string)null);
+                });
+
+            modelBuilder.Entity("AccessKeyKeyboard", b =>
+                {
+                    b.Property<int>("AccessKeysId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("KeyboardsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("AccessKeysId", "KeyboardsId");
+
+                    b.HasIndex("KeyboardsId");
+
+                    b.ToTable("AccessKeysKeyboards", (string)null);
+                });
+
+            // AccessKeyLogicalElement and AccessKeyLogicalElement1 both join the same two types,
+            // once for devices and once for zones, so the numeric suffix only tells the two entity
+            // names apart.
+            modelBuilder.Entity("AccessKeyLogicalElement", b =>
+                {
+                    b.Property<int>("AccessKeysDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DeviceLogicalElementsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("AccessKeysDevicesId", "DeviceLogicalElementsId");
+
+                    b.HasIndex("DeviceLogicalElementsId");
+
+                    b.ToTable("AccessKeysDevicesToLogicalElement", (string)null);
+                });
+
+            modelBuilder.Entity("AccessKeyLogicalElement1", b =>
+                {
+                    b.Property<int>("AccessKeysZonesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ZoneLogicalElementsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("AccessKeysZonesId", "ZoneLogicalElementsId");
+
+                    b.HasIndex("ZoneLogicalElementsId");
+
+                    b.ToTable("AccessKeysZonesToLogicalElement", (string)null);
+                });
+
+            modelBuilder.Entity("AccessKeyPanel", b =>
+                {
+                    b.Property<int>("AccessKeysId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PanelsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("AccessKeysId", "PanelsId");
+
+                    b.HasIndex("PanelsId");
+
+                    b.ToTable("AccessKeysPanels", (string)null);
+                });
+
+            // Ids are INTEGER keys generated on insert, and SQLite assigns them when the row is
+            // added.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Action")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Code")
+                        .HasColumnType("TEXT");
+
+                    // Guids are stored as TEXT because SQLite has no native GUID type, so they
+                    // compare as strings in SQL.
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("AccessKeys");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Description", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Abbreviation")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<bool>("IsDefaultDescription")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Notation")
+                        .HasColumnType("TEXT");
+
+                    // Nullable self reference, so a description with no parent is a root of the
+                    // tree.
+                    b.Property<int?>("ParentId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentId");
+
+                    b.ToTable("Descriptions");
+                });
+
+            // Devices form a tree through ParentId and also point at their owning panel device
+            // through ParentPanelId; both references are optional.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Device", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("Active")
+                        .HasColumnType("INTEGER");
+
+                    // Address is nullable, so a device may have no numeric address while
+                    // AddressString still holds text.
+                    b.Property<int?>("Address")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("AddressString")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("CountNoAddressDevice")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("DescriptionId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Floor")
+                        .HasColumnType("TEXT");
+
+                    // Booleans are stored as INTEGER 0 or 1, since SQLite has no boolean column
+                    // type.
+                    b.Property<bool>("IsUniqTextForLoading")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("NameRoom")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Notation")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("NumberRoom")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int?>("ParentId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("ParentPanelId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("SerialNumber")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int?>("SettingId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("State")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("TextForLoading")
+                        .HasColumnType("TEXT");
+
+                    // Enum-like values such as Type are kept as plain integers, so renumbering the
+                    // enum on the code side changes the meaning of stored rows.
+                    b.Property<int>("Type")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DescriptionId");
+
+                    b.HasIndex("ParentId");
+
+                    b.HasIndex("ParentPanelId");
+
+                    b.HasIndex("SettingId");
+
+                    b.ToTable("Devices");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Entry", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("AlarmDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("AlarmOffDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DeviceId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("EAlarm")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("EBreak")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("EShort")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<bool>("EnableAlarmAfterBad")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("EnableAutoRearm")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("EnableResetShl")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("FailureDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("FailureOffDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("FireDetectorType")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("InvertAlarm")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsHeating")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("NoAnswerDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NoBadIfZoneAlarm")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NoBadToZone")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PerformanceMode")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PreDust")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PreSmokeDay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PreSmokeNight")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("RiseFire")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("SmokeDay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("SmokeNight")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("TermFire")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ThresholdLevel")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("TypeEntry")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("TypeSignal")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // The unique index on DeviceId makes this a one-to-one relation, so each
+                    // device has at most one Entry.
+                    b.HasIndex("DeviceId")
+                        .IsUnique();
+
+                    b.ToTable("Entries");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Exit", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Active")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ActiveTime")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("AutoOffIfBad")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DeviceId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("FailureDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("FailureOffDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("LightMode")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckMode1Off")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckMode1On")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckMode2Off")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckMode2On")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckModeButtonOff")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckModeButtonOn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckModeOff")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NetCheckModeOn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("NoAnswerDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("NoBadToZone")
+                        .HasColumnType("INTEGER");
+
+                    // These flags are nullable, so null is a third state that stays distinct from
+                    // false.
+                    b.Property<bool?>("NoFailureIfOff")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool?>("NoFailureIfOn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool?>("NoFailureIfZoneAlarm")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Passive")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PowerOff")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PowerOn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Signal")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("StartStage")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Tonality")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // Unique, so each device has at most one Exit.
+                    b.HasIndex("DeviceId")
+                        .IsUnique();
+
+                    b.ToTable("Exits");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.GeneralSetting", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("AdditionalFloor1")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("AdditionalFloor2")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("ConstructionDescription")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("ConstructionName")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("EntryCategory")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ExitCategory")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsBasement")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsZeroFloor")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("MaxFloor")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("MinFloor")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("TextSettingDetector")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("TextSettingEntry")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("TextSettingExit")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("TextSettingPanel")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("TextSettingPowerSupply")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("GeneralSettings");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Group", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("Address")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("AddressString")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("AutoOnInit")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Blocked")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<bool>("FailureIfAuxFailure")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("FailureIfReserveFailure")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("GeneralGroupType")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("GroupType")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IgnoreReset")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("InitOn")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsGeneralGroup")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int?>("ParentPanelId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("RestoreAutoOnDoor")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("SkipStartMsg")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("StartDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("StartReserveIfSuccessOff")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("StartStepCount")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("StartStepTime")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("StartSuccessTime")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("StopDelay")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("StopIfNoStart")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("StopIfStartReserve")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Type")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentPanelId");
+
+                    b.ToTable("Groups");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Key", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Access")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("Action")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Address")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Description")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    // FontSize maps to REAL, SQLite's 8-byte floating point type.
+                    b.Property<double>("FontSize")
+                        .HasColumnType("REAL");
+
+                    b.Property<int>("KeyboardId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Orientation")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Type")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("KeyboardId");
+
+                    b.ToTable("Keys");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckConnectRs1")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckConnectRs2")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckLoopRs")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DeviceId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<double>("FontSize")
+                        .HasColumnType("REAL");
+
+                    b.Property<string>("OldConfig")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Orientation")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // Unique, so each device has at most one Keyboard.
+                    b.HasIndex("DeviceId")
+                        .IsUnique();
+
+                    b.ToTable("Keyboards");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Led", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Address")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Description")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<double>("FontSize")
+                        .HasColumnType("REAL");
+
+                    b.Property<int>("KeyboardId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("Mode")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Orientation")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("Sound")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("KeyboardId");
+
+                    b.ToTable("Leds");
+                });
+
+            // A logical element may hang under a device, a group or a ray, and may also nest under
+            // another logical element; every one of these links is optional.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("DeviceId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("GroupDevice")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("GroupId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("ParentId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("RayId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DeviceId");
+
+                    // Unique but nullable: each group owns at most one logical element, and SQLite
+                    // lets any number of rows hold null here.
+                    b.HasIndex("GroupId")
+                        .IsUnique();
+
+                    b.HasIndex("ParentId");
+
+                    // Same rule for rays, at most one logical element per ray.
+                    b.HasIndex("RayId")
+                        .IsUnique();
+
+                    b.ToTable("LogicalElements");
+                });
+
+            // Modbus settings for one device. It is one-to-one through the unique DeviceId, and it
+            // joins logical elements through LinkModbuses.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Modbus", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("BaudRate")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DeviceId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Parity")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // Unique, so a device has at most one Modbus record.
+                    b.HasIndex("DeviceId")
+                        .IsUnique();
+
+                    b.ToTable("Modbuses");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Panel", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckConnectRs1")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckConnectRs2")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckLeakage")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckLoopDev")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckLoopRs")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("CheckPower")
+                        .HasColumnType("INTEGER");
+
+                    // DateTime is stored as TEXT in SQLite, so ordering in SQL follows the string
+                    // format.
+                    b.Property<DateTime>("DataVersion")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("DeviceId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("KeepAttentionMsg")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("KeepBadMsg")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("OldConfig")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Password2")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Password3")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // Unique, so each device has at most one Panel record.
+                    b.HasIndex("DeviceId")
+                        .IsUnique();
+
+                    b.ToTable("Panels");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.PublicLed", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("KeyboardId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("Sound")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Type")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("Use")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("KeyboardId");
+
+                    b.ToTable("PublicLeds");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Ray", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("Address")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("AddressString")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Algorithm")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Blocked")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ERayType")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int?>("ParentPanelId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Reask")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ReaskTime")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentPanelId");
+
+                    b.ToTable("Rays");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Section", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Address")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("KeyboardId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("LeakageSound")
+                        .HasColumnType("INTEGER");
+
+                    // ZoneId points at a Group and is nullable; deleting that group clears the
+                    // link rather than deleting the section.
+                    b.Property<int?>("ZoneId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("KeyboardId");
+
+                    b.HasIndex("ZoneId");
+
+                    b.ToTable("Sections");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Tactic", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Address")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int?>("ParentPanelId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Type")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentPanelId");
+
+                    b.ToTable("Tactics");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.TacticElement", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("ElementGuid")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int?>("LogicalElementId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int?>("TacticId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Type")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("LogicalElementId");
+
+                    b.HasIndex("TacticId");
+
+                    b.ToTable("TacticElements");
+                });
+
+            // Join between devices and panels for the ShowMsg table; deleting either side removes
+            // its rows.
+            modelBuilder.Entity("DevicePanel", b =>
+                {
+                    b.Property<int>("ShowMsgDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ShowMsgPanelsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("ShowMsgDevicesId", "ShowMsgPanelsId");
+
+                    b.HasIndex("ShowMsgPanelsId");
+
+                    b.ToTable("ShowMsg", (string)null);
+                });
+
+            modelBuilder.Entity("DeviceRay", b =>
+                {
+                    b.Property<int>("ExitsDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ExitsRaysId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("ExitsDevicesId", "ExitsRaysId");
+
+                    b.HasIndex("ExitsRaysId");
+
+                    b.ToTable("ExitsDevices", (string)null);
+                });
+
+            modelBuilder.Entity("DeviceSection", b =>
+                {
+                    b.Property<int>("LeakageDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("LeakageSectionsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("LeakageDevicesId", "LeakageSectionsId");
+
+                    b.HasIndex("LeakageSectionsId");
+
+                    b.ToTable("LeakageDevice", (string)null);
+                });
+
+            modelBuilder.Entity("DeviceSection1", b =>
+                {
+                    b.Property<int>("DoorDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DoorSectionsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("DoorDevicesId", "DoorSectionsId");
+
+                    b.HasIndex("DoorSectionsId");
+
+                    b.ToTable("DoorDevice", (string)null);
+                });
+
+            modelBuilder.Entity("DeviceSection2", b =>
+                {
+                    b.Property<int>("DoneOkDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DoneOkSectionsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("DoneOkDevicesId", "DoneOkSectionsId");
+
+                    b.HasIndex("DoneOkSectionsId");
+
+                    b.ToTable("DoneOkDevice", (string)null);
+                });
+
+            // Self join on Group: AdditionalGroupsId and ParentAdditionalGroupsId both reference
+            // Groups, so deleting a group removes the links on both sides.
+            modelBuilder.Entity("GroupGroup", b =>
+                {
+                    b.Property<int>("AdditionalGroupsId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ParentAdditionalGroupsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("AdditionalGroupsId", "ParentAdditionalGroupsId");
+
+                    b.HasIndex("ParentAdditionalGroupsId");
+
+                    b.ToTable("AdditionalGroups", (string)null);
+                });
+
+            modelBuilder.Entity("GroupGroup1", b =>
+                {
+                    b.Property<int>("ParentReservGroupsId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ReservGroupsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("ParentReservGroupsId", "ReservGroupsId");
+
+                    b.HasIndex("ReservGroupsId");
+
+                    b.ToTable("ReservGroups", (string)null);
+                });
+
+            modelBuilder.Entity("KeyLogicalElement", b =>
+                {
+                    b.Property<int>("DeviceLogicalElementsId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("KeysDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("DeviceLogicalElementsId", "KeysDevicesId");
+
+                    b.HasIndex("KeysDevicesId");
+
+                    b.ToTable("KeyDevicesToLogicalElement", (string)null);
+                });
+
+            modelBuilder.Entity("KeyLogicalElement1", b =>
+                {
+                    b.Property<int>("KeysZonesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ZoneLogicalElementsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("KeysZonesId", "ZoneLogicalElementsId");
+
+                    b.HasIndex("ZoneLogicalElementsId");
+
+                    b.ToTable("ZonesToLogicalElement", (string)null);
+                });
+
+            modelBuilder.Entity("LedLogicalElement", b =>
+                {
+                    b.Property<int>("DeviceLogicalElementsId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("LedsDevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("DeviceLogicalElementsId", "LedsDevicesId");
+
+                    b.HasIndex("LedsDevicesId");
+
+                    b.ToTable("LedDevicesToLogicalElement", (string)null);
+                });
+
+            modelBuilder.Entity("LedLogicalElement1", b =>
+                {
+                    b.Property<int>("LedsZonesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ZoneLogicalElementsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("LedsZonesId", "ZoneLogicalElementsId");
+
+                    b.HasIndex("ZoneLogicalElementsId");
+
+                    b.ToTable("LedZonesToLogicalElement", (string)null);
+                });
+
+            // Model form of the LinkModbuses table that this migration creates; it must stay in
+            // step with the Up method.
+            modelBuilder.Entity("LogicalElementModbus", b =>
+                {
+                    b.Property<int>("LogicalElementsId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ModbusesId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("LogicalElementsId", "ModbusesId");
+
+                    b.HasIndex("ModbusesId");
+
+                    b.ToTable("LinkModbuses", (string)null);
+                });
+
+            modelBuilder.Entity("LogicalElementPublicLed", b =>
+                {
+                    b.Property<int>("DevicesId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("PublicLedsId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("DevicesId", "PublicLedsId");
+
+                    b.HasIndex("PublicLedsId");
+
+                    // This call passes no null schema, unlike the other join tables, so table
+                    // naming for this entity differs; the name still matches the entity name.
+                    b.ToTable("LogicalElementPublicLed");
+                });
+
+            modelBuilder.Entity("RaySection", b =>
+                {
+                    b.Property<int>("FireSectionsId")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("FireZonesId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("FireSectionsId", "FireZonesId");
+
+                    b.HasIndex("FireZonesId");
+
+                    b.ToTable("FireZone", (string)null);
+                });
+
+            // Both ends of every join table are required and cascade, so a link row is removed
+            // whenever either end is deleted.
+            modelBuilder.Entity("AccessKeyKey", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                        .WithMany()
+                        .HasForeignKey("AccessKeysId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Key", null)
+                        .WithMany()
+                        .HasForeignKey("KeysId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("AccessKeyKeyboard", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                        .WithMany()
+                        .HasForeignKey("AccessKeysId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", null)
+                        .WithMany()
+                        .HasForeignKey("KeyboardsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("AccessKeyLogicalElement", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                        .WithMany()
+                        .HasForeignKey("AccessKeysDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("DeviceLogicalElementsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("AccessKeyLogicalElement1", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                        .WithMany()
+                        .HasForeignKey("AccessKeysZonesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("ZoneLogicalElementsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("AccessKeyPanel", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.AccessKey", null)
+                        .WithMany()
+                        .HasForeignKey("AccessKeysId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Panel", null)
+                        .WithMany()
+                        .HasForeignKey("PanelsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Description", b =>
+                {
+                    // Deleting a description cascades down its Children, so a whole subtree goes
+                    // with it.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Description", "Parent")
+                        .WithMany("Children")
+                        .HasForeignKey("ParentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.Navigation("Parent");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Device", b =>
+                {
+                    // SetNull: deleting a description leaves its devices in place with
+                    // DescriptionId cleared.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Description", "Description")
+                        .WithMany("Devices")
+                        .HasForeignKey("DescriptionId")
+                        .OnDelete(DeleteBehavior.SetNull);
+
+                    // Cascade through Parent removes every child device, and through their
+                    // one-to-one records every Entry, Exit, Keyboard, Modbus and Panel row.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Parent")
+                        .WithMany("Children")
+                        .HasForeignKey("ParentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                        .WithMany("ChildrenDevices")
+                        .HasForeignKey("ParentPanelId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // No OnDelete is given. The relation is optional, so EF Core's default for
+                    // optional relations applies, which clears the reference for tracked entities.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.GeneralSetting", "Setting")
+                        .WithMany("Devices")
+                        .HasForeignKey("SettingId");
+
+                    b.Navigation("Description");
+
+                    b.Navigation("Parent");
+
+                    b.Navigation("ParentPanel");
+
+                    b.Navigation("Setting");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Entry", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                        .WithOne("Entry")
+                        .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Entry", "DeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Device");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Exit", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                        .WithOne("Exit")
+                        .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Exit", "DeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Device");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Group", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                        .WithMany("Groups")
+                        .HasForeignKey("ParentPanelId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.Navigation("ParentPanel");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Key", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                        .WithMany("Keys")
+                        .HasForeignKey("KeyboardId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Keyboard");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                        .WithOne("Keyboard")
+                        .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "DeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Device");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Led", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                        .WithMany("Leds")
+                        .HasForeignKey("KeyboardId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Keyboard");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", b =>
+                {
+                    // Deleting a device removes its logical elements, and the cascade continues
+                    // into their link rows and tactic elements.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                        .WithMany("LogicalElements")
+                        .HasForeignKey("DeviceId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // Group and Ray both point one-to-one at a logical element, and deleting the
+                    // group or ray deletes that element.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", "Group")
+                        .WithOne("LogicalElement")
+                        .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", "GroupId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // Cascade on the self reference: deleting a logical element removes all nested
+                    // elements below it.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", "Parent")
+                        .WithMany("Children")
+                        .HasForeignKey("ParentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Ray", "Ray")
+                        .WithOne("LogicalElement")
+                        .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", "RayId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.Navigation("Device");
+
+                    b.Navigation("Group");
+
+                    b.Navigation("Parent");
+
+                    b.Navigation("Ray");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Modbus", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                        .WithOne("Modbus")
+                        .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Modbus", "DeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Device");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Panel", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "Device")
+                        .WithOne("Panel")
+                        .HasForeignKey("TallaRen.Vesta.Vesta.DB.Entities.Panel", "DeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Device");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.PublicLed", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                        .WithMany("PublicLeds")
+                        .HasForeignKey("KeyboardId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("Keyboard");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Ray", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                        .WithMany("Rays")
+                        .HasForeignKey("ParentPanelId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.Navigation("ParentPanel");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Section", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", "Keyboard")
+                        .WithMany("Sections")
+                        .HasForeignKey("KeyboardId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    // SetNull here is what keeps a section alive when its zone group is deleted.
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", "Zone")
+                        .WithMany("Sections")
+                        .HasForeignKey("ZoneId")
+                        .OnDelete(DeleteBehavior.SetNull);
+
+                    b.Navigation("Keyboard");
+
+                    b.Navigation("Zone");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Tactic", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", "ParentPanel")
+                        .WithMany("Tactics")
+                        .HasForeignKey("ParentPanelId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.Navigation("ParentPanel");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.TacticElement", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", "LogicalElement")
+                        .WithMany("TacticElements")
+                        .HasForeignKey("LogicalElementId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Tactic", "Tactic")
+                        .WithMany("TacticElements")
+                        .HasForeignKey("TacticId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.Navigation("LogicalElement");
+
+                    b.Navigation("Tactic");
+                });
+
+            modelBuilder.Entity("DevicePanel", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                        .WithMany()
+                        .HasForeignKey("ShowMsgDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Panel", null)
+                        .WithMany()
+                        .HasForeignKey("ShowMsgPanelsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("DeviceRay", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                        .WithMany()
+                        .HasForeignKey("ExitsDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Ray", null)
+                        .WithMany()
+                        .HasForeignKey("ExitsRaysId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("DeviceSection", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                        .WithMany()
+                        .HasForeignKey("LeakageDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                        .WithMany()
+                        .HasForeignKey("LeakageSectionsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("DeviceSection1", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                        .WithMany()
+                        .HasForeignKey("DoorDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                        .WithMany()
+                        .HasForeignKey("DoorSectionsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("DeviceSection2", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Device", null)
+                        .WithMany()
+                        .HasForeignKey("DoneOkDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                        .WithMany()
+                        .HasForeignKey("DoneOkSectionsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("GroupGroup", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                        .WithMany()
+                        .HasForeignKey("AdditionalGroupsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                        .WithMany()
+                        .HasForeignKey("ParentAdditionalGroupsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("GroupGroup1", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                        .WithMany()
+                        .HasForeignKey("ParentReservGroupsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Group", null)
+                        .WithMany()
+                        .HasForeignKey("ReservGroupsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("KeyLogicalElement", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("DeviceLogicalElementsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Key", null)
+                        .WithMany()
+                        .HasForeignKey("KeysDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("KeyLogicalElement1", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Key", null)
+                        .WithMany()
+                        .HasForeignKey("KeysZonesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("ZoneLogicalElementsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("LedLogicalElement", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("DeviceLogicalElementsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Led", null)
+                        .WithMany()
+                        .HasForeignKey("LedsDevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("LedLogicalElement1", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Led", null)
+                        .WithMany()
+                        .HasForeignKey("LedsZonesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("ZoneLogicalElementsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Cascade on both sides matches the ReferentialAction.Cascade foreign keys created in
+            // the migration; a mismatch would make the next generated migration alter these keys.
+            modelBuilder.Entity("LogicalElementModbus", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("LogicalElementsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Modbus", null)
+                        .WithMany()
+                        .HasForeignKey("ModbusesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("LogicalElementPublicLed", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", null)
+                        .WithMany()
+                        .HasForeignKey("DevicesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.PublicLed", null)
+                        .WithMany()
+                        .HasForeignKey("PublicLedsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("RaySection", b =>
+                {
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Section", null)
+                        .WithMany()
+                        .HasForeignKey("FireSectionsId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("TallaRen.Vesta.Vesta.DB.Entities.Ray", null)
+                        .WithMany()
+                        .HasForeignKey("FireZonesId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Navigation-only blocks name the collection sides of relations already configured
+            // above; they add no columns or keys.
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Description", b =>
+                {
+                    b.Navigation("Children");
+
+                    b.Navigation("Devices");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Device", b =>
+                {
+                    b.Navigation("Children");
+
+                    b.Navigation("ChildrenDevices");
+
+                    b.Navigation("Entry");
+
+                    b.Navigation("Exit");
+
+                    b.Navigation("Groups");
+
+                    b.Navigation("Keyboard");
+
+                    b.Navigation("LogicalElements");
+
+                    b.Navigation("Modbus");
+
+                    b.Navigation("Panel");
+
+                    b.Navigation("Rays");
+
+                    b.Navigation("Tactics");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.GeneralSetting", b =>
+                {
+                    b.Navigation("Devices");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Group", b =>
+                {
+                    b.Navigation("LogicalElement");
+
+                    b.Navigation("Sections");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Keyboard", b =>
+                {
+                    b.Navigation("Keys");
+
+                    b.Navigation("Leds");
+
+                    b.Navigation("PublicLeds");
+
+                    b.Navigation("Sections");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.LogicalElement", b =>
+                {
+                    b.Navigation("Children");
+
+                    b.Navigation("TacticElements");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Ray", b =>
+                {
+                    b.Navigation("LogicalElement");
+                });
+
+            modelBuilder.Entity("TallaRen.Vesta.Vesta.DB.Entities.Tactic", b =>
+                {
+                    b.Navigation("TacticElements");
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TallaRen.Vesta.Common.Enums;
+
+/// <summary>
+/// Access commands; LoadUnload is cast to ECommandType and stands for a custom command.
+/// </summary>
+public enum Access
+{
+    LoadUnload = ECommandType.CustomCommand
+}

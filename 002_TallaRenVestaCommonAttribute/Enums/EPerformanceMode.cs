@@ -1,0 +1,7 @@
+namespace TallaRen.Vesta.Common.Enums;
+
+public enum EPerformanceMode
+{
+    Sens = 0,
+    NotSens = 1
+}

@@ -1,0 +1,6 @@
+namespace TallaRen.Vesta.Common.Enums;
+
+public enum ETacticType
+{
+
+}

@@ -1,0 +1,6 @@
+namespace TallaRen.Vesta.Common.Enums;
+
+public enum ETonality
+{
+    No = 0
+}

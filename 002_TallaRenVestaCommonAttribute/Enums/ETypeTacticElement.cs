@@ -1,0 +1,7 @@
+namespace TallaRen.Vesta.Common.Enums;
+
+public enum ETypeTacticElement
+{
+    Tactic = 0,
+    LogicalElement = 1
+}

@@ -236,7 +236,7 @@ internal sealed class PanelMonitoring: IDisposable
 
     private void Reset()
     {
-        _ = logger.Debug("Start Reset");
+        logger.Debug("Start Reset");
         // Reset is sent three times. Over TCP a 500 ms pause follows each send, so the TCP reset
         // takes at least 1.5 s.
         _ = commander.SendAndReceive(CommandHelper.ResetCommand, 0);
@@ -257,12 +257,12 @@ internal sealed class PanelMonitoring: IDisposable
             Thread.Sleep(500);
         }
 
-        _ = logger.Debug("End Reset");
+        logger.Debug("End Reset");
     }
 
     private void GetSerialNumber()
     {
-        _ = logger.Debug("Start GetSerialNumber");
+        logger.Debug("Start GetSerialNumber");
         var answerBytes = commander.SendAndReceive(CommandHelper.GetSerialCommand, 5);
 
         // The serial is 3 bytes little-endian, with their top bits carried separately in byte 4.
@@ -283,23 +283,23 @@ internal sealed class PanelMonitoring: IDisposable
             mainPanel.Serial |= 0x800000;
         }
 
-        _ = logger.Debug($"End {nameof(GetSerialNumber)}, serial {mainPanel.Serial}");
+        logger.Debug($"End {nameof(GetSerialNumber)}, serial {mainPanel.Serial}");
     }
 
     private void GetAddress()
     {
-        _ = logger.Debug("Start GetAddress");
+        logger.Debug("Start GetAddress");
         var setAddressCommand = CommandHelper.GetAddressCommand(mainPanel.Serial);
         var result = commander.SendAndReceive(setAddressCommand, 6);
 
         mainPanel.Address = result[5];
 
-        _ = logger.Debug("End GetAddress");
+        logger.Debug("End GetAddress");
     }
 
     private void SetAddress()
     {
-        _ = logger.Debug("Start SetAddress");
+        logger.Debug("Start SetAddress");
         var setAddressCommand = CommandHelper.SetAddressCommand(mainPanel.Serial, mainPanel.Address);
         var answerBytes = commander.SendAndReceive(setAddressCommand, 7);
         // The panel must echo the SetAddress command byte for byte. Anything else aborts
@@ -309,12 +309,12 @@ internal sealed class PanelMonitoring: IDisposable
             throw new SdkException(SdkException.ErrorTypes.WrongAnswer);
         }
 
-        _ = logger.Debug("End SetAddress");
+        logger.Debug("End SetAddress");
     }
 
     private void GetTypeVersion()
     {
-        _ = logger.Debug("Start GetTypeVersion");
+        logger.Debug("Start GetTypeVersion");
         var getTypeVersion = CommandHelper.GetTypeVersionCommand(mainPanel.Serial);
         var result = commander.SendAndReceive(getTypeVersion, 7);
 
@@ -343,12 +343,12 @@ internal sealed class PanelMonitoring: IDisposable
         }
 
         mainPanel.Version = result[6];
-        _ = logger.Debug("End GetTypeVersion");
+        logger.Debug("End GetTypeVersion");
     }
 
     private void SetFirstPackage()
     {
-        _ = logger.Debug("Start SetFirstPackage");
+        logger.Debug("Start SetFirstPackage");
         // The first package is sent once with a sequence byte of 128 and then with the running
         // evenByteEvents. The working counter therefore starts at 1 and is advanced by
         // SendMessageCommand.
@@ -356,8 +356,8 @@ internal sealed class PanelMonitoring: IDisposable
         var command = CommandHelper.SendMessageCommand(ECommand.FirstPackage, new List<byte>(), mainPanel.Address, ref e, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
         command = CommandHelper.SendMessageCommand(ECommand.FirstPackage, new List<byte>(), mainPanel.Address, ref evenByteEvents, connectAddress);
-        _ = commander.SendCommand(command, mainPanel.Address);
-        _ = logger.Debug("End SetFirstPackage");
+        commander.SendCommand(command, mainPanel.Address);
+        logger.Debug("End SetFirstPackage");
     }
 
     /// <summary>
@@ -681,7 +681,7 @@ internal sealed class PanelMonitoring: IDisposable
                                 {
                                     lastResponceEventRead = lastReadEventRead = lastEvent;
                                 }
-                                _ = logger.Debug(
+                                logger.Debug(
                                     $"LastEvent {lastEvent}, MaxEventCount {maxEventCount}");
                                 mainPanel.WaitResponse = false;
                                 EndWaitResponse();
@@ -843,7 +843,7 @@ internal sealed class PanelMonitoring: IDisposable
     {
         var command = CommandHelper.SendMessageCommand(ECommand.PanelCommand, message, mainPanel.Address,
             ref evenByteEvents, connectAddress);
-        _ = commander.SendCommand(command, mainPanel.Address);
+        commander.SendCommand(command, mainPanel.Address);
         List<byte> answerMessage = new()
         {
             12
@@ -1565,13 +1565,14 @@ internal sealed class PanelMonitoring: IDisposable
         monitoringState = EMonitoringState.ReadEvent;
         readPanelId = panelId;
         lastDateTime = DateTime.Now.Date.AddDays(-days);
+        needReadEventCount = 0;
         lastReadEventRead = 0;
         lastResponceEventRead = 0;
         while (monitoringState == EMonitoringState.ReadEvent)
         {
             Thread.Sleep(MaxCountElementOnePanel * 50);
         }
-        return GetMessages();
+        return GetArchiveMessages();
     }
 
     public void StartLoadEvent(int panelId, DateTime dateTime)

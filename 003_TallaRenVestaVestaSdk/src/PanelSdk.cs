@@ -63,7 +63,7 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
     /// <summary>
     /// Returns change events
     /// </summary>
-    public List<(EEventType eventType, Event.Event @event)> GetEvents()
+    public List<(EEventType EventType, Event.Event Event)> GetEvents()
     {
         return panelMonitoring.GetChangeEvents();
     }
@@ -71,7 +71,7 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
     /// <summary>
     /// Returns messages
     /// </summary>
-    public List<(EMessageType messageType, Message message)> GetMessages()
+    public List<(EMessageType EventType, Message Event)> GetMessages()
     {
         return panelMonitoring.GetMessages();
     }
@@ -79,7 +79,7 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
     /// <summary>
     /// Returns archive messages
     /// </summary>
-    public List<(EMessageType messageType, Message message)> GetArchiveMessages()
+    public List<(EMessageType EventType, Message Event)> GetArchiveMessages()
     {
         return panelMonitoring.GetArchiveMessages();
     }
@@ -368,12 +368,12 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
     /// Plain pass-throughs from here on. Unlike the zone and device commands, they are not wrapped
     /// in RunCommand, so their exceptions reach the caller.
     /// </summary>
-    public IEnumerable<(uint deviceSerialNumber, uint firmwareRevision, uint bootloaderRevision)> GetVersions(List<uint> serials)
+    public IEnumerable<(uint version, uint serial, uint bitmask)> GetVersions(List<uint> serials)
     {
         return panelMonitoring.GetVersions(serials);
     }
 
-    public IEnumerable<(uint SerialNumber, byte deviceType)> GetDeviceSerials(uint panelSerial,
+    public IEnumerable<(uint serial, byte address)> GetDeviceSerials(uint panelSerial,
         CancellationToken cancellationToken = default)
     {
         return panelMonitoring.GetDeviceSerials(panelSerial, cancellationToken);
@@ -408,7 +408,7 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
     /// <summary>
     /// Overloads the parameterless GetEvents but returns messages, not change events.
     /// </summary>
-    public List<(EMessageType messageType, Message message)> GetEvents(int panelId, int days)
+    public List<(EMessageType EventType, Message Event)> GetEvents(int panelId, int days)
     {
         return panelMonitoring.GetEventsOffDays(panelId, days);
     }
@@ -433,7 +433,7 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
         return panelMonitoring.GetAnalogValue(addressPanel, addressDevice);
     }
 
-    public (byte version, byte revision) GetFirmwareBoardVersionValue(int addressPanel, int addressDevice)
+    public (byte Version, byte Revision) GetFirmwareBoardVersionValue(int addressPanel, int addressDevice)
     {
         return panelMonitoring.GetFirmwareBoardVersionValue(addressPanel, addressDevice);
     }

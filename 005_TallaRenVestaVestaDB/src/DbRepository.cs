@@ -58,7 +58,7 @@ internal class DbRepository<T> : IRepository<T>
     {
         // Reuses an instance already tracked in the local cache; otherwise a stub carrying only
         // the identifier is attached, so removal needs no database round trip.
-        var item = set.Local.FirstOrDefault(i => i.ElementGuid == guid) ?? new T { ElementGuid = guid };
+        var item = db.ChangeTracker.Entries<T>().Select(entry => entry.Entity).FirstOrDefault(i => i.ElementGuid == guid) ?? new T { ElementGuid = guid };
 
         // Skips entities already marked deleted, so removing the same identifier twice queues one
         // delete.

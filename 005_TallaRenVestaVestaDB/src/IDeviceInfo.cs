@@ -77,4 +77,13 @@ public interface IDeviceInfo
     bool EditNoBadNet { get; }
     byte SubType { get; }
     bool IsChildrenPanel { get; }  
+    // Members the catalogue classes do not set: each has a default here.
+    List<EAlarm> AlarmResponseModes => [DefaultAlarm];
+    bool DefaultAutoRearm => false;
+    ELightMode DefaultLightMode => default;
+    bool IsChildrenReadOnly => false;
+    bool IsSerialNumberEditable => false;
+    bool NeedsPowerOnAndActiveModeValidation => false;
+    bool VisibleAutoRearm => false;
+    decimal ConsumptionValue => decimal.Zero;
 }

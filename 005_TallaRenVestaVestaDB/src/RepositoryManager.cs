@@ -646,21 +646,21 @@ namespace TallaRen.Vesta.Vesta.DB
             {
                 (device.Parent?.Type == EDeviceType.Keyboard_KeysBoardType ? device.Parent.Children : GeneralSetting.Devices)?.Where(item => item.ElementGuid != device.ElementGuid && item.SerialNumber == device.SerialNumber && item.Errors.ContainsKey(nameof(Device.SerialNumber)) && item.Errors[nameof(Device.SerialNumber)].ErrorType == ErrorType.Critical).ForEach(item =>
                 {
-                    item.ValidateSerialNumber();
+                    item.ValidateSerialNumber(new Models.CustomErrorInfo());
                 });
             }
             if (device.Errors.TryGetValue(nameof(Device.AddressString), out var errorInfo) && errorInfo.ErrorType == ErrorType.Critical && errorInfo.ErrorText.Contains(ResManager.AddressIsAlreadyTaken))
             {
                 if (device.DeviceType.IsRootDevice)
                 {
-                    GeneralSetting.Devices.Where(item => item.DeviceType.IsRootDevice && item.ElementGuid != device.ElementGuid && item.Address == device.Address && item.Errors.ContainsKey(nameof(Device.AddressString)) && item.Errors[nameof(Device.AddressString)].ErrorType == ErrorType.Critical).ForEach(item => item.ValidateAddress());
+                    GeneralSetting.Devices.Where(item => item.DeviceType.IsRootDevice && item.ElementGuid != device.ElementGuid && item.Address == device.Address && item.Errors.ContainsKey(nameof(Device.AddressString)) && item.Errors[nameof(Device.AddressString)].ErrorType == ErrorType.Critical).ForEach(item => item.ValidateAddress(new Models.CustomErrorInfo()));
                 }
                 else
                 {
                     // Only children of the same panel can conflict here. ParentPanel must not be
                     // null for a device that is not a root device.
                     device.ParentPanel.ChildrenDevices.Where(item => item.DeviceType.IsRootDevice && item.ElementGuid != device.ElementGuid && item.Address != null && item.Address == device.Address && item.Errors.ContainsKey(nameof(Device.AddressString))
-                                       && item.Errors[nameof(Device.AddressString)].ErrorType == ErrorType.Critical).ForEach(item => item.ValidateAddress());
+                                       && item.Errors[nameof(Device.AddressString)].ErrorType == ErrorType.Critical).ForEach(item => item.ValidateAddress(new Models.CustomErrorInfo()));
                 }
             }
         }

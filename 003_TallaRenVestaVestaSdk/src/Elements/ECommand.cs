@@ -44,4 +44,8 @@ enum ECommand : byte
         GetUnknownDeviceInfo = 0x20,
         GetDeviceType = 0x21,
         DeviceType = 0x22,
+        GetStatesDevice = GetDeviceText,
+        GetStatesZone = GetZoneText,
+        GetPanelConfig = GetPanelText,
+        GetFirmwareBoardVersionValue = GetDeviceFirmware,
 }

@@ -4,7 +4,6 @@ using TallaRen.Vesta.Common.Utils;
 using TallaRen.Vesta.Common.Utils.Enums;
 using TallaRen.Vesta.Vesta.DB;
 using TallaRen.Vesta.Vesta.DB.Autogenerate;
-using TallaRen.Vesta.Vesta.DB.Utils;
 using System.Collections.Generic;
 
 namespace TallaRen.Vesta.Vesta.DB.Autogenerate

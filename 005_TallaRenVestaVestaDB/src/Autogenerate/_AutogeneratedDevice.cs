@@ -1,7 +1,6 @@
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using System.Collections.Generic;
-using TallaRen.Vesta.Vesta.DB.Model.Device.Interface;
 
 namespace TallaRen.Vesta.Vesta.DB.Autogenerate 
 {

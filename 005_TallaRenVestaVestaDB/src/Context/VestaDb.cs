@@ -120,7 +120,7 @@ public sealed class VestaDb : DbContext, IVestaDb
     // Each array is stored as one text column of enum numbers joined by ";". For example, values 2
     // and 5 become "2;5". An empty array is stored as "", and RemoveEmptyEntries reads "" back as
     // an empty array. Reading throws if the column holds any piece that int.Parse cannot read.
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
         .Property (e => e.TextSettingPanel)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -132,7 +132,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
     .Property (e => e.TextSettingDetector)
     .HasConversion (
         v => string.Join (";", v.Select (val => (int) val)),
@@ -144,7 +144,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
         .Property (e => e.TextSettingExit)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -156,7 +156,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
         .Property (e => e.TextSettingEntry)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -168,7 +168,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
         .Property (e => e.TextSettingPowerSupply)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -180,7 +180,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
         .Property (e => e.TextSettingIC)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -192,7 +192,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
         .Property (e => e.TextSettingPoo)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -204,7 +204,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
         .Property (e => e.TextSettingSiren)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -216,7 +216,7 @@ public sealed class VestaDb : DbContext, IVestaDb
             (a, v) => HashCode.Combine (a, v.GetHashCode ())),
           c => c.ToHashSet ().ToArray ()));
 
-    _ = modelBuilder.Entity<GeneralSetting> ()
+    modelBuilder.Entity<GeneralSetting> ()
     .Property (e => e.TextSettingStartModule)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -434,7 +434,7 @@ public sealed class VestaDb : DbContext, IVestaDb
     // The password uses the same ";"-joined number encoding as the text settings. The snapshot
     // copies the array with ToArray, so overwriting one digit in place marks the panel as
     // modified.
-    _ = modelBuilder.Entity<Panel> ()
+    modelBuilder.Entity<Panel> ()
         .Property (e => e.Password2)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),
@@ -445,7 +445,7 @@ public sealed class VestaDb : DbContext, IVestaDb
                   c => c.Aggregate (0, (a, v) => HashCode.Combine (a, v.GetHashCode ())),
                   c => c.ToArray ()));
 
-    _ = modelBuilder.Entity<Panel> ()
+    modelBuilder.Entity<Panel> ()
         .Property (e => e.Password3)
         .HasConversion (
             v => string.Join (";", v.Select (val => (int) val)),

@@ -25,6 +25,15 @@ namespace TallaRen.Vesta.Vesta.DB.Entities;
 public sealed class AccessKey : Entity, ISvgImage, ILightEntity, ILightChangeElement
 
 {
+    public AccessKey()
+    {
+        DeviceLogicalElements = [];
+        ZoneLogicalElements = [];
+        Keys = [];
+        Keyboards = [];
+        Panels = [];
+    }
+
     #region Properties
 
     #region DB

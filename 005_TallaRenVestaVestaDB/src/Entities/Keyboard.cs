@@ -28,6 +28,16 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
     /// </summary>
     public class Keyboard : KeyboardElement, IPrototype<Keyboard>, ISvgImage, ILightEntity, ILightChangeElement, INoCompareMessage<Keyboard>
     {
+        public Keyboard()
+        {
+            this.Keys = [];
+            this.Leds = [];
+            this.PublicLeds = [];
+            this.Sections = [];
+            this.AccessKeys = [];
+            this.AccessKeys.CollectionChanged += this.AccessKeysOnCollectionChanged;
+        }
+
         /// <summary>
         /// The identifier is the element GUID as text, so it is only unique once ElementGuid has
         /// been assigned.
@@ -354,14 +364,14 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
             // The Name slot carries the zone, device and key counters. The Address slot carries
             // the summary of child errors.
             this.GetPropertyError(nameof(this.Name), new CustomErrorInfo());
-            this.GetPropertyError(nameof(this.Address), new CustomErrorInfo());
+            this.GetPropertyError("Address", new CustomErrorInfo());
         }
 
         public void GetPropertyError(string propertyName, CustomErrorInfo info)
         {
             switch (propertyName)
             {
-                case nameof(this.Address):
+                case "Address":
                     this.ValidateKeyboard(info);
                     break;
                 case nameof(this.Name):
@@ -396,7 +406,7 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
                 SetError(info, DevExpress.XtraEditors.DXErrorProvider.ErrorType.User1, ResManager.ErrorKeyboard);
             }
 
-            this.UpdateErrorInfo(nameof(this.Address), info);
+            this.UpdateErrorInfo("Address", info);
         }
 
         internal void ValidateKeyboardZonesAndCounters(CustomErrorInfo info)

@@ -115,7 +115,7 @@ public sealed class Led : KeyboardElement, IPrototype<Led>, ISelectedElement, IS
             DeviceLogicalElements.Clear();
             ZoneLogicalElements.Clear();
             Status = GetStatusColor();
-            OnPropertiesChanged(nameof(ESwitchElement), nameof(EntriesLogicalElementsList), nameof(ExitsLogicalElementsList), nameof(RaysLogicalElementsList), nameof(GroupsLogicalElementsList), nameof(Visibility), nameof(IsVisibleRays), nameof(IsVisibleGroups), nameof(IsVisibleEntries), nameof(IsVisibleExits));
+            OnPropertiesChanged(nameof(ESwitchElement), nameof(EntriesLogicalElementsList), nameof(ExitsLogicalElementsList), nameof(RaysLogicalElementsList), nameof(GroupsLogicalElementsList), nameof(IsVisibleRays), nameof(IsVisibleGroups), nameof(IsVisibleEntries), nameof(IsVisibleExits));
             ValidateLed(new CustomErrorInfo());
             // Only clearing the mode, as ClearSetting does, also resets sound and caption;
             // switching between two modes keeps them.

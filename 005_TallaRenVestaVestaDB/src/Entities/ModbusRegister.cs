@@ -6,7 +6,6 @@ using TallaRen.Vesta.Common.Enums.Extension;
 using TallaRen.Vesta.Common.Interfaces;
 using TallaRen.Vesta.Vesta.DB.Entities.Base;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
-using TallaRen.Vesta.Vesta.DB.Interfaces;
 using TallaRen.Vesta.Vesta.DB.Models;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Newtonsoft.Json;

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
 using TallaRen.Vesta.Vesta.DB.Models;
 using TallaRen.Vesta.Common.Extensions;
-using TallaRen.Vesta.Vesta.DB.Entities.Traffics;
 using System.ComponentModel.DataAnnotations;
 using TallaRen.Vesta.Vesta.DB.Entities.Base;
 

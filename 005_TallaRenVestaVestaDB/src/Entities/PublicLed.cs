@@ -17,9 +17,7 @@ using TallaRen.Vesta.Vesta.DB.Entities.Base;
 using Newtonsoft.Json;
 using Avalonia.Media;
 using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
-using TallaRen.Vesta.Vesta.DB.Interfaces;
 using TallaRen.Vesta.Vesta.DB.Models;
-using DevExpress.Data.Helpers;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace TallaRen.Vesta.Vesta.DB.Entities;

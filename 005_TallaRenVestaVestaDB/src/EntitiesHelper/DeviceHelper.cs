@@ -394,7 +394,7 @@ public static class DeviceHelper
         return floors;
     }
 
-    public static int GetDevicePriority(EDeviceType type)
+    public static int GetDevicePriority(this EDeviceType type)
     {
         // Types without a DeviceGroupAttribute get priority 0.
         return ((DeviceGroupAttribute[]?)

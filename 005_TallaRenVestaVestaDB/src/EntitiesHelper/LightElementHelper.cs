@@ -5,7 +5,6 @@ using TallaRen.Vesta.Common.Interfaces;
 using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Base;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
-using TallaRen.Vesta.Vesta.DB.Entities.Relays;
 
 namespace TallaRen.Vesta.Vesta.DB.EntitiesHelper;
 

@@ -4,10 +4,6 @@ using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Base;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
-using TallaRen.Vesta.Vesta.DB.Entities.Devices.AccessReaderDevices;
-using TallaRen.Vesta.Vesta.DB.Entities.Keys;
-using TallaRen.Vesta.Vesta.DB.Entities.Relays;
-using TallaRen.Vesta.Vesta.DB.Entities.Tactics;
 using Common;
 
 namespace TallaRen.Vesta.Vesta.DB.EntitiesHelper;

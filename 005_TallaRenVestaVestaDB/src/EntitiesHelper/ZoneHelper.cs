@@ -3,7 +3,6 @@ using TallaRen.Vesta.Common.Attributes;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
-using TallaRen.Vesta.Vesta.DB.Entities.Keys;
 
 namespace TallaRen.Vesta.Vesta.DB.EntitiesHelper;
 

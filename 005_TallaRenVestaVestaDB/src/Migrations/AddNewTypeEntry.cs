@@ -1,5 +1,5 @@
 using System;
-using TallaRen.Vesta.Vesta.DB.Entities;
+using TallaRen.Vesta.Vesta.DB.Entities.Devices;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -28,11 +28,11 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
             // unaffected, and an empty Devices table changes nothing.
             migrationBuilder.Sql("UPDATE Devices SET State = 0 WHERE Active = 0");
 
-            // nameof builds the column names from the current Entry property names when the code
+            // nameof builds the column names from the current EntryDevice property names when the code
             // is compiled. They must keep matching the column names in the model below, or this
             // statement fails at migration time on a column that does not exist.
-            migrationBuilder.Sql($"UPDATE Entries SET {nameof(Entry.TypeEntry)} = 3 "
-                + $"WHERE {nameof(Entry.TypeSignal)} in (4, 5, 6, 7, 8, 9)");
+            migrationBuilder.Sql($"UPDATE Entries SET {nameof(EntryDevice.TypeEntry)} = 3 "
+                + $"WHERE {nameof(EntryDevice.TypeSignal)} in (4, 5, 6, 7, 8, 9)");
         }
 
         /// <summary>

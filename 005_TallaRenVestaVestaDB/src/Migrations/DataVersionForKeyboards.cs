@@ -8,8 +8,6 @@ using TallaRen.Vesta.Vesta.DB.Context;
 namespace TallaRen.Vesta.Vesta.DB.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(VestaDb))]
-    [Migration("20251015095435_DataVersionForKeyboards")]
     public partial class DataVersionForKeyboards : Migration
     {
         /// <inheritdoc />

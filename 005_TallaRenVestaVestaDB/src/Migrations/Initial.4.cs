@@ -16,6 +16,8 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            CreateMainTables(migrationBuilder);
+
             // Join table pairing a group with another group; both columns point at Groups.Id, so a
             // single group may appear on either side.
             migrationBuilder.CreateTable(
@@ -126,6 +128,10 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
                         principalColumn: "Id",
                         onDelete: ReferentialAction.Cascade);
                 });
+
+            CreateLeakageAndKeyLinkTables(migrationBuilder);
+            CreateLedLinkTables(migrationBuilder);
+            CreateIndexes(migrationBuilder);
         }
     }
 }

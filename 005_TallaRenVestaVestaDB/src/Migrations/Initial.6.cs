@@ -6,15 +6,15 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace TallaRen.Vesta.Vesta.DB.Migrations
 {
-    [DbContext(typeof(VestaDb))]
-    [Migration("20220324070133_Initial")]
     public partial class Initial : Migration
     {
-        /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        /// <summary>
+        /// Part of Up: the link tables of leakage devices, access keys and keys.
+        /// </summary>
+        private static void CreateLeakageAndKeyLinkTables(MigrationBuilder migrationBuilder)
         {
-            // Devices and Sections are not created in this migration, so both tables must already
-            // exist when Up runs, or the foreign keys cannot be added.
+            // Devices and Sections are created earlier in Up (CreateMainTables), so both tables
+            // exist here, or the foreign keys cannot be added.
             migrationBuilder.CreateTable(
                 name: "LeakageDevice",
                 columns: table => new
@@ -127,24 +127,6 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
                         principalColumn: "Id",
                         onDelete: ReferentialAction.Cascade);
                 });
-        }
-
-        /// <inheritdoc />
-        protected override void Down(MigrationBuilder migrationBuilder)
-        {
-            // Only link tables are dropped. No other table references them, so they can be dropped
-            // in any order, and the principal tables are left in place.
-            migrationBuilder.DropTable(
-                name: "LeakageDevice");
-
-            migrationBuilder.DropTable(
-                name: "AccessKeysDevicesToLogicalElement");
-
-            migrationBuilder.DropTable(
-                name: "AccessKeysZonesToLogicalElement");
-
-            migrationBuilder.DropTable(
-                name: "KeyDevicesToLogicalElement");
         }
     }
 }

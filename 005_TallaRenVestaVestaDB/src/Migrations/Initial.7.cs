@@ -7,18 +7,18 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
     public partial class Initial : Migration
     {
         /// <summary>
-        /// Creates only the many-to-many link tables; the principal tables LogicalElements,
+        /// Part of Up: creates only the many-to-many link tables; the principal tables LogicalElements,
         /// PublicLeds, Leds and Keys must already exist when this runs, or the foreign keys cannot
         /// be created.
         /// </summary>
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private static void CreateLedLinkTables(MigrationBuilder migrationBuilder)
         {
 			migrationBuilder.CreateTable(
 				name: "LogicalElementPublicLed",
 				columns: table => new
 				{
-					DevicesId = table.Column<byte[]>(type: "BLOB", nullable: false),
-					PublicLedsId = table.Column<byte[]>(type: "BLOB", nullable: false)
+					DevicesId = table.Column<int>(type: "INTEGER", nullable: false),
+					PublicLedsId = table.Column<int>(type: "INTEGER", nullable: false)
 				},
 				constraints: table =>
 				{
@@ -45,8 +45,8 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
 				name: "LedDevicesToLogicalElement",
 				columns: table => new
 				{
-					DeviceLogicalElementsId = table.Column<byte[]>(type: "BLOB", nullable: false),
-					LedsDevicesId = table.Column<byte[]>(type: "BLOB", nullable: false)
+					DeviceLogicalElementsId = table.Column<int>(type: "INTEGER", nullable: false),
+					LedsDevicesId = table.Column<int>(type: "INTEGER", nullable: false)
 				},
 				constraints: table =>
 				{
@@ -73,8 +73,8 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
 				name: "LedZonesToLogicalElement",
 				columns: table => new
 				{
-					LedsZonesId = table.Column<byte[]>(type: "BLOB", nullable: false),
-					ZoneLogicalElementsId = table.Column<byte[]>(type: "BLOB", nullable: false)
+					LedsZonesId = table.Column<int>(type: "INTEGER", nullable: false),
+					ZoneLogicalElementsId = table.Column<int>(type: "INTEGER", nullable: false)
 				},
 				constraints: table =>
 				{
@@ -97,13 +97,11 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
 				name: "ZonesToLogicalElement",
 				columns: table => new
 				{
-					KeysZonesId = table.Column<byte[]>(type: "BLOB", nullable: false),
-					ZoneLogicalElementsId = table.Column<byte[]>(type: "BLOB", nullable: false)
+					KeysZonesId = table.Column<int>(type: "INTEGER", nullable: false),
+					ZoneLogicalElementsId = table.Column<int>(type: "INTEGER", nullable: false)
 				},
 				constraints: table =>
 				{
-					// Ids are BLOB byte arrays, so matching is by exact bytes; a value of another
-					// length or byte order will not find its row.
 					table.PrimaryKey("PK_ZonesToLogicalElement", x => new { x.KeysZonesId, x.ZoneLogicalElementsId });
 					table.ForeignKey(
 						name: "FK_ZonesToLogicalElement_Keys_KeysZonesId",

@@ -10,8 +10,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace TallaRen.Vesta.Vesta.DB.Migrations
 {
-    [DbContext(typeof(VestaDb))]
-    [Migration("20240317133720_UnionDevice")]
     public partial class UnionDevice : Migration
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

@@ -16,10 +16,10 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
         /// <inheritdoc /> 
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.Sql($"UPDATE Devices SET {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.EntryDevice.TypeEntry)}={(int)Vesta.Settings.Domain.Entities.EntryPointType.EntryPointDelay}, {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.EntryDevice.TypeSignal)}={(int)Vesta.Settings.Domain.Entities.EntryPointSignalType.Default_TypeSignal}, DeviceTypeSettings = CASE "
-                                 + $"WHEN {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.Device.Type)} in ({(int)Vesta.Settings.Domain.Entities.DeviceType.AmpcPlc}, {(int)Vesta.Settings.Domain.Entities.DeviceType.AmpcPlcBlock}) THEN '{nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.AMPCEntryDevice)}' "
+            migrationBuilder.Sql($"UPDATE Devices SET {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.EntryDevice.TypeEntry)}={(int)TallaRen.Vesta.Common.Enums.ETypeEntry.Delay}, {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.EntryDevice.TypeSignal)}={(int)default(TallaRen.Vesta.Common.Enums.EEntryTypeSignal)}, DeviceTypeSettings = CASE "
+                                 + $"WHEN {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.Device.Type)} in ({(int)TallaRen.Vesta.Common.Enums.EDeviceType.AmpcMode1}, {(int)TallaRen.Vesta.Common.Enums.EDeviceType.AmpcMode2}) THEN '{nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.AMPCEntryDevice)}' "
                                  + $"ELSE '{nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.AMPCExitDevice)}' END "
-                                 + $"WHERE {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.Device.Type)} in ({(int)Vesta.Settings.Domain.Entities.DeviceType.AmpcPlc},{(int)Vesta.Settings.Domain.Entities.DeviceType.AmpcPlcBlock},{(int)Vesta.Settings.Domain.Entities.DeviceType.AmpcPlcExit})");
+                                 + $"WHERE {nameof(TallaRen.Vesta.Vesta.DB.Entities.Devices.Device.Type)} in ({(int)TallaRen.Vesta.Common.Enums.EDeviceType.AmpcMode1},{(int)TallaRen.Vesta.Common.Enums.EDeviceType.AmpcMode2},{(int)TallaRen.Vesta.Common.Enums.EDeviceType.AmpcMode3})");
         }
 
         /// <inheritdoc /> 

@@ -1,5 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using TallaRen.Vesta.Vesta.DB.Context;
 using TallaRen.Vesta.Vesta.DB.Entities;

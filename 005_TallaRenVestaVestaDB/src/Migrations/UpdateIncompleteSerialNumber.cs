@@ -2,6 +2,8 @@ using System;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
 
 #nullable disable

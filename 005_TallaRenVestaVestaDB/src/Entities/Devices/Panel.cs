@@ -5,7 +5,6 @@ using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Common.Interfaces;
 using TallaRen.Vesta.Vesta.DB.Entities.Base;
 using TallaRen.Vesta.Vesta.DB.Entities.ScriptElements;
-using TallaRen.Vesta.Vesta.DB.Extensions;
 using TallaRen.Vesta.Vesta.DB.Models;
 using CommunityToolkit.Mvvm.Messaging;
 using DevExpress.XtraEditors.DXErrorProvider;

@@ -314,6 +314,8 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.None)]
     D_64 = MC64X2,
     [DeviceGroup(EDeviceGroup.None)]
+    PIN = MC64X2,
+    [DeviceGroup(EDeviceGroup.None)]
     CC32AndKeys = 142,
     [DeviceGroup(EDeviceGroup.None)]
     DC3232TKDoor = CC32AndKeys,
@@ -548,7 +550,5 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.None)]
     LeakageKeyboard = 254,
     [DeviceGroup(EDeviceGroup.None)]
-    LedIndicator = 255,
-    [DeviceGroup(EDeviceGroup.None)]
-    PIN = 256
+    LedIndicator = 255
 }

@@ -1315,8 +1315,9 @@ internal sealed class PanelMonitoring: IDisposable
             if (panels.Count != 0)
             {
                 // Nothing is left to send, so the state becomes Connect, but only when at least
-                // one panel is known.
+                // one panel is known. The panel's new log entries are then read as live messages.
                 monitoringState = EMonitoringState.Connect;
+                GetPanelEvents();
             }
             return;
         }

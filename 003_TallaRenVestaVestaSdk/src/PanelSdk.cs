@@ -370,7 +370,7 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
     /// </summary>
     public IEnumerable<(uint version, uint serial, uint bitmask)> GetVersions(List<uint> serials)
     {
-        return panelMonitoring.GetVersions(serials);
+        return panelMonitoring.GetVersions(serials).Select(item => (item.version, item.serial, item.format));
     }
 
     public IEnumerable<(uint serial, byte address)> GetDeviceSerials(uint panelSerial,

@@ -7,15 +7,15 @@ namespace TallaRen.Vesta.Vesta.DB;
 /// Fixed properties of one device kind. Implementations return constants, so two reads of the same
 /// member always agree.
 /// </summary>
-public interface IDeviceInfo
+public interface IDeviceInfo : TallaRen.Vesta.Common.Interfaces.IDeviceInfo
 {
-    int MinSerialNumber{ get; }    
+    new int MinSerialNumber{ get; }    
     /// <summary>
     /// Display text for the serial range. It need not match the numeric bound; input lines show the
     /// module range while holding small indices.
     /// </summary>
     string ViewMinSerialNumber{ get; }    
-    int MaxSerialNumber{ get; }    
+    new int MaxSerialNumber{ get; }    
     string ViewMaxSerialNumber{ get; }    
     bool HasChildrenDevice{ get; }    
     int MaxChildrenDevice{ get; }   

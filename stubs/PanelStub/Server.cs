@@ -462,8 +462,8 @@ public sealed class Server : IDisposable
                     }
 
                     break;
-                case 1:
-                    changedZones.AddRange(zones.Where(z => z.State is Installation.ZoneAlarm or Installation.ZoneAlarmAutoOff));
+                case 1: // the zone's report again (with no zone: every zone in alarm)
+                    changedZones.AddRange(address != 0 ? zones : zones.Where(z => z.State is Installation.ZoneAlarm or Installation.ZoneAlarmAutoOff));
                     break;
                 case 2:
                     changedZones.AddRange(panel.Zones.Where(z => z.Defect));

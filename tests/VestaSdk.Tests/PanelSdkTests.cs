@@ -84,11 +84,24 @@ public sealed class PanelSdkTests
     }
 
     [Fact]
+    public void NewLogEntriesOfThePanel_ArriveAsLiveMessages()
+    {
+        fixture.WaitFor(() => true);
+        var before = fixture.Messages.OfType<ZoneMessage>().Count(item => item is { PanelAddress: 1, ZoneAddress: 2 });
+
+        // The panel logs the zone report; its state is unchanged, so only the live read of the
+        // panel's log can bring a new zone message.
+        Assert.True(fixture.Sdk.GetAlarmMessageZone(1, 2));
+
+        Assert.True(fixture.WaitFor(() => fixture.Messages.OfType<ZoneMessage>().Count(item => item is { PanelAddress: 1, ZoneAddress: 2 }) > before, 20));
+    }
+
+    [Fact]
     public void GetVersions_GivesVersionAndFormatOfEachPanel()
     {
         var versions = fixture.Sdk.GetVersions(new List<uint> { PanelFixture.SecondSerial }).ToList();
 
-        Assert.Equal((PanelFixture.SecondSerial, 21u, 4u), Assert.Single(versions));
+        Assert.Equal((21u, PanelFixture.SecondSerial, 4u), Assert.Single(versions));
     }
 
     [Fact]

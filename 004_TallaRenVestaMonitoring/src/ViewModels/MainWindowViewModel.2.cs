@@ -156,8 +156,8 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
         }
     }
 
-    public SilentObservableCollection<Event>        Events           { get; }
-    public SilentObservableCollection<Event>        ArchiveEvents    { get; }
+    public SilentObservableCollection<Event>        Events           { get; } = [];
+    public SilentObservableCollection<Event>        ArchiveEvents    { get; } = [];
     public IGridUpdateService       GridUpdateServiceEvents        { get; }
     public IGridUpdateService       GridUpdateServiceArchiveEvents { get; }
 
@@ -221,10 +221,10 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
                                         VestaElement.StatusPriorityDic.Count;
             this.Elements.ForEachM(item => item.RefreshStatus());
 
-            // Element info is collected only in a normal state with neither FireB nor Man set.
-            if (this.State.HasFlag(EMonitoringState.Normal) &&
-                !this.State.HasFlag(EMonitoringState.FireB) &&
-                !this.State.HasFlag(EMonitoringState.Man)
+            // Element info is collected only while connected and reading neither names nor types.
+            if (this.State.HasFlag(EMonitoringState.Connect) &&
+                !this.State.HasFlag(EMonitoringState.ReadText) &&
+                !this.State.HasFlag(EMonitoringState.ReadType)
                )
             {
                 this.CollectElementsInfoOnStart();
@@ -243,7 +243,7 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
                             {
                                 // A message with an unknown Id yields an event with a null element
                                 // instead of failing.
-                                this.elementsDictionary.TryGetValue(item.Message.Id, out var element);
+                                this.elementsDictionary.TryGetValue(item.Event.Id, out var element);
                                 return new Event(item, element)
                                 {
                                     Number = this.number++
@@ -262,7 +262,7 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
                             {
                                 // Archive events look elements up by a linear scan of Elements
                                 // rather than the dictionary.
-                                var element = this.Elements.FirstOrDefault(it => it.Id == item.Message.Id);
+                                var element = this.Elements.FirstOrDefault(it => it.Id == item.Event.Id);
                                 return new Event(item , element)
                                 {
                                     Number = this.archiveNumber++

@@ -2,6 +2,7 @@ using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Common.UI;
+using Icons = TallaRen.Vesta.Common.UI.Icons;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.Monitoring.Models.Base;
 using TallaRen.Vesta.VestaSdk.Elements.State;
@@ -27,16 +28,16 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                 // appearance of each type.
                 switch (item.Key)
                 {
-                    // A Start event wipes the tree, the lookup and the event log and shows hidden
+                    // A NoConnect event wipes the tree, the lookup and the event log and shows hidden
                     // elements again. The return only ends this group, so groups that come later
                     // in the same batch still run against the emptied collections.
-                    case EEventType.Start:
+                    case EEventType.NoConnect:
                         Elements.Clear();
                         elementsDictionary.Clear();
                         Events.Clear();
                         HideElement = false;
                         return;
-                    case EEventType.Flag:
+                    case EEventType.Flags:
                         // When a batch holds several flag events, the last one wins.
                         foreach (var flagEvent in item.Select(pair => pair.Event).OfType<FlagEvent>())
                         {
@@ -306,9 +307,9 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
         }
         /// <summary>
         /// Expanding and collapsing the tree are allowed only while connected and while monitoring
-        /// is in the Start state.
+        /// is in the Connect state.
         /// </summary>
-        private bool CanExpandAllNodes() => IsConnect && State == EMonitoringState.Start;
+        private bool CanExpandAllNodes() => IsConnect && State == EMonitoringState.Connect;
         /// <summary>
         /// A new Command object is built on every read of this property.
         /// </summary>
@@ -324,6 +325,6 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
         {
             GridUpdateServiceElements.CollapseAllNodes();
         }
-        private bool CanCollapseAllNodes() => IsConnect && State == EMonitoringState.Start;
+        private bool CanCollapseAllNodes() => IsConnect && State == EMonitoringState.Connect;
     }
 }

@@ -8,17 +8,12 @@ using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Common.Helpers;
 using TallaRen.Vesta.Common.UI.Icons;
 using TallaRen.Vesta.Common.UI.Services.Interfaces;
-using TallaRen.Vesta.Common.UI.ViewModels;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.Monitoring.Models.Base;
 using TallaRen.Vesta.Monitoring.Service.Interfaces;
 using TallaRen.Vesta.VestaSdk;
 using TallaRen.Vesta.VestaSdk.Elements;
-using TallaRen.Vesta.VestaSdk.Elements.Device.Base;
-using TallaRen.Vesta.VestaSdk.Elements.Device.Device;
-using TallaRen.Vesta.VestaSdk.Elements.Device.NVD;
 using TallaRen.Vesta.VestaSdk.Elements.State;
-using TallaRen.Vesta.VestaSdk.Elements.Zone.Zone;
 using TallaRen.Vesta.VestaSdk.Event;
 using CsvHelper;
 using System.Diagnostics.CodeAnalysis;
@@ -165,8 +160,8 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
         private bool CanUpdateNameConfiguration()
         {
             // Enabled during an update so it can be stopped. Starting a new update requires the
-            // Actual state.
-            return VisibleUpdateNameButton && SelectedElement != null && (IsUpdateName || State == EMonitoringState.Actual);
+            // Connect state.
+            return VisibleUpdateNameButton && SelectedElement != null && (IsUpdateName || State == EMonitoringState.Connect);
         }
         
         /// <summary>
@@ -289,24 +284,24 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                 $";{analogSignalEvent.PanelAddress}" +
                 $";{analogSignalEvent.DeviceAddress}",
                 analogSignalEvent.AnalogSignals
-                    .Where(s => s is {Key: EAnalogType.Current, Value: >= 70})
+                    .Where(s => s is {Key: EAnalogType.Privod, Value: >= 70})
                     .Select(s => s.Value - 70)
                     .FirstOrDefault().ToString(),
 
                 analogSignalEvent.AnalogSignals
-                    .Where(s => s.Key == EAnalogType.Voltage)
+                    .Where(s => s.Key == EAnalogType.SHU)
                     .Select(s => Math.Round(s.Value / 100D, 2))
                     .FirstOrDefault().ToString(CultureInfo.InvariantCulture).Replace(".", ","),
 
                 analogSignalEvent.AnalogSignals
-                    .Where(s => s.Key is EAnalogType.Temperature1 or EAnalogType.Temperature2)
-                    .Select(s => s.Key == EAnalogType.Temperature1
+                    .Where(s => s.Key is EAnalogType.Temp or EAnalogType.IPDL)
+                    .Select(s => s.Key == EAnalogType.Temp
                         ? s.Value
                         : AnalogValueHelper.GetIPDLValue((s.Value >> 4) & 0xF))
                     .FirstOrDefault().ToString(CultureInfo.InvariantCulture),
 
                 analogSignalEvent.AnalogSignals
-                    .Where(s => s.Key == EAnalogType.Temperature2)
+                    .Where(s => s.Key == EAnalogType.IPDL)
                     .Select(s => AnalogValueHelper.GetIPDLValue(s.Value & 0xF))
                     .FirstOrDefault().ToString(CultureInfo.InvariantCulture)
             ];
@@ -314,7 +309,7 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
             // Bits 0 to 7 of each State value map to AMKDefect1 through AMKDefect8. The set bits
             // are joined into one extra column, which is added only when at least one bit is set,
             // so rows can have different column counts.
-            analogSignalEvent.AnalogSignals.Where(s => s.Key == EAnalogType.State).ForEachM(s =>
+            analogSignalEvent.AnalogSignals.Where(s => s.Key == EAnalogType.AMK).ForEachM(s =>
             {
                 List<string> state = [];
 

@@ -14,9 +14,7 @@ using TallaRen.Vesta.Common.UI.Settings;
 using TallaRen.Vesta.Monitoring.Enums;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.Monitoring.Models.Base;
-using TallaRen.Vesta.Monitoring.Service.Events;
 using TallaRen.Vesta.Monitoring.Service.Interfaces;
-using TallaRen.Vesta.Monitoring.UI.Converters;
 using TallaRen.Vesta.Monitoring.Views;
 using TallaRen.Vesta.VestaSdk.Elements.State;
 using CommunityToolkit.Mvvm.Input;
@@ -26,11 +24,8 @@ using Eremex.AvaloniaUI.Controls.Data;
 using Eremex.AvaloniaUI.Controls.Grid;
 using Eremex.AvaloniaUI.Controls.TreeList;
 using Newtonsoft.Json;
-using VestaSdk;
-using PortInfo = TallaRen.Vesta.VestaSdk.PortInfo;
 using Command = TallaRen.Vesta.Monitoring.Models.Command;
 using CommandIcon = TallaRen.Vesta.Common.UI.Icons.Command;
-using TallaRen.Vesta.Common.UI.EventsManager;
 
 namespace TallaRen.Vesta.Monitoring.ViewModels;
 
@@ -63,9 +58,9 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
     }
 
     /// <summary>
-    /// Logging can only be toggled while the monitor is in the analog-signal receiving state.
+    /// Logging can only be toggled while the monitor is connected and idle (the Connect state).
     /// </summary>
-    public bool CanCollectLogs => State == EMonitoringState.State_when_receiving_analog_signal;
+    public bool CanCollectLogs => State == EMonitoringState.Connect;
 
     #endregion
 
@@ -98,16 +93,16 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
     }
 
     private Command StartTestEntryCommandElement => new(
-        DeviceElement.GetTurnOnText(EPollerDeviceType.ExternalKeyboard),
+        DeviceElement.GetTurnOnText(EPollerDeviceType.AMC_44Entry),
         ResManager.StartTestEntryDescription,
-        DeviceElement.GetTurnOnGlyph(EPollerDeviceType.ExternalKeyboard),
+        DeviceElement.GetTurnOnGlyph(EPollerDeviceType.AMC_44Entry),
         TurnOnCommand,
         [ECommandType.StartTestEntry]);
 
     private Command StartTestExitCommandElement => new(
-        DeviceElement.GetTurnOnText(EPollerDeviceType.Printer),
+        DeviceElement.GetTurnOnText(EPollerDeviceType.AMC_44Exit),
         ResManager.StartTestExitDescription,
-        DeviceElement.GetTurnOnGlyph(EPollerDeviceType.Printer),
+        DeviceElement.GetTurnOnGlyph(EPollerDeviceType.AMC_44Exit),
         TurnOnCommand,
         [ECommandType.StartTestExit]);
 

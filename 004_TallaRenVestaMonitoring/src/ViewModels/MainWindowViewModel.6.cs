@@ -21,6 +21,7 @@ using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Common.UI;
+using Icons = TallaRen.Vesta.Common.UI.Icons;
 using TallaRen.Vesta.Common.UI.Managers;
 using TallaRen.Vesta.Common.UI.Services;
 using TallaRen.Vesta.Monitoring.Models;
@@ -36,18 +37,6 @@ namespace TallaRen.Vesta.Monitoring.ViewModels;
 
 internal sealed partial class MainWindowViewModel: ViewModelBase
 {
-    [ObservableProperty]
-    [NotifyCanExecuteChangedFor(nameof(ConnectCommand))]
-    private string comPort;
-    
-    [ObservableProperty]
-    [NotifyCanExecuteChangedFor(nameof(ConnectCommand))]
-    private string ip;
-    
-    [ObservableProperty]
-    [NotifyCanExecuteChangedFor(nameof(ConnectCommand))]
-    private int port;
-
     [RelayCommand(CanExecute = nameof(CanUnselect))]
     private void OnUnselect()
     {
@@ -57,19 +46,6 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
 
     private bool CanUnselect() => SelectedEvent != null;
     
-    [ObservableProperty]
-    private int address;
-    
-    [ObservableProperty]
-    [NotifyPropertyChangedFor(nameof(RSConnectVisible))]
-    [NotifyCanExecuteChangedFor(nameof(ConnectCommand))]
-    private EConnect eConnect;
-    
-    [ObservableProperty]
-    [NotifyCanExecuteChangedFor(nameof(CheckDuplicateCommand), nameof(ExpandAllNodesCommand), nameof(CollapseAllNodesCommand),
-        nameof(ImportFilterCommand), nameof(OpenAutoRequestOptionsCommand), nameof(SaveDeviceStatesReportCommand))]
-    private bool isConnect;
-
     public string CollectEventContent => IsCollectEvent ? ResManager.StopCollectEvents : ResManager.CollectEvents;
 
     public Avalonia.Media.IImage CollectEventsGlyph =>
@@ -159,7 +135,7 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
         // Collecting can always be stopped once started; starting needs a running monitor and a
         // panel whose serial parses to at least 10300000. Convert.ToInt32 throws on a non-numeric
         // serial and returns 0 for null, which disables the command.
-        if(IsCollectEvent || State == EMonitoringState.Run)
+        if(IsCollectEvent || State == EMonitoringState.Connect)
             if(SelectedElement is PanelElement panelElement)
                 return Convert.ToInt32(panelElement.Serial) >= 10300000;
 
@@ -211,7 +187,7 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
         if(IsConnect is false)
             return false;
 
-        if(State != EMonitoringState.Run)
+        if(State != EMonitoringState.Connect)
             return false;
         
         return true;
@@ -236,7 +212,7 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
     {
         // A query already in progress stays stoppable even if the monitoring state leaves Run, so
         // the flag can be cleared.
-        return IsCollectDeviceTypeEnable && (IsCollectDeviceType || State == EMonitoringState.Run);
+        return IsCollectDeviceTypeEnable && (IsCollectDeviceType || State == EMonitoringState.Connect);
     }
 
     public bool VisibleCollectDeviceType => IsCollectDeviceType is false && IsCollectDeviceTypeEnable;

@@ -1,33 +1,8 @@
 using Avalonia;
-using Avalonia.Controls;
 using Avalonia.Styling;
-using Avalonia.Threading;
 using CommunityToolkit.Mvvm.ComponentModel;
-using CommunityToolkit.Mvvm.Input;
-using CommunityToolkit.Mvvm.Messaging;
-using Eremex.AvaloniaUI.Controls.TreeList;
-using Eremex.AvaloniaUI.Core.Controls;
-using Newtonsoft.Json;
-using NLog;
 using TallaRen.Vesta.Common;
-using TallaRen.Vesta.Common.NLogWrapper;
-using TallaRen.Vesta.Common.UI.Controls;
-using TallaRen.Vesta.VestaSdk;
-using TallaRen.Vesta.VestaSdk.Elements.Element.States;
 using TallaRen.Vesta.VestaSdk.Elements.State;
-using TallaRen.Vesta.VestaSdk.Extensions;
-using TallaRen.Vesta.VestaSdk.Model.Requests.Exceptions;
-using TallaRen.Vesta.VestaSdk.Settings.RsParams;
-using TallaRen.Vesta.VestaSdk.UsbAutoRequest;
-using TallaRen.Vesta.VestaSdk.UsbAutoRequest.Messages;
-using TallaRen.Vesta.Monitoring.Converters;
-using TallaRen.Vesta.Monitoring.Data;
-using TallaRen.Vesta.Monitoring.MessageBox;
-using TallaRen.Vesta.Monitoring.Messages;
-using TallaRen.Vesta.Monitoring.Views;
-using TallaRen.Vesta.Monitoring.Views.ConnectionSetting;
-using TallaRen.Vesta.Monitoring.Views.StateIcons;
-using TallaRen.Vesta.Monitoring.Views.Toolbars;
 
 namespace TallaRen.Vesta.Monitoring.ViewModels;
 
@@ -97,21 +72,21 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
 
     partial void OnStateChanged(EMonitoringState value)
     {
-        // Checked in priority order, so NotConnected wins over InProgress and Connected when
+        // Checked in priority order, so NoConnect wins over Init and Connect when
         // several bits are set; if none of the three is set, the previous status and text stay.
-        if (value.HasFlag(EMonitoringState.NotConnected))
+        if (value.HasFlag(EMonitoringState.NoConnect))
         {
             MonitoringStatus = NoConnectStatus;
 
             MonitoringStatusText = ResManager.NotConnectState;
         }
-        else if (value.HasFlag(EMonitoringState.InProgress))
+        else if (value.HasFlag(EMonitoringState.Init))
         {
             MonitoringStatus = InitConnectStatus;
 
             MonitoringStatusText = ResManager.InitState;
         }
-        else if (value.HasFlag(EMonitoringState.Connected))
+        else if (value.HasFlag(EMonitoringState.Connect))
         {
             MonitoringStatus = ConnectStatus;
 
@@ -120,8 +95,8 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
 
         // Exact equality, not HasFlag, so a state that combines this value with any other flag
         // leaves all three flags false.
-        IsCollectEvent = value == EMonitoringState.CollectEvent;
-        IsUpdateName = value == EMonitoringState.UpdateName;
-        IsCollectDeviceType = value == EMonitoringState.CollectDeviceType;
+        IsCollectEvent = value == EMonitoringState.ReadEvent;
+        IsUpdateName = value == EMonitoringState.ReadText;
+        IsCollectDeviceType = value == EMonitoringState.ReadType;
     }
 }

@@ -7,7 +7,6 @@ using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Common.UI.Services;
 using TallaRen.Vesta.Common.UI.Services.Interfaces;
 using TallaRen.Vesta.Common.UI.Settings;
-using TallaRen.Vesta.Common.UI.ViewModels;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.Monitoring.Models.Base;
 using TallaRen.Vesta.VestaSdk.Elements.State;
@@ -266,18 +265,6 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
         [ObservableProperty]
         private uint flags;
 
-        [ObservableProperty]
-        private bool showError = true;
-
-        [ObservableProperty]
-        private bool showWarning = true;
-
-        [ObservableProperty]
-        private bool showInfo = true;
-
-        [ObservableProperty]
-		private bool showCommand = true;
-
         private bool getElementsNamesOnConnection;
 
 		private bool getElementsTypesOnConnection;
@@ -285,25 +272,6 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
 		private int number;
 		
 		private int archiveNumber;
-
-		/// <summary>
-		/// While event collection runs, the command's availability, caption and glyph all follow
-		/// this flag.
-		/// </summary>
-		[ObservableProperty]
-		[NotifyCanExecuteChangedFor(nameof(CollectEventsCommand))]
-		[NotifyPropertyChangedFor(nameof(CollectEventContent))]
-		[NotifyPropertyChangedFor(nameof(CollectEventsGlyph))]
-		private bool isCollectEvent;
-
-		/// <summary>
-		/// The collect-type button's visibility and availability follow both this flag and the
-		/// selected element.
-		/// </summary>
-		[ObservableProperty]
-		[NotifyPropertyChangedFor(nameof(VisibleCollectDeviceType))]
-		[NotifyCanExecuteChangedFor(nameof(CollectDeviceTypeCommand))]
-		private bool isCollectDeviceType;
 
 		private readonly CollectEventViewModel collectEvent = new();
 

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using TallaRen.Vesta.Common;
+using Panel = TallaRen.Vesta.VestaSdk.Elements.Panel;
 
 namespace TallaRen.Vesta.Monitoring.ViewModels;
 

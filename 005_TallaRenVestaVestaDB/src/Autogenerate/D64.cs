@@ -23,7 +23,7 @@ namespace TallaRen.Vesta.Vesta.DB.Autogenerate
 		/// <summary>
 		/// The only profile here in Operation mode; the others start in TestMode.
 		/// </summary>
-		public EDeviceMode Mode => EDeviceMode.Operation;
+		public EDeviceMode Mode => EDeviceMode.KeyBoard;
 		public int MinCountNoAddressDevice => 0;
 		public int MaxCountNoAddressDevice => 0;
 		public string? TypeString => "DC64";

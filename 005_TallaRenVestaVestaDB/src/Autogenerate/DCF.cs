@@ -25,7 +25,7 @@ namespace TallaRen.Vesta.Vesta.DB.Autogenerate
 
         public int MaxChildrenDevice => default;
 
-        public EDeviceMode Mode => EDeviceMode.Detector;
+        public EDeviceMode Mode => EDeviceMode.KeyBoard;
 
         public int MinCountNoAddressDevice => default;
 

@@ -561,5 +561,5 @@ public sealed class AccessKey : Entity, ISvgImage, ILightEntity, ILightChangeEle
     }
 
     [NotMapped]
-    public List<ModeElementNode> AccessKeyModeTypes { get; }
+    public List<ModeElementNode> AccessKeyModeTypes { get; } = AccessKeyHelper.AccessKeyModeTypes;
 }

@@ -1,4 +1,5 @@
 using TallaRen.Vesta.Common.Enums;
+using TallaRen.Vesta.Common.UI.Models;
 
 namespace TallaRen.Vesta.Vesta.DB.EntitiesHelper;
 
@@ -27,4 +28,10 @@ public static class AccessKeyHelper {
             EAccessKeyAction.ВыполнениеТактики => ESwitchElement.Tactic,
             _ => ESwitchElement.None
         };
+
+    /// <summary>
+    /// The actions an access key can take, in the order of the enum, for the action pickers.
+    /// </summary>
+    public static List<ModeElementNode> AccessKeyModeTypes { get; } =
+        Enum.GetValues<EAccessKeyAction>().Select(action => new ModeElementNode(action)).ToList();
 }

@@ -317,6 +317,7 @@ public static class DeviceTypeHelper
         EDeviceType.ExitPanelMiddleAmz180 => new ExitDevice(),
         EDeviceType.ExitPanelMiddleRamp => new EntryDevice(),
         EDeviceType.ExitPanelMiddleRampMerkeset => new ExitDevice(),
+        EDeviceType.D_64 or EDeviceType.DC3232 or EDeviceType.DCWF or EDeviceType.DCF => new Device(),
         _ => throw new ArgumentOutOfRangeException(nameof(deviceType), deviceType, null)
     };
 

@@ -24,9 +24,6 @@ public class TreeListCustomColumnSortEventArgs : EventArgs
 
     /// <summary>Negative when Node1 goes first, positive when Node2 does.</summary>
     public int Result { get; set; }
-
-    /// <summary>Set false to fall back to comparing the values.</summary>
-    public bool Handled { get; set; } = true;
 }
 
 /// <summary>Raised for each node while the filter runs; Visible holds the built-in result.</summary>

@@ -11,8 +11,8 @@ using Newtonsoft.Json;
 namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
 {
     /// <summary>
-    /// NotMapped keeps this type out of the EF model; its settings travel through JSON, as the
-    /// JsonProperty attributes show.
+    /// VestaDb maps this type explicitly (HasValue in OnModelCreating), which wins over NotMapped:
+    /// its columns are in Devices (migration AddIPDASettings).
     /// </summary>
     [NotMapped]
     [UndoRedo]

@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace TallaRen.Vesta.Monitoring.Views;
+
+public sealed partial class SameAddressWindow : Window
+{
+    public SameAddressWindow()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,134 @@
+using Avalonia.Headless.XUnit;
+using Newtonsoft.Json;
+using TallaRen.Vesta.Common;
+using TallaRen.Vesta.Monitoring.Models;
+using TallaRen.Vesta.Monitoring.ViewModels;
+using TallaRen.Vesta.Monitoring.Views;
+using TallaRen.Vesta.VestaSdk.Elements.State;
+
+namespace Monitoring.Tests;
+
+/// <summary>
+/// The jobs that read the panel's archive and analog values and write files.
+/// </summary>
+public class DataJobTests
+{
+    private static string TempFile(string extension) =>
+        Path.Combine(Path.GetTempPath(), $"monitoring-test-{Guid.NewGuid():N}{extension}");
+
+    [AvaloniaFact]
+    public async Task Archive_is_loaded_and_exported_to_csv()
+    {
+        using var session = await Session.Start();
+        var vm = session.Vm;
+        session.Select<PanelElement>("Panel1");
+
+        var collect = vm.CollectEventsCommand.ExecuteAsync(null);
+        var window = await Session.Dialog<CollectEventWindow>();
+        var options = (CollectEventViewModel)window.DataContext!;
+        options.IsCollectCount = true;
+        options.Count = 10;
+        options.CollectCommand.Execute(window);
+        await collect;
+
+        await Session.Until(() => vm.ArchiveEvents.Count == 10 && vm.State == EMonitoringState.Connect, 60);
+
+        var path = TempFile(".csv");
+        Pickers.Next = path;
+        await vm.ExportArchiveEventsCommand.ExecuteAsync(null);
+        var lines = File.ReadAllLines(path);
+        Assert.Equal(11, lines.Length);
+        File.Delete(path);
+    }
+
+    [AvaloniaFact]
+    public async Task Analog_signal_is_read_and_logged_to_csv()
+    {
+        var home = Environment.GetEnvironmentVariable("HOME");
+        var folder = Directory.CreateTempSubdirectory("monitoring-home").FullName;
+        Directory.CreateDirectory(Path.Combine(folder, "Documents"));
+        Environment.SetEnvironmentVariable("HOME", folder);
+        try
+        {
+            using var session = await Session.Start();
+            var vm = session.Vm;
+            var csv = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "AnalogSignalLogs.csv");
+            Assert.StartsWith(folder, csv);
+
+            vm.CollectLogsCommand.Execute(null);
+            Assert.True(vm.IsCollectLogs);
+            Assert.Equal(ResManager.CsvHeader, File.ReadAllLines(csv)[0]);
+
+            var device = session.Select<DeviceElement>("Device1.1");
+            vm.GetAnalogSignalCommand.Execute(null);
+            await Session.Until(() => device.Info != string.Empty);
+            Assert.Equal(24, device.AnalogSignals[EAnalogType.Temp]);
+            Assert.Contains("Temp=24", device.Info);
+            await Session.Until(() => File.ReadAllLines(csv).Length > 1);
+            Assert.StartsWith($"{DateTime.Now:dd.MM.yy}; ", File.ReadAllLines(csv)[1]);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("HOME", home);
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [AvaloniaFact]
+    public async Task Duplicate_check_lists_the_units_on_the_line()
+    {
+        using var session = await Session.Start();
+        var vm = session.Vm;
+
+        var check = vm.CheckDuplicateCommand.ExecuteAsync(null);
+        var window = await Session.Dialog<SameAddressWindow>();
+        var units = ((SameAddressViewModel)window.DataContext!).CentralUnits;
+
+        Assert.Equal(["1", "2"], units.Select(item => item.Address));
+        Assert.Equal(session.Server.Read(installation => installation.Main.Serial).ToString(), units[0].Serial);
+        Assert.DoesNotContain(units, item => item.IsDuplicate);
+        ((SameAddressViewModel)window.DataContext!).CloseCommand.Execute(window);
+        await check;
+    }
+
+    [AvaloniaFact]
+    public async Task Filter_is_exported_and_imported()
+    {
+        using var session = await Session.Start();
+        var vm = session.Vm;
+        session.Element<ZoneElement>("Zone1.1").Hide = true;
+        session.Element<PanelElement>("Panel1").Hide = true;
+        vm.ExportFilterCommand.NotifyCanExecuteChanged();
+        var path = TempFile(".pol");
+        Pickers.Next = path;
+
+        var export = vm.ExportFilterCommand.ExecuteAsync(null);
+        await Session.Answer("Yes");
+        await export;
+        var filter = JsonConvert.DeserializeObject<Filter>(File.ReadAllText(path))!;
+        Assert.Equal(["Zone1.1", "Panel1"], filter.VisibleNodes.Order().Reverse());
+
+        vm.ClearSelectionsCommand.Execute(null);
+        Assert.DoesNotContain(vm.Elements, item => item.Hide);
+        await vm.ImportFilterCommand.ExecuteAsync(null);
+        Assert.True(session.Element<ZoneElement>("Zone1.1").Hide);
+        Assert.True(session.Element<PanelElement>("Panel1").Hide);
+        Assert.False(session.Element<ZoneElement>("Zone1.2").Hide);
+        File.Delete(path);
+    }
+
+    [AvaloniaFact]
+    public async Task States_report_is_saved_as_xlsx()
+    {
+        using var session = await Session.Start();
+        var path = TempFile(".xlsx");
+        Pickers.Next = path;
+
+        await session.Vm.SaveDeviceStatesReportCommand.ExecuteAsync(null);
+
+        using var zip = System.IO.Compression.ZipFile.OpenRead(path);
+        Assert.Contains(zip.Entries, entry => entry.FullName.StartsWith("xl/worksheets/"));
+        zip.Dispose();
+        File.Delete(path);
+    }
+}

@@ -51,6 +51,26 @@ public class RuleTests
     }
 
     [AvaloniaFact]
+    public async Task Events_grid_shows_the_chosen_kinds_newest_first()
+    {
+        using var session = await Session.Start();
+        var vm = session.Vm;
+        var grid = session.Window.FindControl<TreeListControl>("EventsGrid")!;
+        session.Select<ZoneElement>("Zone2.1");
+        vm.AutoOffCommand.Execute(null);
+        await Session.Until(() => vm.Events.Any(item => item.Type == TallaRen.Vesta.Monitoring.Enums.EMessageType.Info) &&
+                                  vm.Events.Any(item => item.Type != TallaRen.Vesta.Monitoring.Enums.EMessageType.Info));
+
+        var numbers = grid.VisibleNodes.Select(node => ((Event)node.Content).Number).ToList();
+        Assert.Equal(numbers.OrderDescending(), numbers);
+
+        vm.ShowInfo = false;
+        var shown = grid.GetFilteredNodes().Select(node => (Event)node.Content).ToList();
+        Assert.NotEmpty(shown);
+        Assert.DoesNotContain(shown, item => item.Type == TallaRen.Vesta.Monitoring.Enums.EMessageType.Info);
+    }
+
+    [AvaloniaFact]
     public async Task Counters_take_the_colour_of_their_state_only_while_non_zero()
     {
         using var session = await Session.Start();

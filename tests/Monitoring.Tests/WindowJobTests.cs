@@ -38,6 +38,20 @@ public class WindowJobTests
     }
 
     [AvaloniaFact]
+    public async Task Tree_collapses_and_expands_all_nodes()
+    {
+        using var session = await Session.Start();
+        var vm = session.Vm;
+        var tree = session.Window.FindControl<TreeListControl>("ElementsTree")!;
+
+        vm.CollapseAllNodesCommand.Execute(null);
+        Assert.Equal(2, tree.VisibleNodes.Count);
+
+        vm.ExpandAllNodesCommand.Execute(null);
+        Assert.Equal(vm.Elements.Count, tree.VisibleNodes.Count);
+    }
+
+    [AvaloniaFact]
     public async Task Command_help_lists_the_commands()
     {
         using var session = await Session.Start(connect: false);

@@ -21,8 +21,10 @@ public sealed class PanelFixture : IDisposable
         Stub = Server.Start();
         Sdk = new PanelSdk();
         Connected = Sdk.InitializeTcp("127.0.0.1", Stub.Port, 0, new SilentLogger(), 120);
+        // Connected once every zone of both panels has reported a state.
         WaitFor(() => Sdk.GetMonitoringState() == EMonitoringState.Connect &&
-                      Events.OfType<ZoneEvent>().Any(item => item.PanelAddress == 2 && item.NewState != null), 30);
+                      Events.OfType<ZoneEvent>().Where(item => item.NewState != null)
+                          .Select(item => (item.PanelAddress, item.ZoneAddress)).Distinct().Count() == 5, 30);
     }
 
     public Server Stub { get; }

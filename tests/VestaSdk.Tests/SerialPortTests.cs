@@ -40,7 +40,8 @@ public sealed class SerialPortTests
             var events = new List<Event>();
             end = DateTime.Now.AddSeconds(40);
             while (DateTime.Now < end && !(sdk.GetMonitoringState() == EMonitoringState.Connect &&
-                                           events.OfType<ZoneEvent>().Any(item => item is { PanelAddress: 2, NewState: not null })))
+                                           events.OfType<ZoneEvent>().Any(item => item is { PanelAddress: 2, NewState: not null }) &&
+                                           events.OfType<ZoneEvent>().Any(item => item is { PanelAddress: 1, ZoneAddress: 2, NewState: not null })))
             {
                 events.AddRange(sdk.GetEvents().Select(item => item.Event));
                 Thread.Sleep(50);

@@ -32,13 +32,18 @@ public sealed class SearchService : ISearchService
     private static readonly string FileName = "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReadDoc.xml") + "\"";
 
     private IDialogService dialogService;
+
+    public SearchService(IDialogService dialogService)
+    {
+        this.dialogService = dialogService;
+    }
     private Task searchPanels;
     private Mutex sem;
     private CancellationTokenSource cancelTokenSource;
     private CancellationTokenSource cancelTokenSourceConfig;
 
     public string ComPort { get; set; }
-    public ObservableCollection<ReadPanel> Panels { get; set; }
+    public ObservableCollection<ReadPanel> Panels { get; set; } = new();
     public event PropertyChangedEventHandler UpdateSearchPanels;
 
     public void CloseMutex()
@@ -68,7 +73,7 @@ public sealed class SearchService : ISearchService
         searchPanels?.Wait();
         using var sdk = new PanelSdk();
 
-        sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger));
+        sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
 
         // The list is snapshotted with ToList so changes to Panels during awaited dialogs do not
         // disturb the loop. TakeWhile stops before the next device once configuration reading is
@@ -176,8 +181,9 @@ public sealed class SearchService : ISearchService
         // The mutex is named per port, so every process that creates the same name for the same
         // port waits on one lock. It is acquired here and released in CloseMutex or after the
         // progress dialog; a mutex is owned by the thread that acquired it, so releasing from
-        // another thread throws.
-        sem = new Mutex(false, "LockComPort" + ComPort);
+        // another thread throws. A mutex name takes no '/', so a port path (/dev/ttyS0) gives its
+        // file name.
+        sem = new Mutex(false, "LockComPort" + Path.GetFileName(ComPort));
         sem.WaitOne();
         cancelTokenSource = new CancellationTokenSource();
         // Even without an explicit Cancel, the search loop stops on its own after two minutes.
@@ -203,7 +209,7 @@ public sealed class SearchService : ISearchService
         var sdk = new PanelSdk();
         using (sdk)
         {
-            sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger));
+            sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
 
             // Convert.ToInt32 followed by a cast to uint limits the accepted serial to the signed
             // 32-bit range, and a negative value wraps to a large unsigned value.
@@ -219,7 +225,7 @@ public sealed class SearchService : ISearchService
     {
         using var sdk = new PanelSdk();
 
-        sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger));
+        sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
         var panelInfo = DeviceInfoHelper.DeviceInfos[EDeviceType.Panel];
         var keyboardInfo = DeviceInfoHelper.DeviceInfos[EDeviceType.PIN];
         try
@@ -230,9 +236,9 @@ public sealed class SearchService : ISearchService
                 {
                     switch (item.Item1)
                     {
-                        case EEventType.AddPanel:
+                        case EEventType.Panel:
                             var ev = item.Item2 as PanelEvent;
-                            // Serials already present in Panels are skipped, so repeated AddPanel
+                            // Serials already present in Panels are skipped, so repeated Panel
                             // events produce no duplicates.
                             if (Panels.FirstOrDefault(it => ev != null && it.SerialNumber == ev.Serial.ToString()) == null)
                             {
@@ -277,11 +283,11 @@ public sealed class SearchService : ISearchService
                             }
 
                             break;
-                        case EEventType.Disconnect:
-                        case EEventType.Connection:
-                        case EEventType.ConnectionLoss:
-                        case EEventType.PanelState:
-                        case EEventType.Doorstep:
+                        case EEventType.NoConnect:
+                        case EEventType.Device:
+                        case EEventType.Zone:
+                        case EEventType.AnalogSignal:
+                        case EEventType.Flags:
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();

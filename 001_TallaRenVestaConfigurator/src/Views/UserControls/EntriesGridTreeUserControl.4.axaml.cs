@@ -10,7 +10,6 @@ using Avalonia.VisualTree;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Common.Entities;
 using TallaRen.Vesta.Configurator.ViewModels;
-using DevExpress.Data;
 using Eremex.AvaloniaUI.Controls.Common;
 using Eremex.AvaloniaUI.Controls.Editors;
 namespace TallaRen.Vesta.Configurator.Views.UserControls;

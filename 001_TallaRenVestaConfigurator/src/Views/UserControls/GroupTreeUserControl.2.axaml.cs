@@ -4,6 +4,7 @@ namespace TallaRen.Vesta.Configurator.Views.UserControls {
     using Avalonia.Controls.Primitives;
     using Avalonia.Controls.Templates;
     using Avalonia.Data;
+    using Avalonia.Input;
     using Avalonia.Media.Immutable;
     using TallaRen.Vesta.Common;
     using TallaRen.Vesta.Common.UI.Converters;

@@ -1,0 +1,8 @@
+namespace TallaRen.Vesta.Configurator.Services.Interfaces;
+
+/// <summary>
+/// Registered by ServicesRegistrar; no screen of this version calls it.
+/// </summary>
+public interface IDatabaseChangeService
+{
+}

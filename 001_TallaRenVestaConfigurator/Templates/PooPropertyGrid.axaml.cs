@@ -1,0 +1,15 @@
+using Avalonia.Controls;
+
+namespace TallaRen.Vesta.Configurator.Templates;
+
+/// <summary>
+/// The settings of the selected device when it is a POO device (shown by the XAML visibility
+/// binding).
+/// </summary>
+internal sealed partial class PooPropertyGrid : UserControl
+{
+    public PooPropertyGrid()
+    {
+        InitializeComponent();
+    }
+}

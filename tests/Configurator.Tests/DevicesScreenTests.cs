@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Avalonia.Headless.XUnit;
+using TallaRen.Vesta.Common;
+using TallaRen.Vesta.Configurator.ViewModels.Windows;
+using TallaRen.Vesta.Configurator.Views.Windows;
+using TallaRen.Vesta.Vesta.DB;
+using TallaRen.Vesta.Vesta.DB.Entities.Devices;
+using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
+
+namespace Configurator.Tests;
+
+/// <summary>
+/// The jobs of the start and the devices screen, from a configuration file the test creates.
+/// </summary>
+public sealed class DevicesScreenTests
+{
+    /// <summary>
+    /// Adds a device through the screen's Add command and the add-device window, as a user does:
+    /// the serial number is typed, then the type is chosen.
+    /// </summary>
+    internal static async Task<Device> AddDevice(ConfiguratorSession session, Device? parent, Func<AddDeviceWindowViewModel, DeviceTypeNodeChoice> choose)
+    {
+        session.Devices.SelectedDevice = parent;
+        Device? added = null;
+        await session.WithDialog<AddDeviceWindow>(() => session.Devices.AddElementCommand.ExecuteAsync(null), dialog =>
+        {
+            var viewModel = (AddDeviceWindowViewModel)dialog.DataContext!;
+            var choice = choose(viewModel);
+            viewModel.SerialNumber = choice.Serial;
+            viewModel.SelectedType = choice.Node;
+            Assert.Null(viewModel.ErrorText);
+            viewModel.AddCommand.Execute(dialog);
+            added = viewModel.AddedDevices.Single();
+        });
+        return added!;
+    }
+
+    internal static DeviceTypeNodeChoice Panel(AddDeviceWindowViewModel viewModel, int offset = 0)
+    {
+        var node = viewModel.DeviceTypes.First();
+        return new(node, (DeviceInfoHelper.DeviceInfos[node.Type].MinSerialNumber + offset).ToString());
+    }
+
+    /// <summary>
+    /// An exit device with its own serial range (the catalogue's other child types are modules'
+    /// inputs, numbered inside their module).
+    /// </summary>
+    internal static DeviceTypeNodeChoice Exit(AddDeviceWindowViewModel viewModel, int offset = 0)
+    {
+        var node = viewModel.DeviceTypes.First(item => DeviceTypeHelper.CreateDevice(item.Type) is ExitDevice &&
+                                                       DeviceInfoHelper.DeviceInfos[item.Type].MaxSerialNumber > 10);
+        return new(node, (DeviceInfoHelper.DeviceInfos[node.Type].MinSerialNumber + offset).ToString());
+    }
+
+    [AvaloniaFact]
+    public void Create_and_open_gives_an_empty_configuration_on_the_devices_screen()
+    {
+        using var session = new ConfiguratorSession();
+
+        Assert.True(File.Exists(session.Path));
+        Assert.NotNull(session.Manager.GeneralSetting);
+        Assert.Empty(session.Devices.Devices);
+        Assert.Equal(session.Path, session.Main.Path);
+    }
+
+    [AvaloniaFact]
+    public async Task Added_panel_and_device_are_kept_after_reopening()
+    {
+        using var session = new ConfiguratorSession();
+
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+        var exit = await AddDevice(session, panel, vm => Exit(vm));
+        Assert.Same(panel, exit.ParentPanel);
+        session.SaveAndReopen();
+
+        var devices = session.Devices.Devices;
+        Assert.Contains(devices, item => item.SerialNumber == panel.SerialNumber && item is Panel);
+        Assert.Contains(devices, item => item.SerialNumber == exit.SerialNumber && item.ParentPanel?.SerialNumber == panel.SerialNumber);
+    }
+
+    [AvaloniaFact]
+    public async Task Edited_property_is_kept_after_reopening()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+        var exit = await AddDevice(session, panel, vm => Exit(vm));
+
+        exit.Notation = "Лестница 2";
+        session.SaveAndReopen();
+
+        Assert.Equal("Лестница 2", session.Devices.Devices.Single(item => item.SerialNumber == exit.SerialNumber).Notation);
+    }
+
+    [AvaloniaFact]
+    public async Task Removed_device_is_gone_after_reopening()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+        var exit = await AddDevice(session, panel, vm => Exit(vm));
+
+        session.Devices.SelectedDevice = exit;
+        session.Devices.RemoveElementCommand.Execute(null);
+        Assert.DoesNotContain(exit, session.Devices.Devices);
+        session.SaveAndReopen();
+
+        Assert.DoesNotContain(session.Devices.Devices, item => item.SerialNumber == exit.SerialNumber);
+        Assert.Contains(session.Devices.Devices, item => item.SerialNumber == panel.SerialNumber);
+    }
+
+    [AvaloniaFact]
+    public async Task Copied_settings_are_pasted_to_a_device_of_the_same_type()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+        var source = (ExitDevice)await AddDevice(session, panel, vm => Exit(vm));
+        var target = (ExitDevice)await AddDevice(session, panel, vm => Exit(vm, 1));
+        source.AutoOffIfBad = !target.AutoOffIfBad;
+        source.ActiveTime = target.ActiveTime + 5;
+
+        session.Devices.SelectedDevice = source;
+        session.Devices.CopySettingsElementCommand.Execute(null);
+        Assert.False(session.Devices.PasteSettingsElementCommand.CanExecute(null));
+        session.Devices.SelectedDevice = target;
+        session.Devices.PasteSettingsElementCommand.Execute(null);
+
+        Assert.Equal(source.AutoOffIfBad, target.AutoOffIfBad);
+        Assert.Equal(source.ActiveTime, target.ActiveTime);
+        Assert.NotEqual(source.SerialNumber, target.SerialNumber);
+    }
+
+    [AvaloniaFact]
+    public async Task Added_description_is_given_to_the_selected_device()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+        var exit = await AddDevice(session, panel, vm => Exit(vm));
+
+        session.Devices.SelectedDevice = exit;
+        await session.WithDialog<AddDescriptionWindow>(() => session.Devices.AddDescriptionCommand.ExecuteAsync(null), dialog =>
+        {
+            var viewModel = (AddDescriptionWindowViewModel)dialog.DataContext!;
+            viewModel.Abbreviation = "lk";
+            viewModel.Notation = "Лестничная клетка";
+            viewModel.AddDescriptionCommand.Execute(dialog);
+        });
+
+        Assert.Equal("LK", exit.Description?.Abbreviation);
+        Assert.Contains(session.Devices.Descriptions, item => item.Abbreviation == "LK");
+        session.SaveAndReopen();
+        Assert.Equal("LK", session.Devices.Devices.Single(item => item.SerialNumber == exit.SerialNumber).Description?.Abbreviation);
+    }
+
+    [AvaloniaFact]
+    public async Task Device_type_report_counts_the_devices()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+        var exit = await AddDevice(session, panel, vm => Exit(vm));
+        await AddDevice(session, panel, vm => Exit(vm, 1));
+
+        session.OwnDialogs();
+        session.Devices.SystemDevicesCommand.Execute(null);
+        var dialog = session.Window.OwnedWindows.OfType<DeviceTypeReportWindow>().Single();
+        var report = (DeviceTypeReportViewModel)dialog.DataContext!;
+        dialog.Close();
+
+        Assert.Equal(2, report.Systems.Single(item => item.Type == exit.Type).Value);
+        Assert.Equal(string.Format(ResManager.CountDevices, 3), report.SystemTotalCount);
+        Assert.Equal(string.Format(ResManager.CountDevices, 3), report.PanelTotalCount);
+    }
+
+    [AvaloniaFact]
+    public async Task Serial_number_already_taken_is_shown_as_the_codes_error()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+        session.Devices.SelectedDevice = null;
+
+        await session.WithDialog<AddDeviceWindow>(() => session.Devices.AddElementCommand.ExecuteAsync(null), dialog =>
+        {
+            var viewModel = (AddDeviceWindowViewModel)dialog.DataContext!;
+            viewModel.SelectedType = viewModel.DeviceTypes.First(item => item.Type == panel.Type);
+            viewModel.SerialNumber = panel.SerialNumber!;
+
+            Assert.Contains(ResManager.SerialNumberIsAlreadyTaken, viewModel.ErrorText);
+            Assert.False(viewModel.AddCommand.CanExecute(dialog));
+        });
+        Assert.Single(session.Devices.Devices, item => item.SerialNumber == panel.SerialNumber);
+    }
+}
+
+internal sealed record DeviceTypeNodeChoice(TallaRen.Vesta.Configurator.Models.DeviceTypeNode Node, string Serial);

@@ -83,15 +83,16 @@ public sealed class Installation
     public DateTime Now => DateTime.Now + ClockOffset;
 
     /// <summary>
-    /// The small default installation: main panel 1 (serial 10333125, every serial byte with its top
-    /// bit set) and panel 2 (serial 10300202) behind it; panel 2 ends the chain.
+    /// The small default installation: main panel 1 (serial 15903941, every serial byte with its top
+    /// bit set) and panel 2 (serial 15900202) behind it; panel 2 ends the chain. Both serials lie in
+    /// the configuration catalogue's panel range, so the Configurator's search sees them as panels.
     /// </summary>
     public static Installation CreateDefault()
     {
         var installation = new Installation();
         var main = new SimPanel
         {
-            Address = 1, Serial = 10333125, Version = 23, Format = 5, NextSerial = 10300202, Name = "Пульт главный",
+            Address = 1, Serial = 15903941, Version = 23, Format = 5, NextSerial = 15900202, Name = "Пульт главный",
             AccessKey = new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 }
         };
         main.Zones.Add(new SimZone { Address = 1, State = ZoneAutoOn, Name = "Зона 1 Холл" });
@@ -102,7 +103,7 @@ public sealed class Installation
         main.Devices.Add(Device(3, 2000103, 0x05, "Модуль реле 3", DeviceExitOff, 0, 7, 1));
         var second = new SimPanel
         {
-            Address = 2, Serial = 10300202, Version = 21, Format = 4, NextSerial = 0, Name = "Пульт этажа 2",
+            Address = 2, Serial = 15900202, Version = 21, Format = 4, NextSerial = 0, Name = "Пульт этажа 2",
             AccessKey = new byte[] { 0x11, 0x22, 0x33, 0x44, 0x55, 0x66, 0x77, 0x88 }
         };
         second.Zones.Add(new SimZone { Address = 1, State = ZoneAutoOn, Name = "Этаж 2 Коридор" });

@@ -8,6 +8,7 @@ using Avalonia.Threading;
 using Avalonia.VisualTree;
 using Eremex.AvaloniaUI.Controls.TreeList;
 using TallaRen.Vesta.Common;
+using TallaRen.Vesta.Configurator;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Configurator.Controls.Editors;
 using TallaRen.Vesta.Configurator.ViewModels;
@@ -79,7 +80,30 @@ public sealed class LogicalScreensTests
     }
 
     private static TreeListColumn Column(TreeListControl tree, string fieldName) =>
-        ((TreeListControl)tree).Columns.Single(item => item.FieldName == fieldName);
+        tree.Columns.Single(item => item.FieldName == fieldName);
+
+    [AvaloniaFact]
+    public void Main_window_shows_each_screen_in_its_tab()
+    {
+        using var session = new ConfiguratorSession();
+        var window = new MainWindow();
+        window.Show();
+        window.DataContext = session.Main;
+        foreach (var (screen, view) in new[]
+                 {
+                     (typeof(EntriesGridViewModel), typeof(EntriesGridTreeUserControl)),
+                     (typeof(ExitsGridViewModel), typeof(ExitsGridTreeUserControl)),
+                     (typeof(RayGridViewModel), typeof(RayGridTreeUserControl)),
+                     (typeof(GroupTreeViewModel), typeof(GroupTreeUserControl)),
+                 })
+        {
+            session.Main.SelectedScreen = session.Main.Screens.Single(item => item.Screen.GetType() == screen);
+            Dispatcher.UIThread.RunJobs();
+            Assert.Single(window.GetVisualDescendants(), item => item.GetType() == view);
+        }
+
+        window.Close();
+    }
 
     [AvaloniaFact]
     public async Task Entry_type_signal_and_delays_are_kept_after_reopening()
@@ -167,7 +191,7 @@ public sealed class LogicalScreensTests
     }
 
     [AvaloniaFact]
-    public async Task Category_shows_only_its_columns()
+    public void Category_shows_only_its_columns()
     {
         using var session = new ConfiguratorSession();
         var screen = Screen<EntriesGridViewModel>(session);
@@ -184,7 +208,6 @@ public sealed class LogicalScreensTests
         Dispatcher.UIThread.RunJobs();
         Assert.False(Column(tree, "AlarmDelay").IsVisible);
         Assert.True(Column(tree, "EBreak").IsVisible);
-        await Task.CompletedTask;
     }
 
     [AvaloniaFact]

@@ -13,8 +13,8 @@ namespace VestaSdk.Tests;
 /// </summary>
 public sealed class PanelFixture : IDisposable
 {
-    public const uint MainSerial = 10333125;
-    public const uint SecondSerial = 10300202;
+    public const uint MainSerial = 15903941;
+    public const uint SecondSerial = 15900202;
 
     public PanelFixture()
     {

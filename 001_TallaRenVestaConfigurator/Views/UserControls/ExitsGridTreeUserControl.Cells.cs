@@ -4,6 +4,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Data;
+using Avalonia.Data.Converters;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml.Templates;
 using Eremex.AvaloniaUI.Controls.Editors;
@@ -60,7 +61,13 @@ internal sealed partial class ExitsGridTreeUserControl
         {
             HorizontalAlignment = HorizontalAlignment.Center,
             [!CheckEditor.IsCheckedProperty] = new Binding("Row." + fieldName) { Mode = BindingMode.TwoWay },
-            [!IsVisibleProperty] = new Binding("Row.IsExitDevice")
+            [!IsVisibleProperty] = fieldName == "NoFailureIfOn"
+                ? new MultiBinding
+                {
+                    Converter = BoolConverters.And,
+                    Bindings = { new Binding("Row.IsExitDevice"), new Binding("Row.DeviceType.VisibleNoFailureIfOn") }
+                }
+                : new Binding("Row.IsExitDevice")
         });
         selector.Templates[CheckBoxExitDeviceTemplateSelector.ButtonCheckEditorTemplate] = Cell(_ =>
         {

@@ -26,49 +26,49 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.BPCS)]
     Pse = 6,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMC1_4_2_SH1 = 7,
+    AMC1_4_2_SH1 = Amc142Mode1,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMC1_4_2_SH2 = 8,
+    AMC1_4_2_SH2 = Amc142Mode2,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMC1_4_2_SH3 = 9,
+    AMC1_4_2_SH3 = Amc142Mode3,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMC1_4_2_SH4 = 10,
+    AMC1_4_2_SH4 = Amc142TamperUpPanel,
     [DeviceGroup(EDeviceGroup.None)]
     ExitPanelAmr10 = 11,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMC1_42_Exit1 = 12,
+    AMC1_42_Exit1 = Amc142TamperRightPanel,
     [DeviceGroup(EDeviceGroup.None)]
     SwingReset = 13,
     [DeviceGroup(EDeviceGroup.None)]
     AMK = SwingReset,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMC1_42_Exit2 = 14,
+    AMC1_42_Exit2 = Amc142TamperLeftPanel,
     [DeviceGroup(EDeviceGroup.Modules)]
     OutputModule_AVO = 15,
     [DeviceGroup(EDeviceGroup.Modules)]
     AMU = 16,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AM_04_Exit1 = 17,
+    AM_04_Exit1 = Amr104DetectorLeft,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AM_04_Exit2 = 18,
+    AM_04_Exit2 = Amr104DetectorTop,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AM_04_Exit3 = 19,
+    AM_04_Exit3 = Amr104DetectorRight,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AM_04_Exit4 = 20,
+    AM_04_Exit4 = Amr104TamperLeft,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ1_44InvEntry1 = 21,
+    AMZ1_44InvEntry1 = Amz144Det1AlarmLeft,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ1_44InvEntry2 = 22,
+    AMZ1_44InvEntry2 = Amz144Det2AlarmLeft,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ1_44InvEntry3 = 23,
+    AMZ1_44InvEntry3 = Amz144Det3AlarmLeft,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ1_44InvEntry4 = 24,
+    AMZ1_44InvEntry4 = Amz144Det1AlarmRight,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ1X44 = 25,
+    AMZ1X44 = Amz144Module,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Am1_OutExit1 = 26,
+    Am1_OutExit1 = Amz144Det2AlarmRight,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Am1_OutExit2 = 27,
+    Am1_OutExit2 = Amz144Det3AlarmRight,
     [DeviceGroup(EDeviceGroup.Modules)]
     Amr104DetectorLeft = 28,
     [DeviceGroup(EDeviceGroup.Modules)]
@@ -78,27 +78,27 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.Modules)]
     Amr104TamperLeft = 31,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Am1_OutExit3 = 32,
+    Am1_OutExit3 = Amz144Det1Tamper,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Am1_OutExit4 = 33,
+    Am1_OutExit4 = Amz144Det2Tamper,
     [DeviceGroup(EDeviceGroup.Modules)]
-    ControllerAm1 = 34,
+    ControllerAm1 = Amz180Module,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Modul_Entry1 = 35,
+    Modul_Entry1 = Amz180DetectorLeft,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Modul_Entry2 = 36,
+    Modul_Entry2 = Amz180DetectorTop,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Modul_Entry3 = 37,
+    Modul_Entry3 = Amz180DetectorRight,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Modul_Entry4 = 38,
+    Modul_Entry4 = Amz180TamperTop,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Modul_Entry5 = 39,
+    Modul_Entry5 = Amz180TamperMiddle,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ_1_80_Entry_6 = 40,
+    AMZ_1_80_Entry_6 = Amz180TamperBottom,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ_1_80_Entry_7 = 41,
+    AMZ_1_80_Entry_7 = Amz180bDetectorLeft,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AMZ_1_80_Entry_8 = 42,
+    AMZ_1_80_Entry_8 = Amz180bDetectorRight,
     [DeviceGroup(EDeviceGroup.Modules)]
     AMZ_1_NC = 43,
     [DeviceGroup(EDeviceGroup.Modules)]
@@ -280,9 +280,9 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.IndividualCommandsModule)]
     io102_ex = 126,
     [DeviceGroup(EDeviceGroup.None)]
-    ipd = 127,
+    ipd = IPD,
     [DeviceGroup(EDeviceGroup.None)]
-    ipda = 128,
+    ipda = Ipda,
     [DeviceGroup(EDeviceGroup.None)]
     fp_01_d = 129,
     [DeviceGroup(EDeviceGroup.None)]
@@ -354,13 +354,13 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.Modules)]
     Amc144Xr = 156,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Amc142 = 157,
+    Amc142 = Amc142Module,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Amr104 = 158,
+    Amr104 = Amr104Module,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Amz144 = 159,
+    Amz144 = Amz144Module,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Amz180 = 160,
+    Amz180 = Amz180Module,
     [DeviceGroup(EDeviceGroup.Modules)]
     Mdt108 = 161,
     [DeviceGroup(EDeviceGroup.Modules)]

@@ -1,5 +1,6 @@
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
+using TallaRen.Vesta.Vesta.DB;
 using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
 using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
@@ -124,5 +125,24 @@ public sealed class EntityRulesTests
         Assert.Empty(config.Manager.AllLogicalElements);
         Assert.Empty(config.Manager.Panels);
         config.SaveAndWait(db => !db.Devices.Any() && !db.LogicalElements.Any());
+    }
+
+    [Fact]
+    public void ModuleInputSerial_GivesTheCatalogueEntryThatIsAddedUnderThePanel()
+    {
+        using var config = TestConfiguration.CreateNew();
+        var panel = config.AddPanel(1, "15900001");
+
+        // 160XXXXX is the AMZ1_80 module; the last digit picks its input (3: AMZ1_80Entry4).
+        var type = DeviceTypeHelper.GetDeviceType(16000013, 0);
+        Assert.Equal(EDeviceType.Modul_Entry4, type);
+        var setting = new DeviceSetting { DeviceType = type, DeviceInfo = DeviceInfoHelper.DeviceInfos[type], Serial = "16000013", Address = 1, Active = true };
+        var entry = Assert.IsType<EntryDevice>(DeviceHelper.AddModuleDevice(setting, panel, type));
+        panel.Children.Add(entry);
+        panel.ChildrenDevices.Add(entry);
+        config.Manager.AddNewDevices([entry]);
+
+        Assert.Same(panel, entry.ParentPanel);
+        Assert.Contains(entry, config.Manager.AllDevices);
     }
 }

@@ -56,13 +56,13 @@ internal class DbRepository<T> : IRepository<T>
 
     public void Remove(Guid guid)
     {
-        // Reuses an instance already tracked in the local cache; otherwise a stub carrying only
-        // the identifier is attached, so removal needs no database round trip.
-        var item = db.ChangeTracker.Entries<T>().Select(entry => entry.Entity).FirstOrDefault(i => i.ElementGuid == guid) ?? new T { ElementGuid = guid };
+        // Reuses an instance already tracked in the local cache; otherwise the stored row is read.
+        // An added entity removed with its parent is detached already and is found in neither.
+        var item = db.ChangeTracker.Entries<T>().Select(entry => entry.Entity).FirstOrDefault(i => i.ElementGuid == guid) ?? Get(guid);
 
         // Skips entities already marked deleted, so removing the same identifier twice queues one
         // delete.
-        if (db.Entry(item).State != EntityState.Deleted)
+        if (item != null && db.Entry(item).State != EntityState.Deleted)
         {
             db.Remove(item);
         }

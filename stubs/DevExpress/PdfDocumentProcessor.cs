@@ -16,6 +16,10 @@ public sealed class PdfDocumentProcessor : IDisposable
     {
         document?.Dispose();
         document = new PdfDocument();
+        // PDFsharp's flate filter on .NET writes the zlib header but no Adler-32 trailer, which
+        // readers report as corrupt data; the streams are written unfiltered instead.
+        document.Options.NoCompression = true;
+        document.Options.CompressContentStreams = false;
     }
 
     public PdfGraphics CreateGraphics() => new();

@@ -128,6 +128,21 @@ public sealed class EntityRulesTests
     }
 
     [Fact]
+    public void RemoveDevices_TakesAnUnsavedPanelAndItsModuleOutBeforeTheSave()
+    {
+        using var config = TestConfiguration.CreateNew();
+        var panel = config.AddPanel(1, "15900001");
+        config.AddModule(panel, 1, "15000001");
+
+        config.Manager.RemoveDevices([panel]);
+        config.Db.SaveChanges();
+
+        using var reopened = config.Reopen();
+        Assert.Empty(reopened.Manager.AllDevices);
+        Assert.Empty(reopened.Manager.AllLogicalElements);
+    }
+
+    [Fact]
     public void ModuleInputSerial_GivesTheCatalogueEntryThatIsAddedUnderThePanel()
     {
         using var config = TestConfiguration.CreateNew();

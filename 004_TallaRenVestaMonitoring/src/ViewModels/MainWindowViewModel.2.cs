@@ -171,8 +171,9 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
     private void CheckMutex()
     {
         // The mutex name is built from the port name, so every instance watching the same serial
-        // port shares one named lock, and instances on different ports do not contend.
-        var mutex = new Mutex(false, "LockComPort" + this.ComPort);
+        // port shares one named lock, and instances on different ports do not contend. A mutex name
+        // takes no '/', and port names are paths on Linux, so the lock is named from the file name.
+        var mutex = new Mutex(false, "LockComPort" + Path.GetFileName(this.ComPort));
         try
         {
             // The loop runs only while IsConnect is false, yet Connect sets IsConnect to true

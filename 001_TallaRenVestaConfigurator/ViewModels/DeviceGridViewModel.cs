@@ -285,7 +285,7 @@ public sealed partial class DeviceGridViewModel : ElementNavBarViewModel, IAddEl
 
     public Task EditKeyboard()
     {
-        KeyboardOpened?.Invoke(new KeyboardViewModel(Manager, SelectedDevice!.Keyboard!));
+        KeyboardOpened?.Invoke(new KeyboardViewModel(Manager, SelectedDevice!.Keyboard!, dialogService));
         return Task.CompletedTask;
     }
 

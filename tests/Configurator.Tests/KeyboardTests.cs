@@ -2,11 +2,19 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Avalonia.Headless.XUnit;
+using Avalonia.LogicalTree;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
+using TallaRen.Vesta.Configurator.Controls.Editors;
+using TallaRen.Vesta.Configurator.Templates;
 using TallaRen.Vesta.Configurator.ViewModels.Base;
+using TallaRen.Vesta.Configurator.ViewModels.Windows;
+using TallaRen.Vesta.Configurator.Views.Windows;
+using TallaRen.Vesta.Configurator.Views.UserControls;
 using TallaRen.Vesta.Vesta.DB;
+using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
+using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
 
 namespace Configurator.Tests;
 
@@ -27,6 +35,21 @@ public sealed class KeyboardTests
         session.Devices.SelectedDevice = keyboard;
         await session.Devices.EditKeyboardCommand.ExecuteAsync(null);
         return (keyboard, (KeyboardViewModel)session.Main.SelectedScreen!.Screen);
+    }
+
+    /// <summary>
+    /// A ray on the panel, made as the rays screen makes one through the repository manager.
+    /// </summary>
+    private static LogicalElement AddRay(ConfiguratorSession session, Panel panel)
+    {
+        var panelElement = panel.LogicalElements.Single();
+        var ray = new Ray { ERayType = ERayType.Zone, Name = "Zone", Address = panelElement.GetAddress([]), ParentPanel = panel };
+        var rayElement = new LogicalElement { Ray = ray, Parent = panelElement };
+        ray.LogicalElement = rayElement;
+        panel.Rays.Add(ray);
+        panelElement.Children.Add(rayElement);
+        session.Manager.AddRays([ray], [rayElement]);
+        return rayElement;
     }
 
     private static KeyboardViewModel Reopen(ConfiguratorSession session, Device keyboard)
@@ -117,5 +140,49 @@ public sealed class KeyboardTests
         screen.SelectedLed!.Mode = ELedMode.AreaMonitoringStatus;
 
         Assert.Equal(ResManager.NoLinkDeviceOrZone, screen.SelectedLedError);
+    }
+
+    [AvaloniaFact]
+    public async Task Section_link_set_in_the_section_settings_is_kept_after_reopening()
+    {
+        using var session = new ConfiguratorSession();
+        var (keyboard, screen) = await AddKeyboard(session, EDeviceType.DCWF);
+        session.Window.Content = new KeyboardUserControl { DataContext = screen };
+        screen.SelectedSection = screen.Sections[0];
+        session.Window.UpdateLayout();
+
+        var grid = session.Window.GetLogicalDescendants().OfType<SectionPropertyGrid>().Single();
+        // The pickers in the order of the section settings: group, fire zones, leakage devices ...
+        var leakage = grid.GetLogicalDescendants().OfType<GridComboBoxEditor>().ElementAt(2);
+        Assert.Contains(leakage.ItemsSource!.Cast<object>(), item => item is Device device && device.SerialNumber == keyboard.SerialNumber);
+        leakage.EditorValue = new System.Collections.Generic.List<object> { leakage.ItemsSource.Cast<Device>().Single(item => item.SerialNumber == keyboard.SerialNumber) };
+
+        var reopened = Reopen(session, keyboard);
+        Assert.Equal(keyboard.SerialNumber, reopened.Sections[0].LeakageDevices.Single().SerialNumber);
+    }
+
+    [AvaloniaFact]
+    public async Task Range_edit_links_a_run_of_leds_and_is_kept_after_reopening()
+    {
+        using var session = new ConfiguratorSession();
+        var (keyboard, screen) = await AddKeyboard(session, EDeviceType.D_64);
+        var rays = Enumerable.Range(0, 3).Select(_ => AddRay(session, keyboard.ParentPanel!)).ToList();
+
+        await session.WithDialog<EditKeyboardElementWindow>(() => screen.EditKeyboardElementCommand.ExecuteAsync(null), window =>
+        {
+            var edit = (EditKeyboardElementWindowViewModel)window.DataContext!;
+            edit.LedMode = (ELedMode)edit.Keyboard.LedModeTypes.Single(item => Equals(item.ElementMode, ELedMode.SecurityFailure)).ElementMode!;
+            Assert.Equal(EKeyboardSwitchElement.Ray, edit.ESwitchElementLed);
+            edit.MinLedNum = 5;
+            edit.MaxLedNum = 7;
+            edit.RayLedElement = rays;
+            edit.ApplyCommand.Execute(window);
+        });
+
+        var leds = Reopen(session, keyboard).Leds;
+        Assert.Equal(new ELedMode?[] { null, ELedMode.SecurityFailure, ELedMode.SecurityFailure, ELedMode.SecurityFailure, null },
+            leds.Where(item => item.Address is >= 4 and <= 8).Select(item => item.Mode));
+        Assert.Equal(rays.Select(item => item.Ray!.Address),
+            leds.Where(item => item.Address is >= 5 and <= 7).Select(item => ((LogicalElement)item.RaysLogicalElementsList.Single()).Ray!.Address));
     }
 }

@@ -7,6 +7,7 @@ using CommunityToolkit.Mvvm.Input;
 using DevExpress.XtraEditors.DXErrorProvider;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Common.Interfaces.Commands;
+using TallaRen.Vesta.Configurator.Services.Interfaces;
 using TallaRen.Vesta.Vesta.DB;
 using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Base;
@@ -28,9 +29,12 @@ public sealed partial class KeyboardViewModel : ElementNavBarViewModel, ICopyPas
     {
     }
 
-    public KeyboardViewModel(IRepositoryManager manager, Keyboard keyboard) : base(manager)
+    public KeyboardViewModel(IRepositoryManager manager, Keyboard keyboard, IDialogService? dialogService = null) : base(manager)
     {
         Keyboard = keyboard;
+        this.dialogService = dialogService;
+        // The section settings (SectionPropertyGrid) reach this screen through KeyboardViewModel.
+        KeyboardViewModel = this;
     }
 
     public Keyboard? Keyboard { get; }

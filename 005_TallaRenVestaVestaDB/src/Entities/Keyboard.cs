@@ -804,10 +804,10 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
         }
 
         [NotMapped]
-        public List<ModeElementNode> LedModeTypes { get; } = new List<ModeElementNode>();
+        public List<ModeElementNode> LedModeTypes { get; } = KeyboardHelper.LedModeTypes;
 
         [NotMapped]
-        public List<ModeElementNode> KeyModeTypes { get; } = new List<ModeElementNode>();
+        public List<ModeElementNode> KeyModeTypes { get; } = AccessKeyHelper.AccessKeyModeTypes;
 
         private void AccessKeysOnCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {

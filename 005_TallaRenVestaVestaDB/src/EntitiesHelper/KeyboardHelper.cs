@@ -1,5 +1,8 @@
 using System.Linq;
+using System.Reflection;
+using TallaRen.Vesta.Common.Attribute;
 using TallaRen.Vesta.Common.Enums;
+using TallaRen.Vesta.Common.UI.Models;
 using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
 using TallaRen.Vesta.Vesta.DB.Models;
@@ -9,6 +12,15 @@ namespace TallaRen.Vesta.Vesta.DB.EntitiesHelper;
 
 public static class KeyboardHelper
 {
+	/// <summary>
+	/// The LED modes under their group headers (ELedModeGroup), for the mode pickers. A mode that
+	/// names no group is not offered.
+	/// </summary>
+	public static List<ModeElementNode> LedModeTypes { get; } =
+		Enum.GetValues<ELedModeGroup>().SelectMany(group => Enum.GetValues<ELedMode>()
+			.Where(mode => Equals(typeof(ELedMode).GetField(mode.ToString())!.GetCustomAttribute<KeyboardElementModeGroupAttribute>()?.Group, group))
+			.Select(mode => (Enum)mode).Prepend(group)).Select(value => new ModeElementNode(value)).ToList();
+
 	#region Methods
 	/// <summary>
 	/// Returns null for any device type that is not a keyboard; each new panel starts with both RS

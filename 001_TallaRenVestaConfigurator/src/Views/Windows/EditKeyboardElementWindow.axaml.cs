@@ -12,6 +12,7 @@ internal sealed partial class EditKeyboardElementWindow : MxWindow
 {
     public EditKeyboardElementWindow()
     {
+        BuildLayout(LayoutServices, this);
         InitializeComponent();
     }
     protected override void OnKeyDown(KeyEventArgs e)

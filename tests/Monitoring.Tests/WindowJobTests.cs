@@ -48,7 +48,8 @@ public class WindowJobTests
         Assert.Equal(2, tree.VisibleNodes.Count);
 
         vm.ExpandAllNodesCommand.Execute(null);
-        Assert.Equal(vm.Elements.Count, tree.VisibleNodes.Count);
+        // The tree takes in elements the last answers added on its next refresh.
+        await Session.Until(() => tree.VisibleNodes.Count == vm.Elements.Count, 5);
     }
 
     [AvaloniaFact]

@@ -21,6 +21,7 @@ public class RuleTests
     {
         using var session = await Session.Start();
         var tree = session.Window.FindControl<TreeListControl>("ElementsTree")!;
+        await Session.Until(() => tree.VisibleNodes.Count == session.Vm.Elements.Count, 5);
 
         Assert.Equal(["Panel1", "Device1.1", "Device1.2", "Device1.3", "Zone1.1", "Zone1.2", "Zone1.3",
                 "Panel2", "Device2.1", "Device2.2", "Zone2.1", "Zone2.2"],

@@ -43,13 +43,14 @@ public class WindowJobTests
         using var session = await Session.Start();
         var vm = session.Vm;
         var tree = session.Window.FindControl<TreeListControl>("ElementsTree")!;
+        // The tree takes in the elements the last answers added on its next refresh, expanded.
+        await Session.Until(() => tree.VisibleNodes.Count == vm.Elements.Count, 5);
 
         vm.CollapseAllNodesCommand.Execute(null);
         Assert.Equal(2, tree.VisibleNodes.Count);
 
         vm.ExpandAllNodesCommand.Execute(null);
-        // The tree takes in elements the last answers added on its next refresh.
-        await Session.Until(() => tree.VisibleNodes.Count == vm.Elements.Count, 5);
+        Assert.Equal(vm.Elements.Count, tree.VisibleNodes.Count);
     }
 
     [AvaloniaFact]

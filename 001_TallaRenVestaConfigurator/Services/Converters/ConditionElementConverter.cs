@@ -13,7 +13,7 @@ namespace TallaRen.Vesta.Configurator.Services.Converters;
 /// The editor template of a script condition's targets: (element, selector, ConditionElement,
 /// ConditionType). The last two are bound only so that the template is chosen again when they change.
 /// </summary>
-public sealed class ConditionElementConverter : MarkupExtension, IMultiValueConverter
+public class ConditionElementConverter : MarkupExtension, IMultiValueConverter
 {
     public object? Convert(IList<object?> values, Type targetType, object? parameter, CultureInfo culture) =>
         values.Count > 2 && values[1] is ScriptElementTemplateSelector selector && values[2] is EConditionElement kind

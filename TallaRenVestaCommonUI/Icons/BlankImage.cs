@@ -1,3 +1,4 @@
+// Blank placeholder for the glyph files of the icon set, which are not part of the program.
 using Avalonia;
 using Avalonia.Media;
 

@@ -1,3 +1,4 @@
+// Blank placeholders for the toolbar and command glyphs, which are not part of the program.
 using Avalonia.Media;
 
 namespace TallaRen.Vesta.Common.UI.Icons;

@@ -1,3 +1,4 @@
+// Blank placeholders for the element glyphs, which are not part of the program.
 using System.Collections.Concurrent;
 using Avalonia.Media;
 

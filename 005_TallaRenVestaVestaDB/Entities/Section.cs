@@ -201,6 +201,74 @@ public sealed class Section : KeyboardElement, IPrototype<Section>, ILightChange
         }
     }
 
+    /// <summary>
+    /// The section's reset button: the keyboard's Reset key at the section's address (the
+    /// AddSectionButtons migration turned the section's button columns into such keys).
+    /// </summary>
+    [NotMapped]
+    public Key? ResetKey => SectionKey(EKeyType.Reset);
+
+    [NotMapped]
+    public EKeyAccess ResetKeyAccess
+    {
+        get => ResetKey?.Access ?? default;
+        set
+        {
+            if (ResetKey is { } key)
+                key.Access = value;
+        }
+    }
+
+    /// <summary>
+    /// The reset key's access keys; the key's own rule then sets its access.
+    /// </summary>
+    [NotMapped]
+    public List<object> ResetKeyAccessKeysList
+    {
+        get => ResetKey?.AccessKeysList ?? [];
+        set
+        {
+            if (ResetKey is not { } key)
+                return;
+
+            key.AccessKeysList = value;
+            OnPropertyChanged(nameof(ResetKeyAccess));
+        }
+    }
+
+    /// <summary>
+    /// The section's start button: the keyboard's Start key at the section's address.
+    /// </summary>
+    [NotMapped]
+    public Key? StartKey => SectionKey(EKeyType.Start);
+
+    [NotMapped]
+    public EKeyAccess StartKeyAccess
+    {
+        get => StartKey?.Access ?? default;
+        set
+        {
+            if (StartKey is { } key)
+                key.Access = value;
+        }
+    }
+
+    [NotMapped]
+    public List<object> StartKeyAccessKeysList
+    {
+        get => StartKey?.AccessKeysList ?? [];
+        set
+        {
+            if (StartKey is not { } key)
+                return;
+
+            key.AccessKeysList = value;
+            OnPropertyChanged(nameof(StartKeyAccess));
+        }
+    }
+
+    private Key? SectionKey(EKeyType type) => Keyboard?.Keys.FirstOrDefault(item => item.Type == type && item.Address == Address);
+
     public Section CreateDeepCopy()
     {
         // Same scheme as Led: a detached copy holding new collections of the same linked items.

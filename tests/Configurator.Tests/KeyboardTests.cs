@@ -1,14 +1,21 @@
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Avalonia;
+using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.LogicalTree;
+using Avalonia.Threading;
+using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls;
+using Eremex.AvaloniaUI.Controls.Editors;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Configurator.Controls.Editors;
 using TallaRen.Vesta.Configurator.Templates;
 using TallaRen.Vesta.Configurator.ViewModels.Base;
 using TallaRen.Vesta.Configurator.ViewModels.Windows;
+using TallaRen.Vesta.Configurator.Views.Keyboadrs;
 using TallaRen.Vesta.Configurator.Views.Windows;
 using TallaRen.Vesta.Configurator.Views.UserControls;
 using TallaRen.Vesta.Vesta.DB;
@@ -60,16 +67,33 @@ public sealed class KeyboardTests
         return (KeyboardViewModel)session.Main.SelectedScreen!.Screen;
     }
 
-    [AvaloniaFact]
-    public async Task Keyboard_opens_as_a_screen_with_its_leds_and_keys()
+    [AvaloniaTheory]
+    [InlineData(EDeviceType.D_64)]
+    [InlineData(EDeviceType.DC3232)]
+    public async Task Keyboard_opens_as_a_screen_whose_face_draws_all_its_leds_and_keys(EDeviceType type)
     {
         using var session = new ConfiguratorSession();
 
-        var (_, screen) = await AddKeyboard(session, EDeviceType.D_64);
+        var (keyboard, screen) = await AddKeyboard(session, type);
+        session.Window.Content = new KeyboardUserControl { DataContext = screen };
+        session.Window.UpdateLayout();
+        Dispatcher.UIThread.RunJobs();
+        AvaloniaHeadlessPlatform.ForceRenderTimerTick();
 
-        Assert.Equal(64, screen.Leds.Count);
-        Assert.Equal(Enumerable.Range(1, 64), screen.Leds.Select(item => item.Address));
         Assert.Contains(TallaRen.Vesta.Configurator.MainWindow.KeyboardContext, item => item == screen);
+        var places = session.Window.GetVisualDescendants().OfType<KeyboardElementControl>().Where(item => item.IsEffectivelyVisible).ToList();
+        Assert.Equal(Enumerable.Range(1, type == EDeviceType.D_64 ? 64 : 32), places.Where(item => item.Led != null).Select(item => item.Led!.Address).Order());
+        var keys = keyboard.Keyboard!.Keys;
+        Assert.Equal(type == EDeviceType.D_64 ? 2 : 34, keys.Count);
+        Assert.Equal(keys.OrderBy(item => item.Name), places.Where(item => item.Key != null).Select(item => item.Key!).OrderBy(item => item.Name));
+
+        // A key of the face is clicked like the others: the alarm key at address 0.
+        var alarm = places.Single(item => item.Key?.Type == EKeyType.Тревожная);
+        var button = alarm.GetVisualDescendants().OfType<Avalonia.Controls.Button>().Single(item => item.IsVisible);
+        var point = button.TranslatePoint(new Point(button.Bounds.Width / 2, button.Bounds.Height / 2), session.Window)!.Value;
+        session.Window.MouseDown(point, Avalonia.Input.MouseButton.Left);
+        session.Window.MouseUp(point, Avalonia.Input.MouseButton.Left);
+        Assert.Same(alarm.Key, screen.SelectedKey);
     }
 
     [AvaloniaFact]
@@ -156,9 +180,15 @@ public sealed class KeyboardTests
         var leakage = grid.GetLogicalDescendants().OfType<GridComboBoxEditor>().ElementAt(2);
         Assert.Contains(leakage.ItemsSource!.Cast<object>(), item => item is Device device && device.SerialNumber == keyboard.SerialNumber);
         leakage.EditorValue = new System.Collections.Generic.List<object> { leakage.ItemsSource.Cast<Device>().Single(item => item.SerialNumber == keyboard.SerialNumber) };
+        // The reset button's access, on the control tab: the keyboard's Reset key at the section's address.
+        grid.GetLogicalDescendants().OfType<MxTabControl>().Single().SelectedIndex = 1;
+        session.Window.UpdateLayout();
+        var reset = grid.GetLogicalDescendants().OfType<GroupBox>().Distinct().Single(item => Equals(item.Header, ResManager.ResetButton));
+        reset.GetLogicalDescendants().OfType<ComboBoxEditor>().Single().EditorValue = EKeyAccess.None;
 
         var reopened = Reopen(session, keyboard);
         Assert.Equal(keyboard.SerialNumber, reopened.Sections[0].LeakageDevices.Single().SerialNumber);
+        Assert.Equal(EKeyAccess.None, reopened.Keys.Single(item => item.Type == EKeyType.Reset).Access);
     }
 
     [AvaloniaFact]

@@ -12,7 +12,8 @@ namespace TallaRen.Vesta.Configurator.Views.Keyboadrs
 {
     /// <summary>
     /// One place of a keyboard face: its LED (a lamp in the LED's colour with its number and label)
-    /// and, where the face has one, its key. A click runs ClickLed / ClickKey with the LED / key.
+    /// and, where the face has one, its key (an ordinary key shows its number, a typed key its name).
+    /// A click runs ClickLed / ClickKey with the LED / key.
     /// </summary>
     public class KeyboardElementControl : UserControl
     {
@@ -30,7 +31,7 @@ namespace TallaRen.Vesta.Configurator.Views.Keyboadrs
             AvaloniaProperty.Register<KeyboardElementControl, List<MenuItem>?>(nameof(MenuKeyItems));
 
         private readonly Button ledButton = new() { HorizontalAlignment = HorizontalAlignment.Stretch, HorizontalContentAlignment = HorizontalAlignment.Left, Margin = new Thickness(1) };
-        private readonly Button keyButton = new() { Width = 36, Margin = new Thickness(1), IsVisible = false };
+        private readonly Button keyButton = new() { MinWidth = 36, Margin = new Thickness(1), IsVisible = false };
 
         public KeyboardElementControl()
         {
@@ -92,8 +93,8 @@ namespace TallaRen.Vesta.Configurator.Views.Keyboadrs
                     _ => Brushes.LightGreen,
                 };
             keyButton.IsVisible = Key is not null;
-            keyButton.Content = Key?.Address.ToString();
-            keyButton.Background = Key?.IsSelected == true ? Brushes.Fuchsia : null;
+            keyButton.Content = Key?.Name;
+            keyButton.Background = Key?.IsSelected == true ? Brushes.Fuchsia : Brushes.LightGray;
         }
     }
 }

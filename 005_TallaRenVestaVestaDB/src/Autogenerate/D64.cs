@@ -21,7 +21,8 @@ namespace TallaRen.Vesta.Vesta.DB.Autogenerate
 		public bool HasChildrenDevice => false;
 		public int MaxChildrenDevice => 0;
 		/// <summary>
-		/// The only profile here in Operation mode; the others start in TestMode.
+		/// Keyboard mode, like the other keyboard models: the device is added with its keyboard (its
+		/// LEDs and keys), which the repository stores with it.
 		/// </summary>
 		public EDeviceMode Mode => EDeviceMode.KeyBoard;
 		public int MinCountNoAddressDevice => 0;

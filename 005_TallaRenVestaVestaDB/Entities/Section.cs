@@ -209,13 +209,13 @@ public sealed class Section : KeyboardElement, IPrototype<Section>, ILightChange
     public Key? ResetKey => SectionKey(EKeyType.Reset);
 
     [NotMapped]
-    public EKeyAccess ResetKeyAccess
+    public EKeyAccess? ResetKeyAccess
     {
-        get => ResetKey?.Access ?? default;
+        get => ResetKey?.Access;
         set
         {
-            if (ResetKey is { } key)
-                key.Access = value;
+            if (ResetKey is { } key && value is { } access)
+                key.Access = access;
         }
     }
 
@@ -243,13 +243,13 @@ public sealed class Section : KeyboardElement, IPrototype<Section>, ILightChange
     public Key? StartKey => SectionKey(EKeyType.Start);
 
     [NotMapped]
-    public EKeyAccess StartKeyAccess
+    public EKeyAccess? StartKeyAccess
     {
-        get => StartKey?.Access ?? default;
+        get => StartKey?.Access;
         set
         {
-            if (StartKey is { } key)
-                key.Access = value;
+            if (StartKey is { } key && value is { } access)
+                key.Access = access;
         }
     }
 

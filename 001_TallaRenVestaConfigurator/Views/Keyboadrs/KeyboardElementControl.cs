@@ -42,6 +42,8 @@ namespace TallaRen.Vesta.Configurator.Views.Keyboadrs
             Content = panel;
             ledButton.Click += (_, _) => Run(ClickLed, Led);
             keyButton.Click += (_, _) => Run(ClickKey, Key);
+            // A place left without a LED (a face whose model has fewer) draws nothing.
+            Show();
         }
 
         public Led? Led { get => GetValue(LedProperty); set => SetValue(LedProperty, value); }

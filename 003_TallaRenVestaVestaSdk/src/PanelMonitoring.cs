@@ -723,11 +723,12 @@ internal sealed class PanelMonitoring: IDisposable
                                         }
                                         else
                                         {
-                                            archiveMessages.AddRange(vestaMessages);
-                                            // In date mode reading stops when a message older than
-                                            // lastDateTime appears, or when the cursor gets back
-                                            // to where it started.
-                                            if (archiveMessages.Last().Item2.DateTime < lastDateTime ||
+                                            // In date mode only the messages on or after
+                                            // lastDateTime are kept, and reading stops when an
+                                            // older one appears, or when the cursor gets back to
+                                            // where it started.
+                                            archiveMessages.AddRange(vestaMessages.Where(item => item.Item2.DateTime >= lastDateTime));
+                                            if (vestaMessages.Any(item => item.Item2.DateTime < lastDateTime) ||
                                                 lastResponceEventRead == lastReadEventRead)
                                             {
                                                 monitoringState = EMonitoringState.Connect;

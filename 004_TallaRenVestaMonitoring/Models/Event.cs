@@ -63,7 +63,7 @@ public sealed class Event
                     : DefectMessages.Contains(system.Type)
                         ? EMessageType.Defect
                         : EMessageType.Info,
-                string.IsNullOrEmpty(system.Text) ? system.Type.ToString() : system.Text),
+                string.IsNullOrEmpty(system.Text) ? system.Type.ToString() : $"{system.Type} {system.Text}"),
             // The SDK reports a panel that stopped answering with code 1; other codes are the
             // panel's state bits.
             PanelMessage panel => (panel.Code == 1 || ((EPanelState)panel.Code & PanelDefects) != 0

@@ -13,10 +13,14 @@ public sealed class Server : IDisposable
 {
     private const int MaxFrame = 131;
 
+    /// <summary>A panel that has sent nothing for this long reports its state on the next change poll.</summary>
+    private static readonly TimeSpan ReportInterval = TimeSpan.FromSeconds(10);
+
     private readonly TcpListener listener;
     private readonly CancellationTokenSource cancel = new();
     private readonly object sync = new();
     private readonly Queue<List<byte>> changes = new();
+    private readonly Dictionary<SimPanel, DateTime> lastReports = new();
     private byte answerSeq;
     private List<byte>? current;
 
@@ -259,6 +263,7 @@ public sealed class Server : IDisposable
             current = null;
             if (frame[1] == 3)
             {
+                ReportSilentPanels();
                 return Short(changes.Count > 0 ? (byte)1 : (byte)0);
             }
 
@@ -426,6 +431,20 @@ public sealed class Server : IDisposable
             case 10:
                 Queue(panel, new List<byte> { 16, 9 }.Concat(serialBytes).Concat(panel.AccessKey).ToList());
                 break;
+        }
+    }
+
+    /// <summary>
+    /// A live line keeps reporting: every panel on it (the chain panels too, which otherwise send only
+    /// what a command asks for) that has sent nothing for ReportInterval reports its state, so the SDK,
+    /// which marks a panel silent longer than its timeToLive NotConnect, keeps it connected.
+    /// </summary>
+    private void ReportSilentPanels()
+    {
+        foreach (var panel in Installation.Panels.Where(p =>
+                     p.Type == Installation.PanelType && DateTime.Now - lastReports.GetValueOrDefault(p) > ReportInterval))
+        {
+            Queue(panel, PanelState(panel));
         }
     }
 
@@ -708,6 +727,7 @@ public sealed class Server : IDisposable
     /// </summary>
     private void Queue(SimPanel panel, params List<byte>[] contents)
     {
+        lastReports[panel] = DateTime.Now;
         List<byte>? frame = null;
         foreach (var content in contents)
         {

@@ -1,7 +1,9 @@
 using System.Diagnostics;
+using System.Reflection;
 using Avalonia.Headless.XUnit;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.Monitoring.Models.Base;
+using TallaRen.Vesta.Monitoring.ViewModels;
 using TallaRen.Vesta.VestaSdk.Elements.State;
 
 namespace Monitoring.Tests;
@@ -25,6 +27,26 @@ public class ConnectionTests
         Assert.Equal(1, vm.AutoOffCount);
         Assert.Equal(0, vm.DisableCount);
         Assert.Equal(VestaElement.StatusPriorityDic[EPriority.Red], session.Element<ZoneElement>("Zone1.2").Color);
+    }
+
+    [AvaloniaFact]
+    public async Task Chain_panel_stays_connected_past_the_time_to_live()
+    {
+        using var session = await Session.Start();
+        // The program connects with a timeToLive of 120 s, which the SDK's monitoring keeps in a
+        // field: shortened here to 20 s. Its watch looks first 30 s after connecting, then every
+        // 10 s, so a panel that stops reporting is NotConnect after about 40 s.
+        const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+        var sdk = typeof(MainWindowViewModel).GetField("SDK", hidden)!.GetValue(null)!;
+        var monitoring = sdk.GetType().GetField("panelMonitoring", hidden)!.GetValue(sdk)!;
+        monitoring.GetType().GetField("timeToLive", hidden)!.SetValue(monitoring, 20);
+
+        var end = DateTime.UtcNow.AddSeconds(55);
+        await Session.Until(() => DateTime.UtcNow > end, 60);
+
+        Assert.False(session.Element<PanelElement>("Panel2").State.HasFlag(EPanelState.NotConnect));
+        Assert.Equal(EZoneState.AutoOn, session.Element<ZoneElement>("Zone2.1").State);
+        Assert.False(session.Element<PanelElement>("Panel1").State.HasFlag(EPanelState.NotConnect));
     }
 
     [AvaloniaFact]

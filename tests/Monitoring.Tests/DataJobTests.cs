@@ -1,4 +1,6 @@
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.LogicalTree;
 using Newtonsoft.Json;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Monitoring.Models;
@@ -17,21 +19,18 @@ public class DataJobTests
         Path.Combine(Path.GetTempPath(), $"monitoring-test-{Guid.NewGuid():N}{extension}");
 
     [AvaloniaFact]
-    public async Task Archive_is_loaded_and_exported_to_csv()
+    public async Task Archive_is_loaded_by_count_and_by_date_and_exported_to_csv()
     {
         using var session = await Session.Start();
         var vm = session.Vm;
         session.Select<PanelElement>("Panel1");
+        var text = session.Buttons(vm.CollectEventsCommand).Single().GetLogicalDescendants().OfType<TextBlock>().Single();
 
-        var collect = vm.CollectEventsCommand.ExecuteAsync(null);
-        var window = await Session.Dialog<CollectEventWindow>();
-        var options = (CollectEventViewModel)window.DataContext!;
-        options.IsCollectCount = true;
-        options.Count = 10;
-        options.CollectCommand.Execute(window);
-        await collect;
+        await Collect(vm, options => (options.IsCollectCount, options.Count) = (true, 10));
 
-        await Session.Until(() => vm.ArchiveEvents.Count == 10 && vm.State == EMonitoringState.Connect, 60);
+        // The button reads Сбор событий again once the archive is in.
+        await Session.Until(() => vm.ArchiveEvents.Count == 10 && vm.State == EMonitoringState.Connect &&
+                                  text.Text == ResManager.CollectEvents, 60);
 
         var path = TempFile(".csv");
         Pickers.Next = path;
@@ -39,6 +38,28 @@ public class DataJobTests
         var lines = File.ReadAllLines(path);
         Assert.Equal(11, lines.Length);
         File.Delete(path);
+
+        var date = DateTime.Now.AddDays(-2).Date;
+        await Collect(vm, options => (options.IsCollectCount, options.DateTime) = (false, date));
+
+        await Session.Until(() => vm.State == EMonitoringState.Connect && text.Text == ResManager.CollectEvents, 60);
+        Assert.All(vm.ArchiveEvents, item => Assert.True(item.DateTime >= date));
+        Assert.Equal(session.Server.Read(installation => installation.Main.Archive.Count(item => item.Time >= date)), vm.ArchiveEvents.Count);
+    }
+
+    /// <summary>
+    /// Runs Сбор событий with the dialog's options set, then holds the UI thread while the panel
+    /// answers, so the collection ends between two ticks of the view model's timer.
+    /// </summary>
+    private static async Task Collect(MainWindowViewModel vm, Action<CollectEventViewModel> set)
+    {
+        var collect = vm.CollectEventsCommand.ExecuteAsync(null);
+        var window = await Session.Dialog<CollectEventWindow>();
+        var options = (CollectEventViewModel)window.DataContext!;
+        set(options);
+        options.CollectCommand.Execute(window);
+        await collect;
+        Thread.Sleep(2000);
     }
 
     [AvaloniaFact]

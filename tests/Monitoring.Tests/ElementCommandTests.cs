@@ -22,6 +22,7 @@ public class ElementCommandTests
         await Session.Until(() => zone.State == EZoneState.AutoOff);
         Assert.Equal(2, vm.AutoOffCount);
         await Session.Until(() => vm.Events.Any(item => item.Id == "Zone2.1" && item.Text == "AutoOff"));
+        Assert.Contains(vm.Events, item => item.Type == EMessageType.Command && item.Text == "EvsysAutoOff 2.1");
 
         session.Select<ZoneElement>("Zone2.1");
         vm.AutoOnCommand.Execute(null);
@@ -72,10 +73,13 @@ public class ElementCommandTests
         using var session = await Session.Start();
         var vm = session.Vm;
         var zone = session.Select<ZoneElement>("Zone1.2");
+        var startWithoutDelay = session.Buttons(vm.StartWithoutDelayCommand).Single();
+        Assert.True(startWithoutDelay.IsEffectivelyEnabled);
 
         vm.ResetCommand.Execute(null);
 
-        await Session.Until(() => zone.State == EZoneState.AutoOn);
+        // The button follows the zone leaving alarm while it stays selected.
+        await Session.Until(() => zone.State == EZoneState.AutoOn && !startWithoutDelay.IsEffectivelyEnabled);
         Assert.Equal(0, vm.AlarmCount);
     }
 
@@ -113,13 +117,18 @@ public class ElementCommandTests
         using var session = await Session.Start();
         var vm = session.Vm;
         var device = session.Select<DeviceElement>("Device1.3");
+        var turnOn = session.Buttons(vm.TurnOnCommand).Single();
+        var turnOff = session.Buttons(vm.TurnOffCommand).Single();
+        Assert.False(turnOn.IsEffectivelyEnabled);
+
+        // The buttons follow the selected device as its type and then its state arrive.
         vm.CollectDeviceTypeCommand.Execute(null);
-        await Session.Until(() => device.DeviceType == EPollerDeviceType.AMR);
-        session.Select<DeviceElement>("Device1.3");
+        await Session.Until(() => device.DeviceType == EPollerDeviceType.AMR && turnOn.IsEffectivelyEnabled);
         Assert.True(vm.VisibleTurnButton);
+        Assert.False(turnOff.IsEffectivelyEnabled);
 
         vm.TurnOnCommand.Execute(null);
-        await Session.Until(() => device.State == EDeviceState.ExitActive);
+        await Session.Until(() => device.State == EDeviceState.ExitActive && turnOff.IsEffectivelyEnabled);
         vm.TurnOffCommand.Execute(null);
         await Session.Until(() => device.State == EDeviceState.ExitOff);
     }

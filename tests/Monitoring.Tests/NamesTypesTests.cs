@@ -1,4 +1,6 @@
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.VestaSdk.Elements.State;
 
@@ -41,13 +43,20 @@ public class NamesTypesTests
         var vm = session.Vm;
         session.Select<PanelElement>("Panel1");
         Assert.True(vm.VisibleCollectDeviceType);
+        var buttons = session.Buttons(vm.CollectDeviceTypeCommand);
 
         vm.CollectDeviceTypeCommand.Execute(null);
+        // The UI thread is held while the types arrive, so the collection ends between two ticks of
+        // the view model's timer.
+        Thread.Sleep(2000);
 
         await Session.Until(() => session.Element<DeviceElement>("Device1.1").DeviceType == EPollerDeviceType.IPD &&
                                   session.Element<DeviceElement>("Device1.2").DeviceType == EPollerDeviceType.IPT &&
                                   session.Element<DeviceElement>("Device1.3").DeviceType == EPollerDeviceType.AMR, 40);
-        await Session.Until(() => vm.State == EMonitoringState.Connect, 40);
+        // Its start button comes back in place of Остановить запрос типов.
+        await Session.Until(() => vm.State == EMonitoringState.Connect && buttons.Count(button => button.IsVisible) == 1 &&
+                                  buttons.Single(button => button.IsVisible).Content is StackPanel panel &&
+                                  panel.Children.OfType<TextBlock>().Single().Text == ResManager.GetDeviceType, 40);
     }
 
     [AvaloniaFact]

@@ -81,6 +81,11 @@ internal sealed class Session : IDisposable
         return (T)(object)element;
     }
 
+    /// <summary>The buttons of the main window that run this command.</summary>
+    public List<Button> Buttons(System.Windows.Input.ICommand command) =>
+        Avalonia.LogicalTree.LogicalExtensions.GetLogicalDescendants(Window).OfType<Button>()
+            .Where(button => button.Command == command).ToList();
+
     /// <summary>Runs the UI loop until the condition holds (fails after the timeout).</summary>
     public static async Task Until(Func<bool> condition, int seconds = 20)
     {

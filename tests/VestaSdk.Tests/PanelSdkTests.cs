@@ -173,8 +173,8 @@ public sealed class PanelSdkTests
 
         Assert.True(fixture.WaitFor(() => fixture.Sdk.GetMonitoringState() == EMonitoringState.Connect, 15));
         var messages = fixture.Sdk.GetArchiveMessages().Select(item => item.Event).ToList();
-        Assert.True(messages.Last().DateTime < from);
-        Assert.True(messages.Count(item => item.DateTime >= from) >= 7);
+        Assert.All(messages, item => Assert.True(item.DateTime >= from));
+        Assert.True(messages.Count >= 7);
     }
 
     [Fact]
@@ -184,8 +184,8 @@ public sealed class PanelSdkTests
 
         var messages = fixture.Sdk.GetEvents(2, 1).Select(item => item.Event).ToList();
 
-        Assert.True(messages.Last().DateTime < from);
-        Assert.True(messages.Count(item => item.DateTime >= from) >= 4);
+        Assert.All(messages, item => Assert.True(item.DateTime >= from));
+        Assert.True(messages.Count >= 4);
         Assert.Equal(EMonitoringState.Connect, fixture.Sdk.GetMonitoringState());
     }
 

@@ -143,8 +143,8 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                             if (!string.IsNullOrEmpty(deviceEvent.TextForLoaded) && el.TextForLoaded != deviceEvent.TextForLoaded)
                                 el.TextForLoaded = deviceEvent.TextForLoaded;
                             
-                            // The selected element's button states depend on its flags, so they
-                            // are raised again after every device update while a device is
+                            // The selected element's button states depend on its state and type,
+                            // so they are raised again after every device update while a device is
                             // selected. The check is on the selection's type, not on whether it is
                             // this device.
                             if (SelectedElement is not DeviceElement)
@@ -154,6 +154,8 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                             UnblockCommand.NotifyCanExecuteChanged();
                             BlockCommand.NotifyCanExecuteChanged();
                             OnPropertyChanged(nameof(VisibleTurnButton));
+                            TurnOnCommand.NotifyCanExecuteChanged();
+                            TurnOffCommand.NotifyCanExecuteChanged();
                         });
                         break;
                     case EEventType.Zone:
@@ -181,8 +183,8 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                             if (!string.IsNullOrEmpty(zoneEvent.TextForLoaded) && zone.TextForLoaded != zoneEvent.TextForLoaded)
                                 zone.TextForLoaded = zoneEvent.TextForLoaded;
                             // Zones drive more commands than devices do (auto on/off, delayed
-                            // start, suspend, fire-zone start), and all of them are refreshed
-                            // while a zone is selected.
+                            // start, suspend, start without delay, fire-zone start), and all of
+                            // them are refreshed while a zone is selected.
                             if (SelectedElement is not ZoneElement)
                                 return;
                             OnPropertyChanged(nameof(CanAutoOn));
@@ -199,6 +201,8 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                             DelayedStartCommand.NotifyCanExecuteChanged();
                             SuspendLaunchCommand.NotifyCanExecuteChanged();
                             StartFireZoneCommand.NotifyCanExecuteChanged();
+                            OnPropertyChanged(nameof(CanStartWithoutDelay));
+                            StartWithoutDelayCommand.NotifyCanExecuteChanged();
                         });
                         break;
                     case EEventType.AnalogSignal:

@@ -124,9 +124,10 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
             else
                 SDK.StartLoadEvent(SelectedElement!.Address, collectEvent.DateTime.Date);
 
-            // The flag is set after the SDK call, so if StartLoadEvent throws the command stays in
-            // its start state.
-            IsCollectEvent = true;
+            // The flag follows the SDK's state, taken at once after the SDK call (so if
+            // StartLoadEvent throws the command stays in its start state): a collection that ends
+            // before the next tick still changes State back to Connect, which clears the flag.
+            State = SDK.GetMonitoringState();
         }
     }
 
@@ -204,7 +205,7 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
         else
         {
             (SelectedElement as IGetDeviceType)?.GetDeviceType(SDK);
-            IsCollectDeviceType = true;
+            State = SDK.GetMonitoringState();
         }
     }
 

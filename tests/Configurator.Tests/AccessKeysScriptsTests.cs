@@ -3,12 +3,16 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Avalonia.Headless.XUnit;
+using Avalonia.Threading;
+using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls.TreeList.Visuals;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Configurator.Services.Interfaces;
 using TallaRen.Vesta.Configurator.ViewModels.RootViewModels;
 using TallaRen.Vesta.Configurator.ViewModels.Windows;
+using TallaRen.Vesta.Configurator.Views.UserControls;
 using TallaRen.Vesta.Configurator.Views.Windows;
 using TallaRen.Vesta.Vesta.DB;
 using TallaRen.Vesta.Vesta.DB.Entities;
@@ -100,12 +104,14 @@ public sealed class AccessKeysScriptsTests
     }
 
     [AvaloniaFact]
-    public async Task Access_key_is_renamed_in_its_settings_window_and_removed()
+    public async Task Access_key_is_drawn_renamed_in_its_settings_window_and_removed()
     {
         using var session = new ConfiguratorSession();
-        var key = await AddKey(session, ValidCode(), "Первый");
         var screen = Screen<AccessKeysGridViewModel>(session);
-        screen.SelectedAccessKey = key;
+        var view = LogicalScreensTests.Show<AccessKeysGridUserControl>(session, screen);
+        var key = await AddKey(session, ValidCode(), "Первый");
+        Dispatcher.UIThread.RunJobs();
+        Assert.Contains(view.GetVisualDescendants().OfType<TreeListCellControl>(), cell => ((TreeListCellData)cell.DataContext!).Row == key);
 
         await session.WithDialog<EditAccessKeySettingsWindow>(() => screen.EditElementCommand.ExecuteAsync(null), dialog =>
         {
@@ -113,8 +119,14 @@ public sealed class AccessKeysScriptsTests
             viewModel.Name = "Второй";
             viewModel.ApplyCommand.Execute(dialog);
         });
+        session.SaveAndReopen();
+        screen = Screen<AccessKeysGridViewModel>(session);
+        view = LogicalScreensTests.Show<AccessKeysGridUserControl>(session, screen);
+        key = Assert.Single(screen.AccessKeys);
         Assert.Equal("Второй", key.Name);
+        Assert.Contains(view.GetVisualDescendants().OfType<TreeListCellControl>(), cell => ((TreeListCellData)cell.DataContext!).Row == key);
 
+        screen.SelectedAccessKey = key;
         screen.RemoveElementCommand.Execute(null);
         session.SaveAndReopen();
         Assert.Empty(Screen<AccessKeysGridViewModel>(session).AccessKeys);

@@ -62,7 +62,7 @@ public sealed class LogicalScreensTests
     /// <summary>
     /// Shows the screen's tab in the session's window, as the main window does, and returns its view.
     /// </summary>
-    private static TView Show<TView>(ConfiguratorSession session, ElementNavBarViewModel screen) where TView : Control
+    internal static TView Show<TView>(ConfiguratorSession session, ElementNavBarViewModel screen) where TView : Control
     {
         session.Window.Content = new ContentControl { Content = screen, DataTemplates = { new Avalonia.Controls.Templates.FuncDataTemplate<ElementNavBarViewModel>((_, _) => Activator.CreateInstance<TView>()) } };
         Dispatcher.UIThread.RunJobs();

@@ -91,13 +91,19 @@ public sealed class LogicalElement : Entity, IAddress, ILightChangeElement
 
     /// <summary>
     /// Name shown for the node. The owning device, ray or group copies its name here when it
-    /// changes; until then the owner's name is shown.
+    /// changes; until then the owner's name is shown. A name given to a ray's or group's node goes
+    /// to that ray or group, which stores it.
     /// </summary>
     [NotMapped]
     public string? Name
     {
         get => name ?? Device?.Name ?? Ray?.Name ?? Group?.Name;
-        set => Set(ref name, value);
+        set
+        {
+            if ((Ray ?? (Zone?)Group) is { } zone)
+                zone.Name = value;
+            Set(ref name, value);
+        }
     }
 
     /// <summary>

@@ -156,8 +156,19 @@ public sealed class LogicalScreensTests
         Assert.True(reopened.NoFailureIfOff);
     }
 
+    /// <summary>
+    /// Types a name into the name cell of the row, as a user does.
+    /// </summary>
+    private static void TypeName(Control view, object row, string name)
+    {
+        Dispatcher.UIThread.RunJobs();
+        var editor = view.GetVisualDescendants().OfType<ValidateTextEditor>()
+            .Single(item => ReferenceEquals((item.DataContext as Eremex.AvaloniaUI.Controls.TreeList.Visuals.TreeListCellData)?.Row, row));
+        editor.GetVisualDescendants().OfType<TextBox>().Single().Text = name;
+    }
+
     [AvaloniaFact]
-    public async Task Added_ray_and_group_with_linked_devices_are_kept_after_reopening()
+    public async Task Added_and_renamed_ray_and_group_with_linked_devices_are_kept_after_reopening()
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
@@ -165,28 +176,31 @@ public sealed class LogicalScreensTests
         var exit = await DevicesScreenTests.AddDevice(session, panel, vm => DevicesScreenTests.Exit(vm));
 
         var rays = Screen<RayGridViewModel>(session);
-        Show<RayGridTreeUserControl>(session, rays);
+        Control view = Show<RayGridTreeUserControl>(session, rays);
         rays.SelectedDevice = panel;
         await rays.AddElementCommand.ExecuteAsync(null);
         rays.SelectedDevice = entry;
         rays.CopyDragElementCommand.Execute(null);
         rays.PasteDragElementCommand.Execute(null);
         Assert.Null(rays.Message);
+        TypeName(view, rays.Elements.Single(), "Zona B");
 
         var groups = Screen<GroupTreeViewModel>(session);
-        Show<GroupTreeUserControl>(session, groups);
+        view = Show<GroupTreeUserControl>(session, groups);
         groups.SelectedDevice = panel;
         await groups.AddElementCommand.ExecuteAsync(null);
         groups.SelectedDevice = exit;
         groups.CopyDragElementCommand.Execute(null);
         groups.PasteDragElementCommand.Execute(null);
         Assert.Null(groups.Message);
+        TypeName(view, groups.Elements.Single(), "Nasos");
         session.SaveAndReopen();
 
         var ray = Assert.Single(Screen<RayGridViewModel>(session).Elements);
-        Assert.Equal($"{panel.Address}.1", ray.AddressString);
+        Assert.Equal(($"{panel.Address}.1", "Zona B"), (ray.AddressString, ray.Name));
         Assert.Equal(entry.SerialNumber, Assert.Single(ray.Children).Device!.SerialNumber);
         var group = Assert.Single(Screen<GroupTreeViewModel>(session).Elements);
+        Assert.Equal("Nasos", group.Name);
         Assert.Equal(exit.SerialNumber, group.Children.SelectMany(item => item.Children).Single().Device!.SerialNumber);
     }
 

@@ -2,11 +2,16 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
+using Avalonia.Input;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls.Editors;
 using Eremex.AvaloniaUI.Controls.TreeList;
+using Eremex.AvaloniaUI.Controls.TreeList.Visuals;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Configurator;
 using TallaRen.Vesta.Common.Enums;
@@ -127,6 +132,16 @@ public sealed class LogicalScreensTests
         Assert.Equal<object>((type, signal, 30, 12), (reopened.TypeEntry, reopened.TypeSignal, reopened.AlarmDelay, reopened.NoAnswerDelay));
     }
 
+    /// <summary>
+    /// Clicks the control with the mouse in the session's window, as a user does.
+    /// </summary>
+    private static void Click(ConfiguratorSession session, Control control)
+    {
+        var point = control.TranslatePoint(new Point(control.Bounds.Width / 2, control.Bounds.Height / 2), session.Window)!.Value;
+        session.Window.MouseDown(point, MouseButton.Left);
+        session.Window.MouseUp(point, MouseButton.Left);
+    }
+
     [AvaloniaFact]
     public async Task Exit_algorithm_and_AMK_extra_settings_are_kept_after_reopening()
     {
@@ -139,14 +154,23 @@ public sealed class LogicalScreensTests
 
         var algorithm = Enum.GetValues<EExitTypeSignal>().First(item => item != amk.Signal && item is not EExitTypeSignal.DutyStage);
         Assert.True(tree.CommitEdit(Node(tree, amk), Column(tree, "Signal"), algorithm));
-        screen.SelectedDevice = amk;
-        await session.WithDialog<EditAdditionalSettingsExit>(() => screen.EditExitSettingCommand.ExecuteAsync(null), dialog =>
+        tree.ExpandAllNodes();
+        session.Window.UpdateLayout();
+        // The AMK row's failure flag is a button that opens the module's extra settings.
+        var button = view.GetVisualDescendants().OfType<Button>().Single(item => item.Classes.Contains("checkBoxButton") && item.IsEffectivelyVisible &&
+            item.FindAncestorOfType<TreeListCellControl>()?.DataContext is TreeListCellData { Row: AMKDevice, Column.FieldName: "NoFailureIfOff" });
+        await session.WithDialog<EditAdditionalSettingsExit>(() =>
+        {
+            Click(session, button);
+            return screen.EditExitSettingCommand.ExecutionTask ?? Task.CompletedTask;
+        }, dialog =>
         {
             var settings = (EditAdditionalSettingsExitViewModel)dialog.DataContext!;
             settings.NetCheckModeOn = !amk.NetCheckModeOn;
             settings.NoFailureIfOff = true;
             settings.CloseCommand.Execute(dialog);
         });
+        Assert.True(button.GetVisualDescendants().OfType<CheckEditor>().Single().IsChecked);
         var netCheckModeOn = amk.NetCheckModeOn;
         session.SaveAndReopen();
 
@@ -163,7 +187,7 @@ public sealed class LogicalScreensTests
     {
         Dispatcher.UIThread.RunJobs();
         var editor = view.GetVisualDescendants().OfType<ValidateTextEditor>()
-            .Single(item => ReferenceEquals((item.DataContext as Eremex.AvaloniaUI.Controls.TreeList.Visuals.TreeListCellData)?.Row, row));
+            .Single(item => ReferenceEquals((item.DataContext as TreeListCellData)?.Row, row));
         editor.GetVisualDescendants().OfType<TextBox>().Single().Text = name;
     }
 

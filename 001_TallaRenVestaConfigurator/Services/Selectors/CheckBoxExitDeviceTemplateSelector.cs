@@ -10,7 +10,7 @@ namespace TallaRen.Vesta.Configurator.Services.Selectors;
 /// <summary>
 /// The cell template of an exit's failure flag: an AMK module's flags are set in its extra
 /// settings window (ButtonCheckEditorTemplate, a button that opens it), any other exit's flag is
-/// checked in the cell (CheckEditorTemplate).
+/// checked in the cell (CheckEditorTemplate). A row that is not an exit (a panel) has no flag.
 /// </summary>
 public sealed class CheckBoxExitDeviceTemplateSelector : IDataTemplate
 {
@@ -25,7 +25,7 @@ public sealed class CheckBoxExitDeviceTemplateSelector : IDataTemplate
     public Control? Build(object? param)
     {
         var row = param is TreeListCellData cell ? cell.Row : param;
-        return Templates.TryGetValue(SelectKey(row), out var template) ? template.Build(param) : null;
+        return row is ExitDevice && Templates.TryGetValue(SelectKey(row), out var template) ? template.Build(param) : null;
     }
 
     public bool Match(object? data) => true;

@@ -4,7 +4,6 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Data;
-using Avalonia.Data.Converters;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml.Templates;
 using Eremex.AvaloniaUI.Controls.Editors;
@@ -16,8 +15,9 @@ using TallaRen.Vesta.Configurator.Services.Selectors;
 namespace TallaRen.Vesta.Configurator.Views.UserControls;
 
 /// <summary>
-/// The cells that ExitsGridTreeUserControl.axaml leaves as empty templates: the builders of .3
-/// where it has them, plain editors bound to the column's field elsewhere.
+/// The cells that ExitsGridTreeUserControl.axaml leaves as empty templates: the templates of .2
+/// (the view's resources) and the builders of .3 where they have them, plain editors bound to the
+/// column's field elsewhere.
 /// </summary>
 internal sealed partial class ExitsGridTreeUserControl
 {
@@ -43,7 +43,8 @@ internal sealed partial class ExitsGridTreeUserControl
         "Name" => Cell(_ => Text("Row.Name")),
         "Description" => Cell(_ => Text("Row.Description.Abbreviation")),
         "Signal" => Cell(_ => EnumEditor("Row.Signal", Enum.GetValues<EExitTypeSignal>())),
-        "ActiveTime" or "StartStage" or "NoAnswerDelay" or "FailureDelay" or "FailureOffDelay" => Cell(_ => DelayEditor("Row." + fieldName)),
+        "ActiveTime" or "StartStage" or "NoAnswerDelay" or "FailureDelay" => Cell(_ => DelayEditor("Row." + fieldName)),
+        "FailureOffDelay" => (IDataTemplate?)this.FindResource("FailureOffDelayEditorTemplate"),
         "NoBadToZone" => Cell(_ => BuildExitNoFault()),
         "AutoOffIfBad" => Cell(_ => BuildExitAutoOff()),
         "PassiveMode" => Cell(_ => BuildPassiveMode()),
@@ -53,41 +54,14 @@ internal sealed partial class ExitsGridTreeUserControl
 
     /// <summary>
     /// An AMK module's flag is a button opening its extra settings; another exit's flag is checked
-    /// in the cell.
+    /// in the cell. The templates are the view's resources (ExitsGridTreeUserControl.2.axaml); the
+    /// zone alarm flag has no button template there, so its button is BuildExitSettingButton (.3).
     /// </summary>
     private void FillFailureFlagTemplates(CheckBoxExitDeviceTemplateSelector selector, string fieldName)
     {
-        selector.Templates[CheckBoxExitDeviceTemplateSelector.CheckEditorTemplate] = Cell(_ => new CheckEditor
-        {
-            HorizontalAlignment = HorizontalAlignment.Center,
-            [!CheckEditor.IsCheckedProperty] = new Binding("Row." + fieldName) { Mode = BindingMode.TwoWay },
-            [!IsVisibleProperty] = fieldName == "NoFailureIfOn"
-                ? new MultiBinding
-                {
-                    Converter = BoolConverters.And,
-                    Bindings = { new Binding("Row.IsExitDevice"), new Binding("Row.DeviceType.VisibleNoFailureIfOn") }
-                }
-                : new Binding("Row.IsExitDevice")
-        });
-        selector.Templates[CheckBoxExitDeviceTemplateSelector.ButtonCheckEditorTemplate] = Cell(_ =>
-        {
-            if (fieldName == "NoFailureIfZoneAlarm")
-            {
-                return BuildExitSettingButton();
-            }
-
-            return new Button
-            {
-                Classes = { "checkBoxButton" },
-                [!Button.CommandProperty] = new Binding("DataContext.EditExitSettingCommand") { Source = this },
-                [!Button.CommandParameterProperty] = new Binding("Row"),
-                Content = new CheckEditor
-                {
-                    IsHitTestVisible = false,
-                    [!CheckEditor.IsCheckedProperty] = new Binding("Row." + fieldName) { Mode = BindingMode.OneWay }
-                }
-            };
-        });
+        selector.Templates[CheckBoxExitDeviceTemplateSelector.CheckEditorTemplate] = (IDataTemplate)this.FindResource(fieldName + "EditorTemplate")!;
+        selector.Templates[CheckBoxExitDeviceTemplateSelector.ButtonCheckEditorTemplate] =
+            this.FindResource(fieldName + "ButtonTemplate") as IDataTemplate ?? Cell(_ => BuildExitSettingButton());
     }
 
     private static IDataTemplate Cell(Func<object?, Control> build) => new FuncDataTemplate<object>((data, _) => build(data));

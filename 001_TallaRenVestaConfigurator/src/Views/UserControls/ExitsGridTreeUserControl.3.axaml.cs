@@ -29,11 +29,12 @@ sealed partial class ExitsGridTreeUserControl : UserControl
 	/// </summary>
 	private Control BuildExitSettingButton()
 	{
+		var nameScope = new WeakReference<INameScope?>(NameScope.GetNameScope(this));
 		return new Button
 		{
 			Classes = { "checkBoxButton" },
-			[!Button.CommandProperty] = new Binding("DataContext.EditExitSettingCommand") { ElementName = "ExitGrid" },
-			[!Button.CommandParameterProperty] = new Binding { ElementName = "AMKSettings" },
+			[!Button.CommandProperty] = new Binding("DataContext.EditExitSettingCommand") { ElementName = "ExitGrid", NameScope = nameScope },
+			[!Button.CommandParameterProperty] = new Binding { ElementName = "AMKSettings", NameScope = nameScope },
 			[!Visual.IsVisibleProperty] = new MultiBinding
 			{
 				Converter = BoolConverters.And,

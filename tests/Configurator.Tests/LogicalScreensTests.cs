@@ -2,11 +2,16 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
+using Avalonia.Input;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls.Editors;
 using Eremex.AvaloniaUI.Controls.TreeList;
+using Eremex.AvaloniaUI.Controls.TreeList.Visuals;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Configurator;
 using TallaRen.Vesta.Common.Enums;
@@ -62,7 +67,7 @@ public sealed class LogicalScreensTests
     /// <summary>
     /// Shows the screen's tab in the session's window, as the main window does, and returns its view.
     /// </summary>
-    private static TView Show<TView>(ConfiguratorSession session, ElementNavBarViewModel screen) where TView : Control
+    internal static TView Show<TView>(ConfiguratorSession session, ElementNavBarViewModel screen) where TView : Control
     {
         session.Window.Content = new ContentControl { Content = screen, DataTemplates = { new Avalonia.Controls.Templates.FuncDataTemplate<ElementNavBarViewModel>((_, _) => Activator.CreateInstance<TView>()) } };
         Dispatcher.UIThread.RunJobs();
@@ -127,6 +132,16 @@ public sealed class LogicalScreensTests
         Assert.Equal<object>((type, signal, 30, 12), (reopened.TypeEntry, reopened.TypeSignal, reopened.AlarmDelay, reopened.NoAnswerDelay));
     }
 
+    /// <summary>
+    /// Clicks the control with the mouse in the session's window, as a user does.
+    /// </summary>
+    private static void Click(ConfiguratorSession session, Control control)
+    {
+        var point = control.TranslatePoint(new Point(control.Bounds.Width / 2, control.Bounds.Height / 2), session.Window)!.Value;
+        session.Window.MouseDown(point, MouseButton.Left);
+        session.Window.MouseUp(point, MouseButton.Left);
+    }
+
     [AvaloniaFact]
     public async Task Exit_algorithm_and_AMK_extra_settings_are_kept_after_reopening()
     {
@@ -139,14 +154,23 @@ public sealed class LogicalScreensTests
 
         var algorithm = Enum.GetValues<EExitTypeSignal>().First(item => item != amk.Signal && item is not EExitTypeSignal.DutyStage);
         Assert.True(tree.CommitEdit(Node(tree, amk), Column(tree, "Signal"), algorithm));
-        screen.SelectedDevice = amk;
-        await session.WithDialog<EditAdditionalSettingsExit>(() => screen.EditExitSettingCommand.ExecuteAsync(null), dialog =>
+        tree.ExpandAllNodes();
+        session.Window.UpdateLayout();
+        // The AMK row's failure flag is a button that opens the module's extra settings.
+        var button = view.GetVisualDescendants().OfType<Button>().Single(item => item.Classes.Contains("checkBoxButton") && item.IsEffectivelyVisible &&
+            item.FindAncestorOfType<TreeListCellControl>()?.DataContext is TreeListCellData { Row: AMKDevice, Column.FieldName: "NoFailureIfOff" });
+        await session.WithDialog<EditAdditionalSettingsExit>(() =>
+        {
+            Click(session, button);
+            return screen.EditExitSettingCommand.ExecutionTask ?? Task.CompletedTask;
+        }, dialog =>
         {
             var settings = (EditAdditionalSettingsExitViewModel)dialog.DataContext!;
             settings.NetCheckModeOn = !amk.NetCheckModeOn;
             settings.NoFailureIfOff = true;
             settings.CloseCommand.Execute(dialog);
         });
+        Assert.True(button.GetVisualDescendants().OfType<CheckEditor>().Single().IsChecked);
         var netCheckModeOn = amk.NetCheckModeOn;
         session.SaveAndReopen();
 
@@ -156,8 +180,19 @@ public sealed class LogicalScreensTests
         Assert.True(reopened.NoFailureIfOff);
     }
 
+    /// <summary>
+    /// Types a name into the name cell of the row, as a user does.
+    /// </summary>
+    private static void TypeName(Control view, object row, string name)
+    {
+        Dispatcher.UIThread.RunJobs();
+        var editor = view.GetVisualDescendants().OfType<ValidateTextEditor>()
+            .Single(item => ReferenceEquals((item.DataContext as TreeListCellData)?.Row, row));
+        editor.GetVisualDescendants().OfType<TextBox>().Single().Text = name;
+    }
+
     [AvaloniaFact]
-    public async Task Added_ray_and_group_with_linked_devices_are_kept_after_reopening()
+    public async Task Added_and_renamed_ray_and_group_with_linked_devices_are_kept_after_reopening()
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
@@ -165,28 +200,31 @@ public sealed class LogicalScreensTests
         var exit = await DevicesScreenTests.AddDevice(session, panel, vm => DevicesScreenTests.Exit(vm));
 
         var rays = Screen<RayGridViewModel>(session);
-        Show<RayGridTreeUserControl>(session, rays);
+        Control view = Show<RayGridTreeUserControl>(session, rays);
         rays.SelectedDevice = panel;
         await rays.AddElementCommand.ExecuteAsync(null);
         rays.SelectedDevice = entry;
         rays.CopyDragElementCommand.Execute(null);
         rays.PasteDragElementCommand.Execute(null);
         Assert.Null(rays.Message);
+        TypeName(view, rays.Elements.Single(), "Zona B");
 
         var groups = Screen<GroupTreeViewModel>(session);
-        Show<GroupTreeUserControl>(session, groups);
+        view = Show<GroupTreeUserControl>(session, groups);
         groups.SelectedDevice = panel;
         await groups.AddElementCommand.ExecuteAsync(null);
         groups.SelectedDevice = exit;
         groups.CopyDragElementCommand.Execute(null);
         groups.PasteDragElementCommand.Execute(null);
         Assert.Null(groups.Message);
+        TypeName(view, groups.Elements.Single(), "Nasos");
         session.SaveAndReopen();
 
         var ray = Assert.Single(Screen<RayGridViewModel>(session).Elements);
-        Assert.Equal($"{panel.Address}.1", ray.AddressString);
+        Assert.Equal(($"{panel.Address}.1", "Zona B"), (ray.AddressString, ray.Name));
         Assert.Equal(entry.SerialNumber, Assert.Single(ray.Children).Device!.SerialNumber);
         var group = Assert.Single(Screen<GroupTreeViewModel>(session).Elements);
+        Assert.Equal("Nasos", group.Name);
         Assert.Equal(exit.SerialNumber, group.Children.SelectMany(item => item.Children).Single().Device!.SerialNumber);
     }
 

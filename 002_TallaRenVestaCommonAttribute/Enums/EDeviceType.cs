@@ -108,13 +108,13 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.Modules)]
     ModuleDetectionArmlinkA = 46,
     [DeviceGroup(EDeviceGroup.Modules)]
-    ModuleFault = 47,
+    ModuleFault = AMPCPort,
     [DeviceGroup(EDeviceGroup.Modules)]
-    ModuleFaultPower = 48,
+    ModuleFaultPower = AmpcMode1,
     [DeviceGroup(EDeviceGroup.Modules)]
-    ModuleDirectionFaultPower = 49,
+    ModuleDirectionFaultPower = AmpcMode3,
     [DeviceGroup(EDeviceGroup.Modules)]
-    ModuleDirectionFault = 50,
+    ModuleDirectionFault = AmpcMode2,
     [DeviceGroup(EDeviceGroup.None)]
     Keyboard = 51,
     [DeviceGroup(EDeviceGroup.None)]
@@ -176,21 +176,21 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.Sirens)]
     AmsSiren = 74,
     [DeviceGroup(EDeviceGroup.None)]
-    DisplayLight = 75,
+    DisplayLight = DisplayOccupation,
     [DeviceGroup(EDeviceGroup.None)]
-    Display_RS485 = 76,
+    Display_RS485 = RDisplayError,
     [DeviceGroup(EDeviceGroup.None)]
-    Display_RS8 = 77,
+    Display_RS8 = BDisplayBattery,
     [DeviceGroup(EDeviceGroup.None)]
-    Display_ASO_1A = 78,
+    Display_ASO_1A = RDisplayBattery,
     [DeviceGroup(EDeviceGroup.None)]
-    Display_ASO_3 = 79,
+    Display_ASO_3 = RDisplayOccupation,
     [DeviceGroup(EDeviceGroup.None)]
-    Display_Pult = 80,
+    Display_Pult = RDisplayArm,
     [DeviceGroup(EDeviceGroup.None)]
-    W5003 = 81,
+    W5003 = DisplayError,
     [DeviceGroup(EDeviceGroup.None)]
-    SoundPanel = 82,
+    SoundPanel = DisplayBattery,
     [DeviceGroup(EDeviceGroup.None)]
     TabloCombo = 83,
     [DeviceGroup(EDeviceGroup.None)]
@@ -200,9 +200,9 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.None)]
     TabloRM2_WithSensors = 86,
     [DeviceGroup(EDeviceGroup.None)]
-    Display_RGB_Ex = 87,
+    Display_RGB_Ex = RgbDisplay2,
     [DeviceGroup(EDeviceGroup.None)]
-    Display_RGB = 88,
+    Display_RGB = RgbDisplay,
     [DeviceGroup(EDeviceGroup.None)]
     FDMSHABeep = 89,
     [DeviceGroup(EDeviceGroup.None)]
@@ -210,9 +210,9 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.None)]
     FDMSHA = 91,
     [DeviceGroup(EDeviceGroup.None)]
-    DT155XXXXUS_BLACK = 92,
+    DT155XXXXUS_BLACK = GDisplayError,
     [DeviceGroup(EDeviceGroup.None)]
-    DT155XXXXUS_WHITE = 93,
+    DT155XXXXUS_WHITE = GDisplayBattery,
     [DeviceGroup(EDeviceGroup.None)]
     SwingPanel = 94,
     [DeviceGroup(EDeviceGroup.None)]
@@ -222,7 +222,7 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.Sirens)]
     Siren = 97,
     [DeviceGroup(EDeviceGroup.None)]
-    DT155XXXXLED1_WHITE_9x5 = 98,
+    DT155XXXXLED1_WHITE_9x5 = GDisplayOccupation,
     [DeviceGroup(EDeviceGroup.Sirens)]
     Graphalarm = 99,
     [DeviceGroup(EDeviceGroup.None)]
@@ -230,19 +230,19 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.None)]
     UdpRealTime = 101,
     [DeviceGroup(EDeviceGroup.None)]
-    DT155XXXXLED1_WHITE_12x3 = 102,
+    DT155XXXXLED1_WHITE_12x3 = GDisplayArm,
     [DeviceGroup(EDeviceGroup.None)]
-    DT155XXXXLED2_2x4 = 103,
+    DT155XXXXLED2_2x4 = BDisplayError,
     [DeviceGroup(EDeviceGroup.None)]
     IP_T = 104,
     [DeviceGroup(EDeviceGroup.None)]
-    IP_018T = 105,
+    IP_018T = Ipt,
     [DeviceGroup(EDeviceGroup.None)]
-    IP_T_94 = 106,
+    IP_T_94 = IptBypass,
     [DeviceGroup(EDeviceGroup.None)]
-    IP_F = 107,
+    IP_F = Ipf,
     [DeviceGroup(EDeviceGroup.None)]
-    IP_F_A1_IP_R1 = 108,
+    IP_F_A1_IP_R1 = IpfBypass,
     [DeviceGroup(EDeviceGroup.Modules)]
     Module = 109,
     [DeviceGroup(EDeviceGroup.BPCS)]
@@ -266,13 +266,13 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.None)]
     HeadAdapter = 119,
     [DeviceGroup(EDeviceGroup.None)]
-    ManualStation = 120,
+    ManualStation = DtuIpr,
     [DeviceGroup(EDeviceGroup.None)]
-    NormalOpenDanger = 121,
+    NormalOpenDanger = DtuLongRange,
     [DeviceGroup(EDeviceGroup.None)]
-    VentilationStart = 122,
+    VentilationStart = DtuShortRange,
     [DeviceGroup(EDeviceGroup.None)]
-    NormalCloseStopSignal = 123,
+    NormalCloseStopSignal = Dtu,
     [DeviceGroup(EDeviceGroup.IndividualCommandsModule)]
     ic_mb = 124,
     [DeviceGroup(EDeviceGroup.IndividualCommandsModule)]
@@ -340,7 +340,7 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.BPCS)]
     CaseOpenedSupplyMonitor = 149,
     [DeviceGroup(EDeviceGroup.Modules)]
-    AmpC = 150,
+    AmpC = AMPCPort,
     [DeviceGroup(EDeviceGroup.BPCS)]
     PowerSupplyAmr057 = 151,
     [DeviceGroup(EDeviceGroup.BPCS)]
@@ -362,19 +362,19 @@ public enum EDeviceType
     [DeviceGroup(EDeviceGroup.Modules)]
     Amz180 = Amz180Module,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Mdt108 = 161,
+    Mdt108 = Display2,
     [DeviceGroup(EDeviceGroup.Modules)]
-    MdtB = 162,
+    MdtB = Display3,
     [DeviceGroup(EDeviceGroup.Modules)]
-    Mdt104 = 163,
+    Mdt104 = Display4,
     [DeviceGroup(EDeviceGroup.Modules)]
     MdtA = 164,
     [DeviceGroup(EDeviceGroup.Modules)]
     Mdt2w = 165,
     [DeviceGroup(EDeviceGroup.Modules)]
-    MdtRgb108 = 166,
+    MdtRgb108 = RgbDisplay,
     [DeviceGroup(EDeviceGroup.Modules)]
-    MdtRgbB = 167,
+    MdtRgbB = RgbDisplay2,
     [DeviceGroup(EDeviceGroup.None)]
     IprVirtual = 168,
     [DeviceGroup(EDeviceGroup.Modules)]

@@ -1,7 +1,8 @@
 // Stand-in for the fire panel device: the simulated installation behind the PanelStub server.
-// A main panel (the one on the SDK's link) and a second panel on its serial chain, each with a few
-// zones and devices, names in code page 1251, an access key, an event archive with dates, analog
-// values, firmware and board versions and device types by serial. Commands change this state.
+// A main panel (the one on the SDK's link), a second panel and a keyboard on its serial chain, the
+// panels with a few zones and devices, names in code page 1251, an access key, an event archive
+// with dates, analog values, firmware and board versions and device types by serial. Commands
+// change this state.
 namespace PanelStub;
 
 public sealed class SimZone
@@ -84,8 +85,12 @@ public sealed class Installation
 
     /// <summary>
     /// The small default installation: main panel 1 (serial 15903941, every serial byte with its top
-    /// bit set) and panel 2 (serial 15900202) behind it; panel 2 ends the chain. Both serials lie in
-    /// the configuration catalogue's panel range, so the Configurator's search sees them as panels.
+    /// bit set), panel 2 (serial 15900202) behind it and a keyboard (serial 10200303, address 3) that
+    /// ends the chain. The panels' serials lie in the configuration catalogue's panel range and the
+    /// keyboard's in its keyboard range, so the Configurator's search sees panels and a keyboard; the
+    /// keyboard answers the type request with its model's code (DC3232, 142). The devices' serials
+    /// are those of catalogue models: smoke detectors in the IPD range, a heat detector in the IPT
+    /// range, an AMK and an AVO output module.
     /// </summary>
     public static Installation CreateDefault()
     {
@@ -98,23 +103,25 @@ public sealed class Installation
         main.Zones.Add(new SimZone { Address = 1, State = ZoneAutoOn, Name = "Зона 1 Холл" });
         main.Zones.Add(new SimZone { Address = 2, State = ZoneAlarm, Parameter = 3, Name = "Зона 2 Склад" });
         main.Zones.Add(new SimZone { Address = 3, State = ZoneAutoOff, Auto = false, Defect = true, Name = "Зона 3 Офис" });
-        main.Devices.Add(Device(1, 2000101, 0x19, "ИП дымовой 1", DeviceOk, 0, 12, 3, (1, 24), (2, 3), (3, 7)));
-        main.Devices.Add(Device(2, 2000102, 0x1E, "ИП тепловой 2", DeviceOk, FlagDefect, 11, 2, (1, 26)));
-        main.Devices.Add(Device(3, 2000103, 0x05, "Модуль реле 3", DeviceExitOff, 0, 7, 1));
+        main.Devices.Add(Device(1, 100101, 0x19, "ИП дымовой 1", DeviceOk, 0, 12, 3, (1, 24), (2, 3), (3, 7)));
+        main.Devices.Add(Device(2, 9000102, 0x1E, "ИП тепловой 2", DeviceOk, FlagDefect, 11, 2, (1, 26)));
+        main.Devices.Add(Device(3, 15000103, 0x05, "Модуль реле 3", DeviceExitOff, 0, 7, 1));
         var second = new SimPanel
         {
-            Address = 2, Serial = 15900202, Version = 21, Format = 4, NextSerial = 0, Name = "Пульт этажа 2",
+            Address = 2, Serial = 15900202, Version = 21, Format = 4, NextSerial = 10200303, Name = "Пульт этажа 2",
             AccessKey = new byte[] { 0x11, 0x22, 0x33, 0x44, 0x55, 0x66, 0x77, 0x88 }
         };
         second.Zones.Add(new SimZone { Address = 1, State = ZoneAutoOn, Name = "Этаж 2 Коридор" });
         second.Zones.Add(new SimZone { Address = 2, State = ZoneAutoOn, Name = "Этаж 2 Серверная" });
-        second.Devices.Add(Device(1, 2000201, 0x19, "ИП дымовой 21", DeviceOk, 0, 12, 3, (1, 22), (2, 1)));
-        second.Devices.Add(Device(2, 2000202, 0x07, "Оповещатель 22", DeviceExitOff, 0, 5, 1));
+        second.Devices.Add(Device(1, 100201, 0x19, "ИП дымовой 21", DeviceOk, 0, 12, 3, (1, 22), (2, 1)));
+        second.Devices.Add(Device(2, 14500202, 0x07, "Оповещатель 22", DeviceExitOff, 0, 5, 1));
+        var keyboard = new SimPanel { Address = 3, Serial = 10200303, Type = 142, Version = 3, Format = 1, Name = "Клавиатура 3" };
         installation.Panels.Add(main);
         installation.Panels.Add(second);
+        installation.Panels.Add(keyboard);
 
         // 30 archive entries per panel, one every 6 hours up to now, oldest first.
-        foreach (var panel in installation.Panels)
+        foreach (var panel in installation.Panels.Where(panel => panel != keyboard))
         {
             var start = DateTime.Now.AddHours(-6 * 30);
             for (var i = 0; i < 30; i++)

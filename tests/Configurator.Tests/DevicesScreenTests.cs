@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Avalonia.Headless.XUnit;
 using TallaRen.Vesta.Common;
+using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Configurator.ViewModels.Windows;
 using TallaRen.Vesta.Configurator.Views.Windows;
 using TallaRen.Vesta.Vesta.DB;
@@ -33,10 +34,16 @@ public sealed class DevicesScreenTests
             viewModel.SelectedType = choice.Node;
             Assert.Null(viewModel.ErrorText);
             viewModel.AddCommand.Execute(dialog);
-            added = viewModel.AddedDevices.Single();
+            added = viewModel.AddedDevices.First();
         });
         return added!;
     }
+
+    /// <summary>
+    /// The given catalogue type at the first serial of its range (plus the offset).
+    /// </summary>
+    internal static DeviceTypeNodeChoice Of(AddDeviceWindowViewModel viewModel, EDeviceType type, int offset = 0) =>
+        new(viewModel.DeviceTypes.Single(item => item.Type == type), (DeviceInfoHelper.DeviceInfos[type].MinSerialNumber + offset).ToString());
 
     internal static DeviceTypeNodeChoice Panel(AddDeviceWindowViewModel viewModel, int offset = 0)
     {
@@ -66,19 +73,35 @@ public sealed class DevicesScreenTests
         Assert.Equal(session.Path, session.Main.Path);
     }
 
+    /// <summary>
+    /// A detector, a siren and a power supply of the catalogue, each as its entity class (the
+    /// heat detector with its model's fire temperature), and a display with its three channels,
+    /// switched on.
+    /// </summary>
     [AvaloniaFact]
-    public async Task Added_panel_and_device_are_kept_after_reopening()
+    public async Task Added_panel_and_devices_are_kept_after_reopening()
     {
         using var session = new ConfiguratorSession();
 
         var panel = await AddDevice(session, null, vm => Panel(vm));
-        var exit = await AddDevice(session, panel, vm => Exit(vm));
-        Assert.Same(panel, exit.ParentPanel);
+        var detector = (IPTDevice)await AddDevice(session, panel, vm => Of(vm, EDeviceType.IPT));
+        var siren = await AddDevice(session, panel, vm => Of(vm, EDeviceType.SirenCombo_Fire));
+        var power = await AddDevice(session, panel, vm => Of(vm, EDeviceType.PS12));
+        var display = await AddDevice(session, panel, vm => Of(vm, EDeviceType.Display, 10));
+        Assert.Same(panel, detector.ParentPanel);
+        Assert.Equal(DeviceInfoHelper.DeviceInfos[EDeviceType.IPT].TempFireDefault, detector.TermFire);
         session.SaveAndReopen();
 
         var devices = session.Devices.Devices;
         Assert.Contains(devices, item => item.SerialNumber == panel.SerialNumber && item is Panel);
-        Assert.Contains(devices, item => item.SerialNumber == exit.SerialNumber && item.ParentPanel?.SerialNumber == panel.SerialNumber);
+        Device Reopened(Device device) => devices.Single(item => item.SerialNumber == device.SerialNumber && item.ParentPanel?.SerialNumber == panel.SerialNumber);
+        Assert.Equal(detector.TermFire, Assert.IsType<IPTDevice>(Reopened(detector)).TermFire);
+        Assert.IsType<SirenDevice>(Reopened(siren));
+        Assert.IsType<PowerSupplyDevice>(Reopened(power));
+        var reopenedDisplay = Reopened(display);
+        Assert.True(reopenedDisplay.State);
+        Assert.Equal(["14900011", "14900012", "14900013"], reopenedDisplay.Children.Select(item => item.SerialNumber).Order());
+        Assert.All(reopenedDisplay.Children, item => Assert.True(item.State));
     }
 
     [AvaloniaFact]
@@ -160,6 +183,7 @@ public sealed class DevicesScreenTests
         var panel = await AddDevice(session, null, vm => Panel(vm));
         var exit = await AddDevice(session, panel, vm => Exit(vm));
         await AddDevice(session, panel, vm => Exit(vm, 1));
+        var display = await AddDevice(session, panel, vm => Of(vm, EDeviceType.Display, 10));
 
         session.OwnDialogs();
         session.Devices.SystemDevicesCommand.Execute(null);
@@ -168,8 +192,9 @@ public sealed class DevicesScreenTests
         dialog.Close();
 
         Assert.Equal(2, report.Systems.Single(item => item.Type == exit.Type).Value);
-        Assert.Equal(string.Format(ResManager.CountDevices, 3), report.SystemTotalCount);
-        Assert.Equal(string.Format(ResManager.CountDevices, 3), report.PanelTotalCount);
+        Assert.All(display.Children, channel => Assert.Equal(1, report.Systems.Single(item => item.Type == channel.Type).Value));
+        Assert.Equal(string.Format(ResManager.CountDevices, 6), report.SystemTotalCount);
+        Assert.Equal(string.Format(ResManager.CountDevices, 6), report.PanelTotalCount);
     }
 
     [AvaloniaFact]

@@ -31,24 +31,10 @@ namespace Configurator.Tests;
 public sealed class LogicalScreensTests
 {
     /// <summary>
-    /// An entry module as a configuration read from a panel holds it (the add-device window offers
-    /// no entry type: DeviceTypeHelper.CreateDevice maps none of the catalogue's entry modules).
+    /// An entry module of the catalogue (AMZ_1_NC), added through the add-device window.
     /// </summary>
-    private static EntryDevice AddEntry(ConfiguratorSession session, Panel panel, int address)
-    {
-        var info = DeviceInfoHelper.DeviceInfos[EDeviceType.AMZ_1_NC];
-        var entry = new EntryDevice { Type = EDeviceType.AMZ_1_NC };
-        entry.Address = address;
-        entry.Parent = panel;
-        entry.SerialNumber = (info.MinSerialNumber + address).ToString();
-        entry.State = true;
-        entry.Active = true;
-        entry.ParentPanel = panel;
-        panel.Children.Add(entry);
-        panel.ChildrenDevices.Add(entry);
-        session.Manager.AddNewDevices([entry]);
-        return entry;
-    }
+    private static async Task<EntryDevice> AddEntry(ConfiguratorSession session, Panel panel, int offset = 0) =>
+        (EntryDevice)await DevicesScreenTests.AddDevice(session, panel, vm => DevicesScreenTests.Of(vm, EDeviceType.AMZ_1_NC, offset));
 
     private static DeviceTypeNodeChoice Amk(AddDeviceWindowViewModel viewModel, int offset = 0)
     {
@@ -110,7 +96,7 @@ public sealed class LogicalScreensTests
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
-        var entry = AddEntry(session, panel, 5);
+        var entry = await AddEntry(session, panel);
         var view = Show<EntriesGridTreeUserControl>(session, Screen<EntriesGridViewModel>(session));
         var tree = Tree(view, "DeviceTreeList");
 
@@ -161,7 +147,7 @@ public sealed class LogicalScreensTests
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
-        var entry = AddEntry(session, panel, 5);
+        var entry = await AddEntry(session, panel);
         var exit = await DevicesScreenTests.AddDevice(session, panel, vm => DevicesScreenTests.Exit(vm));
 
         var rays = Screen<RayGridViewModel>(session);
@@ -215,7 +201,7 @@ public sealed class LogicalScreensTests
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
-        var entry = AddEntry(session, panel, 5);
+        var entry = await AddEntry(session, panel);
         var rays = Screen<RayGridViewModel>(session);
         var view = Show<RayGridTreeUserControl>(session, rays);
         rays.SelectedDevice = panel;
@@ -244,9 +230,9 @@ public sealed class LogicalScreensTests
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
-        var first = AddEntry(session, panel, 5);
-        var second = AddEntry(session, panel, 6);
-        var third = AddEntry(session, panel, 7);
+        var first = await AddEntry(session, panel);
+        var second = await AddEntry(session, panel, 1);
+        var third = await AddEntry(session, panel, 2);
         var screen = Screen<EntriesGridViewModel>(session);
         var tree = Tree(Show<EntriesGridTreeUserControl>(session, screen), "DeviceTreeList");
         screen.SelectedDevices = new ObservableCollection<object> { first, second };
@@ -261,7 +247,7 @@ public sealed class LogicalScreensTests
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
-        var entry = AddEntry(session, panel, 5);
+        var entry = await AddEntry(session, panel);
         var exit = await DevicesScreenTests.AddDevice(session, panel, vm => Amk(vm));
 
         var entries = Tree(Show<EntriesGridTreeUserControl>(session, Screen<EntriesGridViewModel>(session)), "DeviceTreeList");
@@ -328,7 +314,7 @@ public sealed class LogicalScreensTests
     {
         using var session = new ConfiguratorSession();
         var panel = (Panel)await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
-        var entry = AddEntry(session, panel, 5);
+        var entry = await AddEntry(session, panel);
         var rays = Screen<RayGridViewModel>(session);
         var groups = Screen<GroupTreeViewModel>(session);
         rays.SelectedDevice = panel;

@@ -15,6 +15,7 @@ using TallaRen.Vesta.Configurator.ViewModels.Windows;
 using TallaRen.Vesta.Vesta.DB;
 using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
 using TallaRen.Vesta.Configurator.Views.Windows;
+using TallaRen.Vesta.Vesta.DB.Entities.Devices;
 using Panel = TallaRen.Vesta.Vesta.DB.Entities.Devices.Panel;
 
 namespace Configurator.Tests;
@@ -73,32 +74,7 @@ internal sealed class PanelPort : IDisposable
 /// </summary>
 public sealed class SearchTests
 {
-    private const uint MainSerial = 15900869, SecondSerial = 15900202, KeyboardSerial = 10200123;
-
-    /// <summary>
-    /// Two panels with serials in the catalogue's panel range, devices with serials of catalogue
-    /// types, and a keyboard (type code 142, DC3232) at the end of the chain.
-    /// </summary>
-    private static Installation CreateInstallation()
-    {
-        var installation = new Installation();
-        var main = new SimPanel { Address = 1, Serial = MainSerial, Version = 23, Format = 5, NextSerial = SecondSerial, Name = "Пульт 1" };
-        main.Zones.Add(new SimZone { Address = 1, State = Installation.ZoneAutoOn, Name = "Зона 1" });
-        main.Devices.Add(new SimDevice { Address = 1, Serial = 15000101, Type = 13, Name = "АМК 1" });
-        var second = new SimPanel
-        {
-            Address = 2, Serial = SecondSerial, Version = 21, Format = 4, NextSerial = KeyboardSerial, Name = "Пульт 2",
-            AccessKey = [0x11, 0x22, 0x33, 0x44, 0x55, 0x66, 0x77, 0x88]
-        };
-        second.Zones.Add(new SimZone { Address = 1, State = Installation.ZoneAutoOn, Name = "Зона 21" });
-        second.Devices.Add(new SimDevice { Address = 1, Serial = 15000201, Type = 13, Name = "АМК 21" });
-        second.Devices.Add(new SimDevice { Address = 2, Serial = 14900202, Type = 63, Name = "Табло 22" });
-        var keyboard = new SimPanel { Address = 3, Serial = KeyboardSerial, Type = 142, Version = 3, Format = 1, Name = "Клавиатура" };
-        installation.Panels.Add(main);
-        installation.Panels.Add(second);
-        installation.Panels.Add(keyboard);
-        return installation;
-    }
+    private const uint MainSerial = 15903941, SecondSerial = 15900202, KeyboardSerial = 10200303;
 
     private static async Task Until(Func<bool> condition, int seconds = 30)
     {
@@ -112,7 +88,7 @@ public sealed class SearchTests
 
     /// <summary>
     /// Opens the search dialog through the devices screen's Search command, picks the port and
-    /// searches until the stand-in's three devices are listed.
+    /// searches until the stand-in's two panels and keyboard are listed.
     /// </summary>
     private static async Task<(SearchDeviceWindow Window, SearchDeviceViewModel ViewModel, Task Searching)> Search(
         ConfiguratorSession session, PanelPort port, int count = 3)
@@ -144,7 +120,7 @@ public sealed class SearchTests
     [AvaloniaFact]
     public async Task Search_finds_the_panels_and_the_keyboard_with_type_and_mode()
     {
-        using var port = new PanelPort(CreateInstallation());
+        using var port = new PanelPort(Installation.CreateDefault());
         using var session = new ConfiguratorSession();
 
         var (window, viewModel, searching) = await Search(session, port);
@@ -161,27 +137,27 @@ public sealed class SearchTests
     [AvaloniaFact]
     public async Task Reading_a_panels_device_list_adds_the_panel_and_its_devices()
     {
-        using var port = new PanelPort(CreateInstallation());
+        using var port = new PanelPort(Installation.CreateDefault());
         using var session = new ConfiguratorSession();
         var (window, viewModel, _) = await Search(session, port);
 
-        await Read<DeviceListWindow>(window, viewModel, SecondSerial, dialog =>
+        await Read<DeviceListWindow>(window, viewModel, MainSerial, dialog =>
         {
             var list = (DeviceListViewModel)dialog.DataContext!;
-            Assert.Equal(new[] { (15000201u, EDeviceType.AMK), (14900202u, EDeviceType.Display) },
+            Assert.Equal(new[] { (100101u, EDeviceType.IPD), (9000102u, EDeviceType.IPT), (15000103u, EDeviceType.AMK) },
                 list.Devices.Select(item => (item.SerialNumber, item.Type)));
             list.ApplyCommand.Execute(dialog);
         });
 
-        var panel = session.Devices.Devices.OfType<Panel>().Single(item => item.SerialNumber == SecondSerial.ToString());
-        Assert.Equal(new[] { "14900202", "15000201" },
-            session.Devices.Devices.Where(item => item.ParentPanel == panel && item != panel).Select(item => item.SerialNumber).Order());
+        var panel = session.Devices.Devices.OfType<Panel>().Single(item => item.SerialNumber == MainSerial.ToString());
+        Assert.Equal(new[] { ("100101", typeof(IPDDevice)), ("15000103", typeof(AMKDevice)), ("9000102", typeof(IPTDevice)) },
+            session.Devices.Devices.Where(item => item.ParentPanel == panel && item != panel).Select(item => (item.SerialNumber!, item.GetType())).OrderBy(item => item.Item1));
     }
 
     [AvaloniaFact]
     public async Task Reading_a_keyboard_shows_the_type_it_reports()
     {
-        using var port = new PanelPort(CreateInstallation());
+        using var port = new PanelPort(Installation.CreateDefault());
         using var session = new ConfiguratorSession();
         var (window, viewModel, _) = await Search(session, port);
 
@@ -196,7 +172,7 @@ public sealed class SearchTests
     [AvaloniaFact]
     public async Task Cancel_ends_the_search()
     {
-        using var port = new PanelPort(CreateInstallation());
+        using var port = new PanelPort(Installation.CreateDefault());
         using var session = new ConfiguratorSession();
         var (window, viewModel, searching) = await Search(session, port);
         Assert.True(viewModel.SearchVisibility);
@@ -212,7 +188,7 @@ public sealed class SearchTests
     [AvaloniaFact]
     public async Task A_port_with_no_panel_ends_with_devices_not_found()
     {
-        using var port = new PanelPort(CreateInstallation());
+        using var port = new PanelPort(Installation.CreateDefault());
         using var silent = new PanelPort(null);
         using var session = new ConfiguratorSession();
         var (window, viewModel, _) = await Search(session, port);
@@ -232,7 +208,7 @@ public sealed class SearchTests
     [AvaloniaFact]
     public async Task Reading_a_panels_access_key_puts_its_code_in_the_access_key()
     {
-        using var port = new PanelPort(CreateInstallation());
+        using var port = new PanelPort(Installation.CreateDefault());
         using var session = new ConfiguratorSession();
         var screen = session.Main.Screens.Select(tab => tab.Screen).OfType<AccessKeysGridViewModel>().Single();
         await session.WithDialog<AddAccessKeyWindow>(() => screen.AddElementCommand.ExecuteAsync(null), dialog =>

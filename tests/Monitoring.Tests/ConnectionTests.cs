@@ -15,7 +15,7 @@ public class ConnectionTests
         var vm = session.Vm;
 
         Assert.True(vm.IsConnect);
-        Assert.Equal(2, vm.Elements.OfType<PanelElement>().Count());
+        Assert.Equal(3, vm.Elements.OfType<PanelElement>().Count());
         Assert.Equal(EZoneState.Alarm, session.Element<ZoneElement>("Zone1.2").State);
         Assert.Equal("Panel1", session.Element<ZoneElement>("Zone1.2").ParentId);
         Assert.Equal(session.Server.Read(installation => installation.Main.Serial).ToString(), session.Element<PanelElement>("Panel1").Serial);
@@ -43,7 +43,7 @@ public class ConnectionTests
             vm.ConnectCommand.Execute(null);
 
             await Session.Until(() => vm.State == EMonitoringState.Connect && vm.Elements.OfType<ZoneElement>().Count() == 5, 40);
-            Assert.Equal(2, vm.Elements.OfType<PanelElement>().Count());
+            Assert.Equal(3, vm.Elements.OfType<PanelElement>().Count());
         }
         finally
         {

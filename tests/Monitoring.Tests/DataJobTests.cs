@@ -84,7 +84,7 @@ public class DataJobTests
         var window = await Session.Dialog<SameAddressWindow>();
         var units = ((SameAddressViewModel)window.DataContext!).CentralUnits;
 
-        Assert.Equal(["1", "2"], units.Select(item => item.Address));
+        Assert.Equal(["1", "2", "3"], units.Select(item => item.Address));
         Assert.Equal(session.Server.Read(installation => installation.Main.Serial).ToString(), units[0].Serial);
         Assert.DoesNotContain(units, item => item.IsDuplicate);
         ((SameAddressViewModel)window.DataContext!).CloseCommand.Execute(window);

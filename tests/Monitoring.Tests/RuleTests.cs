@@ -24,7 +24,7 @@ public class RuleTests
         await Session.Until(() => tree.VisibleNodes.Count == session.Vm.Elements.Count, 5);
 
         Assert.Equal(["Panel1", "Device1.1", "Device1.2", "Device1.3", "Zone1.1", "Zone1.2", "Zone1.3",
-                "Panel2", "Device2.1", "Device2.2", "Zone2.1", "Zone2.2"],
+                "Panel2", "Device2.1", "Device2.2", "Zone2.1", "Zone2.2", "Panel3"],
             tree.VisibleNodes.Select(Id));
     }
 

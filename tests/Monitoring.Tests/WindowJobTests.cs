@@ -47,7 +47,7 @@ public class WindowJobTests
         await Session.Until(() => tree.VisibleNodes.Count == vm.Elements.Count, 5);
 
         vm.CollapseAllNodesCommand.Execute(null);
-        Assert.Equal(2, tree.VisibleNodes.Count);
+        Assert.Equal(3, tree.VisibleNodes.Count);
 
         vm.ExpandAllNodesCommand.Execute(null);
         Assert.Equal(vm.Elements.Count, tree.VisibleNodes.Count);

@@ -15,6 +15,7 @@ public sealed class PanelFixture : IDisposable
 {
     public const uint MainSerial = 15903941;
     public const uint SecondSerial = 15900202;
+    public const uint KeyboardSerial = 10200303;
 
     public PanelFixture()
     {

@@ -109,7 +109,7 @@ public sealed class PanelSdkTests
     {
         var serials = fixture.Sdk.GetDeviceSerials(PanelFixture.MainSerial).ToList();
 
-        Assert.Equal(new[] { (2000101u, (byte)0x19), (2000102u, (byte)0x1E), (2000103u, (byte)0x05) }, serials.OrderBy(item => item.serial));
+        Assert.Equal(new[] { (100101u, (byte)0x19), (9000102u, (byte)0x1E), (15000103u, (byte)0x05) }, serials.OrderBy(item => item.serial));
     }
 
     [Fact]
@@ -136,7 +136,10 @@ public sealed class PanelSdkTests
         Assert.Equal(PanelFixture.SecondSerial, main.NextSerial);
         var second = Assert.Single(panels, item => item.Address == 2);
         Assert.Equal(PanelFixture.SecondSerial, second.Serial);
-        Assert.Equal(0u, second.NextSerial);
+        Assert.Equal(PanelFixture.KeyboardSerial, second.NextSerial);
+        var keyboard = Assert.Single(panels, item => item.Address == 3);
+        Assert.Equal(PanelFixture.KeyboardSerial, keyboard.Serial);
+        Assert.Equal(0u, keyboard.NextSerial);
     }
 
     [Fact]

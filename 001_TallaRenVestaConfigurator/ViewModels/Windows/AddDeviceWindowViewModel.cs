@@ -94,7 +94,9 @@ internal sealed partial class AddDeviceWindowViewModel : ViewModelBase
     [RelayCommand(CanExecute = nameof(CanAdd))]
     private void Add(Window window)
     {
-        AddedDevices.Add(CreateDevice(SelectedType!.Type));
+        var device = CreateDevice(SelectedType!.Type);
+        AddedDevices.Add(device);
+        AddedDevices.AddRange(device.Children);
         manager.AddNewDevices(AddedDevices);
         window.Close(true);
     }
@@ -104,18 +106,35 @@ internal sealed partial class AddDeviceWindowViewModel : ViewModelBase
 
     /// <summary>
     /// Builds the device at the first free address: a panel on its own, any other device under
-    /// its parent (a module with the devices it carries).
+    /// its parent; a group type (a module, a display) with its channels, each at the next free
+    /// address and numbered by its channel digit.
     /// </summary>
     internal Device CreateDevice(EDeviceType type)
     {
         var info = DeviceInfoHelper.DeviceInfos[type];
         var rootDevices = manager.AllDevices.Where(item => item.DeviceType.IsRootDevice).ToList();
-        var setting = new DeviceSetting { DeviceType = type, DeviceInfo = info, Serial = SerialNumber, Active = true };
+        var setting = new DeviceSetting { DeviceType = type, DeviceInfo = info, Serial = SerialNumber, Active = true, TempFire = info.TempFireDefault };
         Device device;
         if (Parent is null)
         {
             setting.Address = DeviceHelper.GetAddress(null!, rootDevices, info);
             device = DeviceHelper.AddRootDevice(setting, type);
+        }
+        else if (DeviceTypeHelper.IsFakeDevice(type))
+        {
+            // The Display's channels are listed under Display2, as GetDeviceType asks for them.
+            var addresses = new List<int?>();
+            setting.Children = DeviceHelper.GetMultiModulesList(type == EDeviceType.Display ? EDeviceType.Display2 : type).Select(child =>
+            {
+                var childInfo = DeviceInfoHelper.DeviceInfos[child];
+                addresses.Add(DeviceHelper.GetAddress(Parent, rootDevices, childInfo, addresses: addresses));
+                var serial = int.TryParse(SerialNumber, out var number) ? $"{number / 10 * 10 + childInfo.MinSerialNumber}" : SerialNumber;
+                return new DeviceSetting { DeviceType = child, DeviceInfo = childInfo, Serial = serial, Active = true, Address = addresses[^1] };
+            }).ToList();
+            var devices = DeviceHelper.AddModuleAndChildren(Parent, type, setting).ToList();
+            device = devices[0];
+            Parent.Children.Add(device);
+            devices.ForEach(item => device.ParentPanel?.ChildrenDevices.Add(item));
         }
         else
         {

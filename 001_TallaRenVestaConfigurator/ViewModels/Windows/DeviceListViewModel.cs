@@ -31,7 +31,9 @@ public sealed partial class ReadDevice(uint serialNumber, EDeviceType type, bool
 
 /// <summary>
 /// The devices a panel reported, read from the port; the chosen ones are added to the
-/// configuration under the panel (the panel too, when the configuration lacks it).
+/// configuration under the panel (the panel too, when the configuration lacks it). The byte the
+/// SDK's GetDeviceSerials gives beside each serial is the device's type code from the panel's
+/// device list (the SDK's EPollerDeviceType), not its address.
 /// </summary>
 public sealed partial class DeviceListViewModel(List<(uint SerialNumber, byte deviceType)> devices, string serial,
     IRepositoryManager manager, bool useExDevices) : ViewModelBase
@@ -74,6 +76,7 @@ public sealed partial class DeviceListViewModel(List<(uint SerialNumber, byte de
 
         var added = Devices.Where(item => item.IsSelected && !item.IsPresent)
             .Select(item => Create(panel, item.SerialNumber.ToString(), item.Type))
+            .SelectMany(item => item.Children.Prepend(item))
             .ToList();
         Manager.AddNewDevices(added);
         AddedDevices.AddRange(added);

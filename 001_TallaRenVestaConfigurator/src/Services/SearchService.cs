@@ -94,7 +94,7 @@ public sealed class SearchService : ISearchService
                     }
                     break;
                 case EDeviceMode.Panel:
-                    var devicesPointSerials = await Task.Run(() => sdk.GetDeviceSerials(uint.Parse(item.SerialNumber), cancelTokenSourceConfig.Token).ToList());
+                    List<(uint serial, byte deviceType)> devicesPointSerials = await Task.Run(() => sdk.GetDeviceSerials(uint.Parse(item.SerialNumber), cancelTokenSourceConfig.Token).ToList());
                     // An empty result shows a message instead of an empty device list window.
                     if (devicesPointSerials.Count > 0)
                     {

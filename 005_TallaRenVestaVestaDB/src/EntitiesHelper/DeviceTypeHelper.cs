@@ -318,6 +318,16 @@ public static class DeviceTypeHelper
         EDeviceType.ExitPanelMiddleRamp => new EntryDevice(),
         EDeviceType.ExitPanelMiddleRampMerkeset => new ExitDevice(),
         EDeviceType.D_64 or EDeviceType.DC3232 or EDeviceType.DCWF or EDeviceType.DCF => new Device(),
+        EDeviceType.AMZ_1_NC or EDeviceType.AMZ_1_NO or EDeviceType.AM_NC or EDeviceType.ModuleDetectionArmlinkA or EDeviceType.io102 or EDeviceType.io102_ex => new EntryDevice(),
+        EDeviceType.AMU or EDeviceType.OutputModule_AVO => new ExitDevice(),
+        EDeviceType.SirenCombo_Off or EDeviceType.SirenCombo_Normal or EDeviceType.SirenCombo_Fire or EDeviceType.SirenCombo_FireAndGuard => new SirenDevice(),
+        EDeviceType.FDMSHA or EDeviceType.FDMSHABeep or EDeviceType.FDMSHA_Eridan => new DetectorIprDevice(),
+        EDeviceType.SmokeChamber or EDeviceType.SmokeOpenSpace or EDeviceType.Combined => new DetectorDevice(),
+        EDeviceType.IPD => new IPDDevice(),
+        EDeviceType.IP_T => new IPDLDevice(),
+        EDeviceType.PS12 or EDeviceType.Expander_v2 or EDeviceType.BPR_Akb or EDeviceType.BPR_All or EDeviceType.BPR_Out or EDeviceType.BPR_Vzlom => new PowerSupplyDevice(),
+        EDeviceType.Slave or EDeviceType.TabloCombo or EDeviceType.TabloCombo_WithSensors or EDeviceType.TabloRM2 or EDeviceType.TabloRM2_WithSensors
+            or EDeviceType.Module or EDeviceType.HeadAdapter or EDeviceType.fp_01_d or EDeviceType.fp_01_d_ex or EDeviceType.ic_mb => new Device(),
         _ => throw new ArgumentOutOfRangeException(nameof(deviceType), deviceType, null)
     };
 

@@ -68,7 +68,7 @@ public interface IPanelSdk : IDisposable
 	/// <summary>
 	/// Enumerates device serials found behind one panel; the token stops a long search early.
 	/// </summary>
-	IEnumerable<(uint serial, byte address)> GetDeviceSerials(uint panelSerial,
+	IEnumerable<(uint serial, byte deviceType)> GetDeviceSerials(uint panelSerial,
 		System.Threading.CancellationToken cancellationToken = new());
 
 	string GetAccessKey(uint panelSerial);

@@ -373,7 +373,7 @@ public sealed class PanelSdk : IPanelSdk, IDisposable
         return panelMonitoring.GetVersions(serials).Select(item => (item.version, item.serial, item.format));
     }
 
-    public IEnumerable<(uint serial, byte address)> GetDeviceSerials(uint panelSerial,
+    public IEnumerable<(uint serial, byte deviceType)> GetDeviceSerials(uint panelSerial,
         CancellationToken cancellationToken = default)
     {
         return panelMonitoring.GetDeviceSerials(panelSerial, cancellationToken);

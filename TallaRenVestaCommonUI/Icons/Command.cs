@@ -3,12 +3,12 @@ using Avalonia.Media;
 namespace TallaRen.Vesta.Common.UI.Icons;
 
 /// <summary>
-/// Toolbar and command glyphs (blank placeholders, see BlankImage).
+/// Toolbar and command glyphs (placeholders, see BlankImage; Add, AddFile and Remove draw a plain mark).
 /// </summary>
 public static class Command
 {
-    public static IImage Add { get; } = new BlankImage(nameof(Add));
-    public static IImage AddFile { get; } = new BlankImage(nameof(AddFile));
+    public static IImage Add { get; } = new BlankImage(nameof(Add), "M8,2 V14 M2,8 H14");
+    public static IImage AddFile { get; } = new BlankImage(nameof(AddFile), "M3,1 H10 L13,4 V15 H3 Z M8,6 V12 M5,9 H11");
     public static IImage AutoOff { get; } = new BlankImage(nameof(AutoOff));
     public static IImage AutoOn { get; } = new BlankImage(nameof(AutoOn));
     public static IImage Block { get; } = new BlankImage(nameof(Block));
@@ -37,7 +37,7 @@ public static class Command
     public static IImage MasterFilter { get; } = new BlankImage(nameof(MasterFilter));
     public static IImage MultipleMasterFilter { get; } = new BlankImage(nameof(MultipleMasterFilter));
     public static IImage Paste { get; } = new BlankImage(nameof(Paste));
-    public static IImage Remove { get; } = new BlankImage(nameof(Remove));
+    public static IImage Remove { get; } = new BlankImage(nameof(Remove), "M2,8 H14");
     public static IImage Reset { get; } = new BlankImage(nameof(Reset));
     public static IImage ResetAll { get; } = new BlankImage(nameof(ResetAll));
     public static IImage SetTime { get; } = new BlankImage(nameof(SetTime));

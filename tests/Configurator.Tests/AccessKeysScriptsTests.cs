@@ -2,19 +2,26 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using Avalonia;
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.Media;
+using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls.Editors;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Configurator.Services.Interfaces;
 using TallaRen.Vesta.Configurator.ViewModels.RootViewModels;
 using TallaRen.Vesta.Configurator.ViewModels.Windows;
+using TallaRen.Vesta.Configurator.Views.UserControls;
 using TallaRen.Vesta.Configurator.Views.Windows;
 using TallaRen.Vesta.Vesta.DB;
 using TallaRen.Vesta.Vesta.DB.Entities;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
 using TallaRen.Vesta.Vesta.DB.Entities.ScriptElements;
 using TallaRen.Vesta.Vesta.DB.EntitiesHelper;
+using Panel = TallaRen.Vesta.Vesta.DB.Entities.Devices.Panel;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -170,9 +177,12 @@ public sealed class AccessKeysScriptsTests
     public void Text_for_loading_lines_of_a_device_kind_are_kept_after_reopening()
     {
         using var session = new ConfiguratorSession();
-        var setting = Screen<FormationTextForLoadingViewModel>(session).GeneralSetting;
-        setting.TextSettingEntry1 = ETextForLoading.Floor;
-        setting.TextSettingEntry2 = ETextForLoading.NameRoom;
+        session.Window.Content = new FormationTextForLoadingUserControl { DataContext = Screen<FormationTextForLoadingViewModel>(session) };
+        session.Window.UpdateLayout();
+        // Seven boxes a device kind, the kinds in the screen's order: ПОО, ИК, ..., Оповещатель, Вход, Выходы.
+        var boxes = session.Window.GetVisualDescendants().OfType<ComboBoxEditor>().ToList();
+        ConfiguratorSession.Choose(boxes[49], ETextForLoading.Floor);
+        ConfiguratorSession.Choose(boxes[50], ETextForLoading.NameRoom);
         session.SaveAndReopen();
 
         var loaded = Screen<FormationTextForLoadingViewModel>(session).GeneralSetting;
@@ -224,21 +234,58 @@ public sealed class AccessKeysScriptsTests
     {
         using var session = new ConfiguratorSession();
         var screen = Screen<ScriptGridViewModel>(session);
+        session.Window.Content = new ScriptGridUserControl { DataContext = screen };
         await screen.AddElementCommand.ExecuteAsync(null);
         var script = screen.SelectedScript!;
         Assert.False(script.HasErrors);
+        session.Window.UpdateLayout();
+        AssertShownWhole(session.Window.GetVisualDescendants().OfType<Label>().Single(item => Equals(item.Content, ResManager.ScriptActionLabelText)));
 
-        screen.AddConditionScriptElementCommand.Execute(script.OperatorScriptElement);
+        ConfiguratorSession.Click(ShownButton(session, ResManager.AddConditionScriptElement));
         var condition = (ConditionScriptElement)script.OperatorScriptElement.ScriptElements.Single();
         Assert.Equal(ResManager.EmptyScriptElements, script.Errors[nameof(Script.Name)].ErrorText);
 
         condition.ConditionElement = EConditionElement.Timer;
         Assert.False(script.HasErrors);
 
-        screen.AddActionScriptElementCommand.Execute(null);
+        ConfiguratorSession.Click(ShownButton(session, ResManager.AddActionScriptElement));
         Assert.Equal(ResManager.EmptyScriptElements, script.Errors[nameof(Script.Name)].ErrorText);
-        screen.RemoveActionScriptElementCommand.Execute(script.Actions.Single());
+        ConfiguratorSession.Click(ShownButton(session, ResManager.RemoveActionScriptElement));
+        Assert.Empty(script.Actions);
         Assert.False(script.HasErrors);
+        ConfiguratorSession.Click(ShownButton(session, ResManager.RemoveConditionScriptElement));
+        Assert.Empty(script.OperatorScriptElement.ScriptElements);
+    }
+
+    /// <summary>
+    /// The button of the scripts screen with the given tip, whose glyph (its only look) draws a mark.
+    /// </summary>
+    private static Button ShownButton(ConfiguratorSession session, string tip)
+    {
+        session.Window.UpdateLayout();
+        var button = session.Window.GetVisualDescendants().OfType<Button>().Single(item => Equals(ToolTip.GetTip(item), tip));
+        var glyph = button.GetVisualDescendants().OfType<Image>().Single();
+        var drawing = new DrawingGroup();
+        using (var context = drawing.Open())
+        {
+            glyph.Source!.Draw(context, new Rect(glyph.Source.Size), new Rect(glyph.Bounds.Size));
+        }
+
+        Assert.NotEqual(default, drawing.GetBounds().Size);
+        return button;
+    }
+
+    /// <summary>
+    /// No control that the visual sits in cuts any of it off.
+    /// </summary>
+    private static void AssertShownWhole(Visual visual)
+    {
+        var top = TopLevel.GetTopLevel(visual)!;
+        Rect InTop(Visual item) => new Rect(item.Bounds.Size).TransformToAABB(item.TransformToVisual(top)!.Value);
+        foreach (var clip in visual.GetVisualAncestors().Where(item => item.ClipToBounds))
+        {
+            Assert.True(InTop(clip).Inflate(0.5).Contains(InTop(visual)), $"{clip.GetType().Name} cuts off {visual}");
+        }
     }
 
     [AvaloniaFact]

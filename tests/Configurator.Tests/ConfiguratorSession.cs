@@ -2,7 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Headless;
+using Avalonia.Input;
+using Avalonia.Threading;
+using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls.Editors;
 using Microsoft.Extensions.DependencyInjection;
 using TallaRen.Vesta.Common.UI.Settings;
 using TallaRen.Vesta.Configurator.Services;
@@ -74,6 +80,37 @@ public sealed class ConfiguratorSession : IDisposable
         }
 
         await running;
+    }
+
+    /// <summary>
+    /// Clicks the middle of a shown control (scrolled into view first) as the mouse does, so the
+    /// click reaches whatever the window draws on top at that point.
+    /// </summary>
+    public static void Click(Control control)
+    {
+        control.BringIntoView();
+        Dispatcher.UIThread.RunJobs();
+        AvaloniaHeadlessPlatform.ForceRenderTimerTick();
+        var top = TopLevel.GetTopLevel(control)!;
+        var point = control.TranslatePoint(new Point(control.Bounds.Width / 2, control.Bounds.Height / 2), top)!.Value;
+        top.MouseDown(point, MouseButton.Left);
+        top.MouseUp(point, MouseButton.Left);
+        Dispatcher.UIThread.RunJobs();
+    }
+
+    /// <summary>
+    /// Opens a drop-down editor by a click and clicks the item shown for value in its list.
+    /// </summary>
+    public static void Choose(ComboBoxEditor editor, object value)
+    {
+        var box = editor.GetVisualDescendants().OfType<ComboBox>().Single();
+        Click(box);
+        Assert.True(box.IsDropDownOpen);
+        var index = box.Items.IndexOf(value);
+        box.ScrollIntoView(index);
+        Dispatcher.UIThread.RunJobs();
+        Click((Control)box.ContainerFromIndex(index)!);
+        Assert.Equal(value, editor.EditorValue);
     }
 
     public void Dispose()

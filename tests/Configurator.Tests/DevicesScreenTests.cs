@@ -3,8 +3,15 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls.Editors;
+using Eremex.AvaloniaUI.Controls.TreeList;
+using Eremex.AvaloniaUI.Controls.TreeList.Visuals;
 using TallaRen.Vesta.Common;
+using TallaRen.Vesta.Configurator;
+using TallaRen.Vesta.Configurator.Models;
 using TallaRen.Vesta.Configurator.ViewModels.Windows;
+using TallaRen.Vesta.Configurator.Views.UserControls;
 using TallaRen.Vesta.Configurator.Views.Windows;
 using TallaRen.Vesta.Vesta.DB;
 using TallaRen.Vesta.Vesta.DB.Entities.Devices;
@@ -87,11 +94,23 @@ public sealed class DevicesScreenTests
         using var session = new ConfiguratorSession();
         var panel = await AddDevice(session, null, vm => Panel(vm));
         var exit = await AddDevice(session, panel, vm => Exit(vm));
+        session.Window.Content = new DeviceGridTreeUserControl { DataContext = session.Devices };
+        session.Window.UpdateLayout();
+        session.Window.GetVisualDescendants().OfType<TreeListControl>().First().ExpandAllNodes();
+        session.Devices.SelectedDevice = exit;
+        Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+        session.Window.UpdateLayout();
 
-        exit.Notation = "Лестница 2";
+        // The address cells: each shows its device's address, and the selected device's takes one of its free addresses.
+        ComboBoxEditor AddressCell(Device device) => session.Window.GetVisualDescendants().OfType<TreeListRowControl>()
+            .Single(row => row.DataContext == device).GetVisualDescendants().OfType<ComboBoxEditor>().First();
+        var panelBox = AddressCell(panel).GetVisualDescendants().OfType<Avalonia.Controls.ComboBox>().Single();
+        Assert.Equal(panel.AddressString, panelBox.SelectionBoxItem ?? panelBox.PlaceholderText);
+        var address = session.Devices.FreeAddress.Last()!;
+        ConfiguratorSession.Choose(AddressCell(exit), address);
         session.SaveAndReopen();
 
-        Assert.Equal("Лестница 2", session.Devices.Devices.Single(item => item.SerialNumber == exit.SerialNumber).Notation);
+        Assert.Equal(address, session.Devices.Devices.Single(item => item.SerialNumber == exit.SerialNumber).AddressString);
     }
 
     [AvaloniaFact]
@@ -161,11 +180,26 @@ public sealed class DevicesScreenTests
         var exit = await AddDevice(session, panel, vm => Exit(vm));
         await AddDevice(session, panel, vm => Exit(vm, 1));
 
+        // Opened from the main window's toolbar, at the window's default size.
+        var main = new MainWindow();
+        main.Show();
+        main.DataContext = session.Main;
         session.OwnDialogs();
-        session.Devices.SystemDevicesCommand.Execute(null);
+        main.UpdateLayout();
+        ConfiguratorSession.Click(main.GetVisualDescendants().OfType<Avalonia.Controls.Button>().Single(item => Equals(item.Content, "Типы устройств")));
         var dialog = session.Window.OwnedWindows.OfType<DeviceTypeReportWindow>().Single();
         var report = (DeviceTypeReportViewModel)dialog.DataContext!;
+        Assert.Equal(ResManager.GetDevicesTypeSystem, dialog.Title);
+        // The exit type's count is drawn whole in its box.
+        dialog.UpdateLayout();
+        var count = dialog.GetVisualDescendants().OfType<Avalonia.Controls.NumericUpDown>().First(item => item.DataContext is DeviceSystemItem { Type: var type } && type == exit.Type);
+        var shown = count.GetVisualDescendants().OfType<Avalonia.Controls.Presenters.TextPresenter>().Single();
+        var text = new Avalonia.Controls.TextBlock { Text = shown.Text, FontSize = shown.FontSize, FontFamily = shown.FontFamily };
+        text.Measure(Avalonia.Size.Infinity);
+        Assert.Equal("2", shown.Text);
+        Assert.True(shown.Bounds.Width >= text.DesiredSize.Width, $"{shown.Bounds.Width} < {text.DesiredSize.Width}");
         dialog.Close();
+        main.Close();
 
         Assert.Equal(2, report.Systems.Single(item => item.Type == exit.Type).Value);
         Assert.Equal(string.Format(ResManager.CountDevices, 3), report.SystemTotalCount);

@@ -3,6 +3,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Avalonia.Headless.XUnit;
 using Avalonia.LogicalTree;
+using Avalonia.VisualTree;
+using Eremex.AvaloniaUI.Controls.Editors;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Configurator.Controls.Editors;
@@ -77,12 +79,17 @@ public sealed class KeyboardTests
     {
         using var session = new ConfiguratorSession();
         var (keyboard, screen) = await AddKeyboard(session, EDeviceType.D_64);
+        session.Window.Content = new KeyboardUserControl { DataContext = screen };
 
+        // The settings panel's drop-downs: the LED's mode and colour, then the key's access.
         screen.ClickLedCommand.Execute(screen.Leds[4]);
-        screen.SelectedLed!.Mode = ELedMode.UserAlarm;
-        screen.SelectedLed.LedColor = ELedColor.Yellow;
-        screen.SelectedLed.Description = "Холл";
         screen.ClickKeyCommand.Execute(screen.Keys[0]);
+        session.Window.UpdateLayout();
+        var boxes = session.Window.GetVisualDescendants().OfType<ComboBoxEditor>().ToList();
+        ConfiguratorSession.Choose(boxes[0], ELedMode.UserAlarm);
+        ConfiguratorSession.Choose(boxes[1], ELedColor.Yellow);
+        ConfiguratorSession.Choose(boxes[2], EKeyAccess.Limited);
+        screen.SelectedLed!.Description = "Холл";
         screen.SelectedKey!.Description = "Тревога";
 
         var reopened = Reopen(session, keyboard);
@@ -90,7 +97,7 @@ public sealed class KeyboardTests
         Assert.Equal(ELedMode.UserAlarm, led.Mode);
         Assert.Equal(ELedColor.Yellow, led.LedColor);
         Assert.Equal("Холл", led.Description);
-        Assert.Contains(reopened.Keys, item => item.Description == "Тревога");
+        Assert.Contains(reopened.Keys, item => item.Description == "Тревога" && item.Access == EKeyAccess.Limited);
     }
 
     [AvaloniaFact]
@@ -154,8 +161,11 @@ public sealed class KeyboardTests
         var grid = session.Window.GetLogicalDescendants().OfType<SectionPropertyGrid>().Single();
         // The pickers in the order of the section settings: group, fire zones, leakage devices ...
         var leakage = grid.GetLogicalDescendants().OfType<GridComboBoxEditor>().ElementAt(2);
-        Assert.Contains(leakage.ItemsSource!.Cast<object>(), item => item is Device device && device.SerialNumber == keyboard.SerialNumber);
-        leakage.EditorValue = new System.Collections.Generic.List<object> { leakage.ItemsSource.Cast<Device>().Single(item => item.SerialNumber == keyboard.SerialNumber) };
+        // Its list offers what the view's CheckBoxFieldName lets be picked: the keyboard, not its panel.
+        ConfiguratorSession.Click(leakage.GetVisualDescendants().OfType<Avalonia.Controls.Button>().Single(item => Equals(item.Content, "▾")));
+        var list = leakage.GetVisualDescendants().OfType<Avalonia.Controls.Primitives.Popup>().Single().GetLogicalDescendants().OfType<Avalonia.Controls.ListBox>().Single();
+        Assert.DoesNotContain(keyboard.ParentPanel, list.ItemsSource!.Cast<Device>());
+        ConfiguratorSession.Click((Avalonia.Controls.Control)list.ContainerFromItem(list.ItemsSource!.Cast<Device>().Single(item => item.SerialNumber == keyboard.SerialNumber))!);
 
         var reopened = Reopen(session, keyboard);
         Assert.Equal(keyboard.SerialNumber, reopened.Sections[0].LeakageDevices.Single().SerialNumber);

@@ -14,7 +14,8 @@ namespace Eremex.AvaloniaUI.Controls.Docking;
 
 /// <summary>
 /// A pane with a header bar over its content. The header's buttons close the pane (AllowClose)
-/// and fold its content away (AllowMinimize).
+/// and fold its content away (AllowMinimize). Content that a view draws past the pane's edge
+/// (the scripts screen's turned captions) is not cut off.
 /// </summary>
 public class DockPane : HeaderedContentControl
 {
@@ -40,6 +41,7 @@ public class DockPane : HeaderedContentControl
 
     public DockPane()
     {
+        ClipToBounds = false;
         Template = new FuncControlTemplate<DockPane>((pane, _) => pane.BuildVisual());
     }
 
@@ -92,7 +94,7 @@ public class DocumentPane : DockPane
 
 /// <summary>
 /// Lays out its items in a row (Orientation.Horizontal, sized by their DockWidth) or a column
-/// (Vertical, sized by DockHeight), with splitters between them.
+/// (Vertical, sized by DockHeight), with splitters between them, drawn under the items.
 /// </summary>
 public class DockGroup : Avalonia.Controls.Grid
 {
@@ -144,7 +146,8 @@ public class DockGroup : Avalonia.Controls.Grid
                 var size = Orientation == Orientation.Vertical ? SizeOf(items[i], true) : SizeOf(items[i], false);
                 if (i > 0)
                 {
-                    var splitter = new GridSplitter { Background = BorderBrush ?? Brushes.Gray };
+                    // Under the panes, so that what a pane draws past its edge stays visible.
+                    var splitter = new GridSplitter { Background = BorderBrush ?? Brushes.Gray, ZIndex = -1 };
                     if (Orientation == Orientation.Vertical)
                     {
                         RowDefinitions.Add(new RowDefinition(4, GridUnitType.Pixel));

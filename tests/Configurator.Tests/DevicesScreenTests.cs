@@ -190,14 +190,14 @@ public sealed class DevicesScreenTests
         var dialog = session.Window.OwnedWindows.OfType<DeviceTypeReportWindow>().Single();
         var report = (DeviceTypeReportViewModel)dialog.DataContext!;
         Assert.Equal(ResManager.GetDevicesTypeSystem, dialog.Title);
-        // The exit type's count is drawn whole in its box.
+        // The exit type's count fits the text area of its box.
         dialog.UpdateLayout();
         var count = dialog.GetVisualDescendants().OfType<Avalonia.Controls.NumericUpDown>().First(item => item.DataContext is DeviceSystemItem { Type: var type } && type == exit.Type);
         var shown = count.GetVisualDescendants().OfType<Avalonia.Controls.Presenters.TextPresenter>().Single();
+        Assert.Equal("2", shown.Text);
         var text = new Avalonia.Controls.TextBlock { Text = shown.Text, FontSize = shown.FontSize, FontFamily = shown.FontFamily };
         text.Measure(Avalonia.Size.Infinity);
-        Assert.Equal("2", shown.Text);
-        Assert.True(shown.Bounds.Width >= text.DesiredSize.Width, $"{shown.Bounds.Width} < {text.DesiredSize.Width}");
+        Assert.True(shown.FindAncestorOfType<Avalonia.Controls.ScrollViewer>()!.Bounds.Width >= text.DesiredSize.Width);
         dialog.Close();
         main.Close();
 

@@ -1,10 +1,12 @@
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.LogicalTree;
 using Avalonia.VisualTree;
 using Eremex.AvaloniaUI.Controls.Editors;
+using Eremex.AvaloniaUI.Controls.PropertyGrid;
 using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Configurator.Controls.Editors;
@@ -81,15 +83,17 @@ public sealed class KeyboardTests
         var (keyboard, screen) = await AddKeyboard(session, EDeviceType.D_64);
         session.Window.Content = new KeyboardUserControl { DataContext = screen };
 
-        // The settings panel's drop-downs: the LED's mode and colour, then the key's access.
+        // The settings panel's rows: the LED's mode, colour and text, then the key's access.
         screen.ClickLedCommand.Execute(screen.Leds[4]);
         screen.ClickKeyCommand.Execute(screen.Keys[0]);
         session.Window.UpdateLayout();
+        var ledRows = session.Window.GetVisualDescendants().OfType<PropertyGridControl>().Single(item => item.SelectedObject == screen.SelectedLed);
         var boxes = session.Window.GetVisualDescendants().OfType<ComboBoxEditor>().ToList();
         ConfiguratorSession.Choose(boxes[0], ELedMode.UserAlarm);
         ConfiguratorSession.Choose(boxes[1], ELedColor.Yellow);
         ConfiguratorSession.Choose(boxes[2], EKeyAccess.Limited);
-        screen.SelectedLed!.Description = "Холл";
+        ConfiguratorSession.Click(ledRows.GetVisualDescendants().OfType<TextEditor>().Single().GetVisualDescendants().OfType<Avalonia.Controls.TextBox>().First());
+        session.Window.KeyTextInput("Холл");
         screen.SelectedKey!.Description = "Тревога";
 
         var reopened = Reopen(session, keyboard);

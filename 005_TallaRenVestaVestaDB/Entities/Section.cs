@@ -212,11 +212,7 @@ public sealed class Section : KeyboardElement, IPrototype<Section>, ILightChange
     public EKeyAccess? ResetKeyAccess
     {
         get => ResetKey?.Access;
-        set
-        {
-            if (ResetKey is { } key && value is { } access)
-                key.Access = access;
-        }
+        set => SetAccess(ResetKey, value);
     }
 
     /// <summary>
@@ -226,14 +222,7 @@ public sealed class Section : KeyboardElement, IPrototype<Section>, ILightChange
     public List<object> ResetKeyAccessKeysList
     {
         get => ResetKey?.AccessKeysList ?? [];
-        set
-        {
-            if (ResetKey is not { } key)
-                return;
-
-            key.AccessKeysList = value;
-            OnPropertyChanged(nameof(ResetKeyAccess));
-        }
+        set => SetAccessKeys(ResetKey, value, nameof(ResetKeyAccess));
     }
 
     /// <summary>
@@ -246,25 +235,29 @@ public sealed class Section : KeyboardElement, IPrototype<Section>, ILightChange
     public EKeyAccess? StartKeyAccess
     {
         get => StartKey?.Access;
-        set
-        {
-            if (StartKey is { } key && value is { } access)
-                key.Access = access;
-        }
+        set => SetAccess(StartKey, value);
     }
 
     [NotMapped]
     public List<object> StartKeyAccessKeysList
     {
         get => StartKey?.AccessKeysList ?? [];
-        set
-        {
-            if (StartKey is not { } key)
-                return;
+        set => SetAccessKeys(StartKey, value, nameof(StartKeyAccess));
+    }
 
-            key.AccessKeysList = value;
-            OnPropertyChanged(nameof(StartKeyAccess));
-        }
+    private static void SetAccess(Key? key, EKeyAccess? access)
+    {
+        if (key is not null && access is { } value)
+            key.Access = value;
+    }
+
+    private void SetAccessKeys(Key? key, List<object> accessKeys, string accessName)
+    {
+        if (key is null)
+            return;
+
+        key.AccessKeysList = accessKeys;
+        OnPropertyChanged(accessName);
     }
 
     private Key? SectionKey(EKeyType type) => Keyboard?.Keys.FirstOrDefault(item => item.Type == type && item.Address == Address);

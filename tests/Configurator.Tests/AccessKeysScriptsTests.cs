@@ -67,7 +67,7 @@ public sealed class AccessKeysScriptsTests
     /// <summary>
     /// A ray on the panel, made as the rays screen makes one through the repository manager.
     /// </summary>
-    private static LogicalElement AddRay(ConfiguratorSession session, Panel panel)
+    internal static LogicalElement AddRay(ConfiguratorSession session, Panel panel)
     {
         var panelElement = panel.LogicalElements.Single();
         var ray = new Ray { ERayType = ERayType.Zone, Name = "Zone", Address = panelElement.GetAddress([]), ParentPanel = panel };

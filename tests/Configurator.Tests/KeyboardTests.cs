@@ -45,21 +45,6 @@ public sealed class KeyboardTests
         return (keyboard, (KeyboardViewModel)session.Main.SelectedScreen!.Screen);
     }
 
-    /// <summary>
-    /// A ray on the panel, made as the rays screen makes one through the repository manager.
-    /// </summary>
-    private static LogicalElement AddRay(ConfiguratorSession session, Panel panel)
-    {
-        var panelElement = panel.LogicalElements.Single();
-        var ray = new Ray { ERayType = ERayType.Zone, Name = "Zone", Address = panelElement.GetAddress([]), ParentPanel = panel };
-        var rayElement = new LogicalElement { Ray = ray, Parent = panelElement };
-        ray.LogicalElement = rayElement;
-        panel.Rays.Add(ray);
-        panelElement.Children.Add(rayElement);
-        session.Manager.AddRays([ray], [rayElement]);
-        return rayElement;
-    }
-
     private static KeyboardViewModel Reopen(ConfiguratorSession session, Device keyboard)
     {
         session.SaveAndReopen();
@@ -207,7 +192,7 @@ public sealed class KeyboardTests
     {
         using var session = new ConfiguratorSession();
         var (keyboard, screen) = await AddKeyboard(session, EDeviceType.D_64);
-        var rays = Enumerable.Range(0, 3).Select(_ => AddRay(session, keyboard.ParentPanel!)).ToList();
+        var rays = Enumerable.Range(0, 3).Select(_ => AccessKeysScriptsTests.AddRay(session, keyboard.ParentPanel!)).ToList();
 
         await session.WithDialog<EditKeyboardElementWindow>(() => screen.EditKeyboardElementCommand.ExecuteAsync(null), window =>
         {

@@ -435,14 +435,13 @@ public sealed class Server : IDisposable
     }
 
     /// <summary>
-    /// A live line keeps reporting: every panel on it (the chain panels too, which otherwise send only
-    /// what a command asks for) that has sent nothing for ReportInterval reports its state, so the SDK,
-    /// which marks a panel silent longer than its timeToLive NotConnect, keeps it connected.
+    /// A live line keeps reporting: every unit on it (the chain panels and the keyboard too, which
+    /// otherwise send only what a command asks for) that has sent nothing for ReportInterval reports its
+    /// state, so the SDK, which marks a unit silent longer than its timeToLive NotConnect, keeps it connected.
     /// </summary>
     private void ReportSilentPanels()
     {
-        foreach (var panel in Installation.Panels.Where(p =>
-                     p.Type == Installation.PanelType && DateTime.Now - lastReports.GetValueOrDefault(p) > ReportInterval))
+        foreach (var panel in Installation.Panels.Where(p => DateTime.Now - lastReports.GetValueOrDefault(p) > ReportInterval))
         {
             Queue(panel, PanelState(panel));
         }

@@ -30,12 +30,12 @@ public class ConnectionTests
     }
 
     [AvaloniaFact]
-    public async Task Chain_panel_stays_connected_past_the_time_to_live()
+    public async Task Chain_panel_and_keyboard_stay_connected_past_the_time_to_live()
     {
         using var session = await Session.Start();
         // The program connects with a timeToLive of 120 s, which the SDK's monitoring keeps in a
         // field: shortened here to 20 s. Its watch looks first 30 s after connecting, then every
-        // 10 s, so a panel that stops reporting is NotConnect after about 40 s.
+        // 10 s, so a unit that stops reporting is NotConnect after about 40 s.
         const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
         var sdk = typeof(MainWindowViewModel).GetField("SDK", hidden)!.GetValue(null)!;
         var monitoring = sdk.GetType().GetField("panelMonitoring", hidden)!.GetValue(sdk)!;
@@ -47,6 +47,7 @@ public class ConnectionTests
         Assert.False(session.Element<PanelElement>("Panel2").State.HasFlag(EPanelState.NotConnect));
         Assert.Equal(EZoneState.AutoOn, session.Element<ZoneElement>("Zone2.1").State);
         Assert.False(session.Element<PanelElement>("Panel1").State.HasFlag(EPanelState.NotConnect));
+        Assert.False(session.Element<PanelElement>("Panel3").State.HasFlag(EPanelState.NotConnect));
     }
 
     [AvaloniaFact]

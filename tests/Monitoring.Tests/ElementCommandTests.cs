@@ -131,6 +131,8 @@ public class ElementCommandTests
         await Session.Until(() => device.State == EDeviceState.ExitActive && turnOff.IsEffectivelyEnabled);
         vm.TurnOffCommand.Execute(null);
         await Session.Until(() => device.State == EDeviceState.ExitOff);
+        Assert.Contains(vm.Events, item => item.Type == EMessageType.Command && item.Text == "EvsysStartTest 1.3");
+        await Session.Until(() => vm.Events.Any(item => item.Type == EMessageType.Command && item.Text == "EvsysStopTest 1.3"));
     }
 
     [AvaloniaFact]

@@ -103,6 +103,8 @@ internal static class PanelHelper
             11 => ESystemMessageType.EvsysUnblockDevice,
             12 => ESystemMessageType.EvsysStopSound,
             14 => ESystemMessageType.EvsysResetDevice,
+            15 => ESystemMessageType.EvsysStartTest,
+            16 => ESystemMessageType.EvsysStopTest,
             _ => null
         };
         if (type != null)

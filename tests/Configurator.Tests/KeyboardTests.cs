@@ -211,4 +211,24 @@ public sealed class KeyboardTests
         Assert.Equal(rays.Select(item => item.Ray!.Address),
             leds.Where(item => item.Address is >= 5 and <= 7).Select(item => ((LogicalElement)item.RaysLogicalElementsList.Single()).Ray!.Address));
     }
+
+    [AvaloniaFact]
+    public async Task Range_edit_of_an_and_mode_leaves_the_leds_outside_its_run()
+    {
+        using var session = new ConfiguratorSession();
+        var (_, screen) = await AddKeyboard(session, EDeviceType.D_64);
+        screen.Leds[0].Mode = ELedMode.EntryAlarm;
+
+        await session.WithDialog<EditKeyboardElementWindow>(() => screen.EditKeyboardElementCommand.ExecuteAsync(null), window =>
+        {
+            var edit = (EditKeyboardElementWindowViewModel)window.DataContext!;
+            edit.LedMode = ELedMode.EntryFailure;
+            edit.MinLedNum = 2;
+            edit.MaxLedNum = 5;
+            edit.ApplyCommand.Execute(window);
+        });
+
+        Assert.Equal(ELedMode.EntryAlarm, screen.Leds[0].Mode);
+        Assert.Equal(new[] { 2, 3, 4, 5 }, screen.Leds.Where(item => item.Mode == ELedMode.EntryFailure).Select(item => item.Address));
+    }
 }

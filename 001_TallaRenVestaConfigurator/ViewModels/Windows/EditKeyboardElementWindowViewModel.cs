@@ -156,8 +156,9 @@ public sealed partial class EditKeyboardElementWindowViewModel : ObservableObjec
     }
 
     /// <summary>
-    /// The LEDs of both runs take the mode (which clears their links), then the k-th LED of a run is
-    /// linked to the k-th chosen element of that run's kind.
+    /// The LEDs of the first run, and of the second run when its elements were chosen, take the mode
+    /// (which clears their links), then the k-th LED of a run is linked to the k-th chosen element of
+    /// that run's kind.
     /// </summary>
     internal void ApplyLeds()
     {
@@ -165,7 +166,8 @@ public sealed partial class EditKeyboardElementWindowViewModel : ObservableObjec
             return;
 
         var first = Run(Keyboard.Leds, MinLedNum, MaxLedNum);
-        var second = ExitLedVisible ? Run(Keyboard.Leds, MinLedNum2, MaxLedNum2) : [];
+        var chosen2 = ESwitchElementLed is EKeyboardSwitchElement.RayAndGroup ? GroupLedElement : ExitLedElement;
+        var second = ExitLedVisible && chosen2 is { Count: > 0 } ? Run(Keyboard.Leds, MinLedNum2, MaxLedNum2) : [];
         foreach (var led in first.Concat(second).Distinct())
         {
             led.Mode = LedMode;

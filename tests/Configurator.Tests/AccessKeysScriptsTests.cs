@@ -109,6 +109,25 @@ public sealed class AccessKeysScriptsTests
     }
 
     [AvaloniaFact]
+    public async Task Changed_action_drops_the_access_key_links_from_the_file()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await DevicesScreenTests.AddDevice(session, null, vm => DevicesScreenTests.Panel(vm));
+        await DevicesScreenTests.AddDevice(session, panel, vm => DevicesScreenTests.Of(vm, EDeviceType.D_64));
+        var key = await AddKey(session, ValidCode(), "Ключ");
+        var screen = Screen<AccessKeysGridViewModel>(session);
+        key.KeyboardsList = screen.Keyboards.ToList<object>();
+        // The panel's loops are entries and exits at once.
+        key.EntriesLogicalElementsList = screen.EntryDevices.ToList<object>();
+        key.Action = EAccessKeyAction.ZoneDisarming;
+        session.SaveAndReopen();
+
+        var loaded = Assert.Single(Screen<AccessKeysGridViewModel>(session).AccessKeys);
+        Assert.Empty(loaded.KeyboardsList);
+        Assert.Empty(loaded.DeviceLogicalElements);
+    }
+
+    [AvaloniaFact]
     public async Task Access_key_is_drawn_renamed_in_its_settings_window_and_removed()
     {
         using var session = new ConfiguratorSession();

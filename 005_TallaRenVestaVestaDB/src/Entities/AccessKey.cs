@@ -78,13 +78,16 @@ public sealed class AccessKey : Entity, ISvgImage, ILightEntity, ILightChangeEle
         {
             if (!Set(ref action, value)) return;
 
-            // A new action changes which element kinds apply, so every link is cleared. The UI is
-            // notified and each list is revalidated under the new ESwitchElement.
+            // A new action changes which element kinds apply, so every link is cleared on both
+            // sides, as the list setters do. The UI is notified and each list is revalidated under
+            // the new ESwitchElement.
+            DeviceLogicalElements.ForEach(item => item.AccessKeysDevices.Remove(this));
             DeviceLogicalElements.Clear();
+            ZoneLogicalElements.ForEach(item => item.AccessKeysZones.Remove(this));
             ZoneLogicalElements.Clear();
-            Keys.Clear();
-            Keyboards.Clear();
-            Panels.Clear();
+            KeysList = null;
+            KeyboardsList = null;
+            PanelsList = null;
 
             // Code is raised here too so the view refreshes it alongside the edit flags.
             OnPropertiesChanged(nameof(ESwitchElement), nameof(EntriesLogicalElementsList), nameof(ExitsLogicalElementsList), nameof(RaysLogicalElementsList), nameof(GroupsLogicalElementsList), nameof(KeyboardsList), nameof(PanelsList), nameof(KeysList), nameof(Code), nameof(IsEditRays), nameof(IsEditGroups), nameof(IsEditEntries), nameof(IsEditExits), nameof(IsEditPanels), nameof(IsEditKeyboards), nameof(IsEditButtons));

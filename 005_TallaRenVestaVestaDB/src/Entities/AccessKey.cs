@@ -50,6 +50,7 @@ public sealed class AccessKey : Entity, ISvgImage, ILightEntity, ILightChangeEle
             if (!Set(ref code, value)) return;
 
             GetPropertyError(nameof(Code), new CustomErrorInfo());
+            OnPropertyChanged(nameof(Status));
         }
     }
 
@@ -291,6 +292,20 @@ public sealed class AccessKey : Entity, ISvgImage, ILightEntity, ILightChangeEle
     public ESwitchElement ESwitchElement => AccessKeyHelper.GetESwitchElement(Action);
 
     [NotMapped] public IImage Svg => Common.UI.Icons.Element.AccessKey;
+
+    /// <summary>
+    /// The colour of the code cell: red while the code breaks its rule (ValidateCode).
+    /// </summary>
+    [NotMapped]
+    public IImmutableSolidColorBrush Status
+    {
+        get
+        {
+            var info = new CustomErrorInfo();
+            ValidateCode(info);
+            return info.ErrorType == ErrorType.Critical ? Brushes.Red : Brushes.Transparent;
+        }
+    }
 
     [NotMapped]
     public bool IsEditRays

@@ -111,6 +111,21 @@ public sealed class DevicesScreenTests
         Assert.All(reopenedDisplay.Children, item => Assert.True(item.State));
     }
 
+    /// <summary>
+    /// AMR-1.04 is chosen by its type, as the other modules are, and comes with its four exits.
+    /// </summary>
+    [AvaloniaFact]
+    public async Task Added_amr_module_comes_with_its_channels()
+    {
+        using var session = new ConfiguratorSession();
+        var panel = await AddDevice(session, null, vm => Panel(vm));
+
+        var module = await AddDevice(session, panel, vm => Of(vm, EDeviceType.Amr104));
+
+        Assert.Equal(EDeviceType.Amr104Module, module.Type);
+        Assert.Equal(["16100000", "16100001", "16100002", "16100003"], module.Children.Select(item => item.SerialNumber).Order());
+    }
+
     [AvaloniaFact]
     public async Task Edited_property_is_kept_after_reopening()
     {

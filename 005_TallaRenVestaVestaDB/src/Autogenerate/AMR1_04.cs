@@ -76,9 +76,9 @@ namespace TallaRen.Vesta.Vesta.DB.Autogenerate
 		public int MaxAddress => 0;
 		public bool BlockedRay => true;
 		/// <summary>
-		/// The module lists Panel as its only device type.
+		/// This holds only the module's own type; each exit class lists a separate type of its own.
 		/// </summary>
-		public List<EDeviceType> DeviceTypes => new List<EDeviceType> { EDeviceType.Panel };
+		public List<EDeviceType> DeviceTypes => new List<EDeviceType> { EDeviceType.Amr104Module };
 		public bool IsNeedCheckNoAddressDevice => false;
 		public int MinTempFire => 0;
 		public int MaxTempFire => 0;

@@ -1,7 +1,7 @@
 namespace TallaRen.Vesta.Common.Enums;
 
 /// <summary>
-/// Key types (Keys.Type): 0 is an ordinary key, 1 and 2 the two special keys every keypad gets, 3..7 the section keys (AddButtonType, AddSectionButtons).
+/// Key types (Keys.Type): 0 is an ordinary key (Led, also named Input), 1 and 2 the two special keys every keypad gets, 3..7 the section keys (AddButtonType, AddSectionButtons).
 /// </summary>
 public enum EKeyType
 {
@@ -16,5 +16,5 @@ public enum EKeyType
     AbortAlarm = 6,
     Output = 7,
     Macro = 8,
-    Input = 9
+    Input = Led
 }

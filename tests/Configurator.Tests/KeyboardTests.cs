@@ -132,19 +132,25 @@ public sealed class KeyboardTests
         Assert.False(screen.Leds[0].IsSelected);
     }
 
-    [AvaloniaFact]
-    public async Task Labels_are_printed_to_a_pdf()
+    /// <summary>
+    /// The label of LED 5 (on a DCWF face it shares its cell with key 1) is written into the PDF.
+    /// </summary>
+    [AvaloniaTheory]
+    [InlineData(EDeviceType.D_64, "D64.pdf")]
+    [InlineData(EDeviceType.DCWF, "DCWF.pdf")]
+    public async Task Labels_are_printed_to_a_pdf(EDeviceType type, string file)
     {
         using var session = new ConfiguratorSession();
-        var (_, screen) = await AddKeyboard(session, EDeviceType.D_64);
-        screen.Leds[0].Description = "Этаж 1";
-        var pdf = Path.Combine(System.AppContext.BaseDirectory, "D64.pdf");
+        var (_, screen) = await AddKeyboard(session, type);
+        screen.Leds.Single(item => item.Address == 5).Description = "Floor 5";
+        var pdf = Path.Combine(System.AppContext.BaseDirectory, file);
         File.Delete(pdf);
 
         screen.PrintCommand.Execute(false);
 
         Assert.True(File.Exists(pdf));
         Assert.StartsWith("%PDF", File.ReadAllText(pdf)[..4]);
+        Assert.Contains("(Floor 5)", File.ReadAllText(pdf));
     }
 
     [AvaloniaFact]

@@ -65,9 +65,10 @@ internal sealed class Session : IDisposable
         Vm.Ip = "127.0.0.1";
         Vm.Port = Server.Port;
         Vm.ConnectCommand.Execute(null);
+        // Zones and devices show up before their states; the tick that brings the states sums the counters.
         await Until(() => Vm.State == EMonitoringState.Connect &&
-                          Vm.Elements.OfType<ZoneElement>().Count() == 5 &&
-                          Vm.Elements.OfType<DeviceElement>().Count() == 5);
+                          Vm.Elements.OfType<ZoneElement>().Count(zone => zone.State is not null) == 5 &&
+                          Vm.Elements.OfType<DeviceElement>().Count(device => device.State is not null) == 5);
     }
 
     public T Element<T>(string id) where T : class => (T)(object)Vm.Elements.Single(item => item.Id == id);

@@ -68,9 +68,9 @@ public sealed class SearchService : ISearchService
 
         cancelTokenSourceConfig = new CancellationTokenSource();
         // Cancelling the search and then waiting for its task ensures only one PanelSdk talks to
-        // the port at a time. Wait blocks the calling thread for up to one polling interval of
-        // about a second.
-        searchPanels?.Wait();
+        // the port at a time. The wait lasts up to one polling interval of about a second without
+        // blocking the calling thread.
+        await (searchPanels ?? Task.CompletedTask);
         using var sdk = new PanelSdk();
 
         sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
@@ -137,7 +137,7 @@ public sealed class SearchService : ISearchService
             await cancelTokenSource.CancelAsync();
         }
 
-        searchPanels?.Wait();
+        await (searchPanels ?? Task.CompletedTask);
         var readProgress = new ReadProgressViewModel(manager, dialogService);
         // With no selection, a single whole-port read is queued without a serial argument.
         if (selectedPanels.Count == 0)
@@ -205,7 +205,7 @@ public sealed class SearchService : ISearchService
             await cancelTokenSource.CancelAsync();
         }
 
-        searchPanels?.Wait();
+        await (searchPanels ?? Task.CompletedTask);
         var sdk = new PanelSdk();
         using (sdk)
         {

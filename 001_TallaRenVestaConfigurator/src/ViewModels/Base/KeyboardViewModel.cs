@@ -259,9 +259,9 @@ namespace TallaRen.Vesta.Configurator.ViewModels.Base
             List<Led> list;
 
             if (SelectedLed.Location.IsEntrance())
-                list = KeyboardService.Keyboard.Enterance.Items.Where((l) => l.Row == row).ToList();
+                list = KeyboardService.Keyboard.Enterance.Items.OfType<Led>().Where((l) => l.Row == row).ToList();
             else
-                list = KeyboardService.Keyboard.Exit.Items.Where((l) => l.Row == row).ToList();
+                list = KeyboardService.Keyboard.Exit.Items.OfType<Led>().Where((l) => l.Row == row).ToList();
 
             // Every LED in the selected LED's Row on the same side gets its settings, the selected
             // LED included. A setter that throws is ignored for that LED, and the loop goes on to
@@ -326,9 +326,9 @@ namespace TallaRen.Vesta.Configurator.ViewModels.Base
             List<Key> list;
 
             if (SelectedKey.Location.IsEntrance())
-                list = KeyboardService.Keyboard.Enterance.Items.Where((l) => l.Row == row).ToList();
+                list = KeyboardService.Keyboard.Enterance.Items.OfType<Key>().Where((l) => l.Row == row).ToList();
             else
-                list = KeyboardService.Keyboard.Exit.Items.Where((l) => l.Row == row).ToList();
+                list = KeyboardService.Keyboard.Exit.Items.OfType<Key>().Where((l) => l.Row == row).ToList();
 
             // Unlike the LED version, nothing catches here, so a throwing setter stops the loop
             // and keys already updated keep the new values.

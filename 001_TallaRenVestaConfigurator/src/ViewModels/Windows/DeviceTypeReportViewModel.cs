@@ -67,6 +67,7 @@ internal sealed partial class DeviceTypeReportViewModel : ViewModelBase
         // edited numbers.
         if (File.Exists(deviceTypeFilePath))
             File.Delete(deviceTypeFilePath);
+        AllowEditingNumbers = false;
     }
 
     [RelayCommand]

@@ -171,7 +171,7 @@ internal sealed class SerialCommander : ICommander
                     break;
                 }
 
-                if (!answerCount.HasValue && Helper.GetXor(result.ToList()) == 0x00)
+                if (!answerCount.HasValue && result.Any() && Helper.GetXor(result.ToList()) == 0x00)
                 {
                     break;
                 }

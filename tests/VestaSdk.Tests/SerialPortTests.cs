@@ -61,4 +61,52 @@ public sealed class SerialPortTests
             File.Delete(link);
         }
     }
+
+    [Fact]
+    public async Task Answer_ArrivingAfterTheFirstPoll_IsWaitedFor()
+    {
+        var socatPath = new[] { "/usr/bin/socat", "/bin/socat", "/usr/local/bin/socat" }.FirstOrDefault(File.Exists);
+        if (socatPath == null)
+        {
+            Console.WriteLine("SKIPPED Answer_ArrivingAfterTheFirstPoll_IsWaitedFor: socat is not installed");
+            return;
+        }
+
+        var link = Path.Combine(Path.GetTempPath(), $"vesta-port-{Guid.NewGuid():N}");
+        using var socat = Process.Start(new ProcessStartInfo(socatPath,
+            $"pty,link={link},raw,echo=0 pty,link={link}-panel,raw,echo=0") { UseShellExecute = false })!;
+        try
+        {
+            var end = DateTime.Now.AddSeconds(5);
+            while (!(File.Exists(link) && File.Exists(link + "-panel")) && DateTime.Now < end)
+            {
+                Thread.Sleep(20);
+            }
+
+            // The panel side answers a change poll 300 ms late, with a frame whose XOR is 0.
+            using var panel = File.Open(link + "-panel", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+            var frame = new List<byte> { 0x81, 0x01, 0x80 };
+            var answering = Task.Run(() =>
+            {
+                panel.ReadExactly(new byte[3]);
+                Thread.Sleep(300);
+                panel.Write(frame.ToArray());
+                panel.Flush();
+            });
+            using var commander = new SerialCommander(link, new SilentLogger());
+
+            Assert.Equal(frame, commander.SendAndReceive(CommandHelper.GetEventCommand(1)));
+            await answering;
+        }
+        finally
+        {
+            if (!socat.HasExited)
+            {
+                socat.Kill();
+            }
+
+            File.Delete(link);
+            File.Delete(link + "-panel");
+        }
+    }
 }

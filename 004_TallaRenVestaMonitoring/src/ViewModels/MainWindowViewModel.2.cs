@@ -25,8 +25,8 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
     [RelayCommand(CanExecute = nameof(CanConnect))]
     private void Connect()
     {
-        UpdateSdk();
         this.IsConnect = true;
+        UpdateSdk();
     }
 
     private bool CanConnect()
@@ -176,9 +176,9 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
         var mutex = new Mutex(false, "LockComPort" + Path.GetFileName(this.ComPort));
         try
         {
-            // The loop runs only while IsConnect is false, yet Connect sets IsConnect to true
-            // right after UpdateSdk starts this task, so the body may never run.
-            while (!this.IsConnect)
+            // The loop runs while IsConnect is true; Connect sets it before UpdateSdk starts
+            // this task.
+            while (this.IsConnect)
             {
                 // A 100 ms wait that succeeds means no other holder exists; the lock is released
                 // at once so this instance never keeps the port locked while merely polling.
@@ -192,10 +192,11 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
                 // bound properties.
                 Dispatcher.UIThread.Invoke(() => { this.DisconnectCommand.Execute(null); });
                 mutex.WaitOne();
-                Dispatcher.UIThread.Invoke(() => { this.ConnectCommand.Execute(null); });
-                // The lock is released again after reconnecting, so the loop resumes polling
-                // instead of holding it.
                 mutex.ReleaseMutex();
+                Dispatcher.UIThread.Invoke(() => { this.ConnectCommand.Execute(null); });
+                // The lock is released before reconnecting, and this watch ends because the
+                // reconnect starts a new one.
+                break;
             }
         }
         catch

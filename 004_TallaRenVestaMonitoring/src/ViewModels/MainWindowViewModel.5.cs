@@ -53,7 +53,7 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
         // this call.
         using (StreamWriter sw = new(csvPath, true, Encoding.UTF8))
         {
-            sw.WriteLineAsync(ResManager.CsvHeader);
+            sw.WriteLine(ResManager.CsvHeader);
         }
     }
 

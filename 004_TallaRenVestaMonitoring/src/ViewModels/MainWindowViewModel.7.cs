@@ -135,8 +135,7 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                                                    or EDeviceType.SmokeExhaustLocking;
 
         /// <summary>
-        /// The Block and Unblock device lists are kept separately and are not identical. Edit each
-        /// list on its own.
+        /// The Block and Unblock device lists are kept separately. Edit each list on its own.
         /// </summary>
         public bool CanBlock =>
             SelectedElement?.Monitoring.DeviceType is EDeviceType.DetectorManual
@@ -173,6 +172,7 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                                                    or EDeviceType.ControlAndMonitoringModuleFor6Zones
                                                    or EDeviceType.IndicationAndControlModuleForZone12Mp
                                                    or EDeviceType.IndicationAndControlModuleForZone12Kp
+                                                   or EDeviceType.EvacuationMessageModule
                                                    or EDeviceType.SignallerLightSoundProgramming;
 
         public bool CanReset =>

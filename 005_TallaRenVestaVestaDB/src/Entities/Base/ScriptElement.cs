@@ -58,7 +58,10 @@ public class ScriptElement : Entity, ILightChangeElement
             SetProperty(ref _tactic, value);
             
             // A null tactic only clears the field; nothing is added.
-            value?.ScriptElements.Add(this);
+            if (value != null && !value.ScriptElements.Contains(this))
+            {
+                value.ScriptElements.Add(this);
+            }
             
             Validate();
         }

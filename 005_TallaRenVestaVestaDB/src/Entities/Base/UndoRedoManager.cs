@@ -21,12 +21,14 @@ public class UndoRedoManager : ObservableObject
 
 
     /// <summary>
-    /// A new command object is created on each read, so NotifyCanExecuteChanged reaches only that
-    /// instance and not one already bound.
+    /// The command object is created on first read and reused, so NotifyCanExecuteChanged reaches
+    /// the instance already bound.
     /// </summary>
-    public RelayCommand UndoCommand => new(Undo, CanUndo);
+    private RelayCommand? undoCommand;
+    public RelayCommand UndoCommand => undoCommand ??= new(Undo, CanUndo);
 
-    public RelayCommand RedoCommand => new (Redo, CanRedo);
+    private RelayCommand? redoCommand;
+    public RelayCommand RedoCommand => redoCommand ??= new (Redo, CanRedo);
     
     
     protected virtual bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null!)

@@ -56,9 +56,9 @@ public abstract class Zone : Entity
             {
                 Address = temp;
             }
-            // Rebuilt as "panel.address"; this nested set ends because the second pass gets the
-            // same string and Set returns false.
-            AddressString = $"{ParentPanel?.Address}.{Address}";
+            // Rebuilt as "panel.address", or only the address without a panel; this nested set ends
+            // because the second pass gets the same string and Set returns false.
+            AddressString = ParentPanel != null ? $"{ParentPanel.Address}.{Address}" : $"{Address}";
 
             if (LogicalElement != null)
             {

@@ -160,4 +160,15 @@ public sealed class EntityRulesTests
         Assert.Same(panel, entry.ParentPanel);
         Assert.Contains(entry, config.Manager.AllDevices);
     }
+
+    [Fact]
+    public void UpdateLinkCount_SkipsARayWithoutLogicalElement()
+    {
+        var panel = new Panel();
+        panel.LogicalElements.Add(new LogicalElement { Device = panel });
+        panel.Rays.Add(new Ray { ERayType = ERayType.Zone });
+
+        panel.UpdateLinkCount();
+        Assert.Equal(0, panel.Link);
+    }
 }

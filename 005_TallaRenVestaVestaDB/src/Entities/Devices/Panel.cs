@@ -548,8 +548,8 @@ public sealed class Panel : RootDevice, IPrototype<Panel>
 
         foreach (var ray in Rays)
         {
-            foreach (var script in ray.LogicalElement.ScriptElements
-                         .OfType<ActionScriptElement>())
+            foreach (var script in ray.LogicalElement?.ScriptElements
+                         .OfType<ActionScriptElement>() ?? Enumerable.Empty<ActionScriptElement>())
             {
                 scripts.Add(script.ActionScript);
             }
@@ -575,7 +575,7 @@ public sealed class Panel : RootDevice, IPrototype<Panel>
             foreach (var tacticElement in group.LogicalElement.TacticElements
                          .Where(it => it.Type == ETypeTacticElement.Tactic && it.Tactic?.GlobalTactic == EGlobalTactic.Отображается_На_ППКП)
                          .Select(it => it.Tactic)
-                         .SelectMany(it => it.TacticElements.Where(i => i.Type == ETypeTacticElement.LogicalElement)))
+                         .SelectMany(it => it.TacticElements.Where(i => i.Type == ETypeTacticElement.LogicalElement && i.LogicalElement != null)))
             {
                 // For a button and switch ray every child is counted as its own link, otherwise
                 // the element counts once; this matches the per-child rule in CountLink.

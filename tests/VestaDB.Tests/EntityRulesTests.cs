@@ -171,4 +171,11 @@ public sealed class EntityRulesTests
         panel.UpdateLinkCount();
         Assert.Equal(0, panel.Link);
     }
+
+    [Fact]
+    public void PooDevice_ChecksumWithAStaticAddressNotYetTyped()
+    {
+        var poo = new PooDevice { IsDhcp = false };
+        Assert.Equal(poo.GetCRC(), new PooDevice { IsDhcp = false }.GetCRC());
+    }
 }

@@ -268,9 +268,9 @@ public sealed class PooDevice : RootDevice
         // leftover address text does not change the checksum.
         if (!IsDhcp)
         {
-            bytes.AddRange(Encoding.UTF8.GetBytes(IpPoo));
-            bytes.AddRange(Encoding.UTF8.GetBytes(Mask));
-            bytes.AddRange(Encoding.UTF8.GetBytes(Gate));
+            bytes.AddRange(Encoding.UTF8.GetBytes(IpPoo ?? string.Empty));
+            bytes.AddRange(Encoding.UTF8.GetBytes(Mask ?? string.Empty));
+            bytes.AddRange(Encoding.UTF8.GetBytes(Gate ?? string.Empty));
         }
 
         // The mode is narrowed to one byte, so its numeric value must stay within 0 to 255 or the

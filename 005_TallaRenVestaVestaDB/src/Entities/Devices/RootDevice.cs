@@ -36,7 +36,7 @@ public abstract class RootDevice : Device
     [UndoRedo,
      JsonProperty,
      Category("Контроль"),
-     Display(Name = nameof(ResManager.CheckConnectRs2), ResourceType = typeof(ResManager)),
+     Display(Name = nameof(ResManager.CheckConnectRs1), ResourceType = typeof(ResManager)),
      #region Сравнение
      CompareProperty]
     #endregion

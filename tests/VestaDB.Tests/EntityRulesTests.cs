@@ -178,4 +178,15 @@ public sealed class EntityRulesTests
         var poo = new PooDevice { IsDhcp = false };
         Assert.Equal(poo.GetCRC(), new PooDevice { IsDhcp = false }.GetCRC());
     }
+
+    [Fact]
+    public void GeneralSetting_FixingOneFloorClearsTheErrorOnBoth()
+    {
+        var setting = new GeneralSetting { MaxFloor = 3, MinFloor = 5 };
+        Assert.NotEmpty(setting[nameof(GeneralSetting.MinFloor)]!);
+
+        setting.MaxFloor = 10;
+        Assert.Empty(setting[nameof(GeneralSetting.MinFloor)]!);
+        Assert.Empty(setting[nameof(GeneralSetting.MaxFloor)]!);
+    }
 }

@@ -174,8 +174,11 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
         public int MinFloor {
             get => minFloor;
             set {
-                if (Set(ref minFloor, value))
+                if (Set(ref minFloor, value)) {
                     errors["MinFloor"] = ValidateFloor();
+                    errors["MaxFloor"] = errors["MinFloor"];
+                    OnPropertyChanged(nameof(MaxFloor));
+                }
             }
         }
         
@@ -184,8 +187,11 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
         public int MaxFloor {
             get => maxFloor;
             set {
-                if (Set(ref maxFloor, value))
+                if (Set(ref maxFloor, value)) {
                     errors["MaxFloor"] = ValidateFloor();
+                    errors["MinFloor"] = errors["MaxFloor"];
+                    OnPropertyChanged(nameof(MinFloor));
+                }
             }
         }
 

@@ -204,9 +204,9 @@ public sealed class Group : Zone, ISortPriority, ISvgImage, ICopySettings<Group>
             // is told whenever any one of them changes.
             OnPropertyChanged(nameof(IsEditResumeStartRestart));
 
-            // Resets the restart mode whenever a delay changes while at least one delay is
-            // non-zero.
-            if (IsEditResumeStartRestart)
+            // Resets the restart mode once every delay is zero, since it is then no longer
+            // editable.
+            if (!IsEditResumeStartRestart)
             {
                 ResumeStartRestart = EResumeStartRestart.No;
             }
@@ -233,7 +233,7 @@ public sealed class Group : Zone, ISortPriority, ISvgImage, ICopySettings<Group>
 
             OnPropertyChanged(nameof(IsEditResumeStartRestart));
 
-            if (IsEditResumeStartRestart)
+            if (!IsEditResumeStartRestart)
             {
                 ResumeStartRestart = EResumeStartRestart.No;
             }
@@ -260,7 +260,7 @@ public sealed class Group : Zone, ISortPriority, ISvgImage, ICopySettings<Group>
 
             OnPropertyChanged(nameof(IsEditResumeStartRestart));
 
-            if (IsEditResumeStartRestart)
+            if (!IsEditResumeStartRestart)
             {
                 ResumeStartRestart = EResumeStartRestart.No;
             }

@@ -361,10 +361,10 @@ public sealed class Led : KeyboardElement, IPrototype<Led>, ISelectedElement, IS
         DeviceLogicalElements.ForEach(newLed.DeviceLogicalElements.Add);
         newLed.ZoneLogicalElements = [];
         ZoneLogicalElements.ForEach(newLed.ZoneLogicalElements.Add);
-        // The handler is taken from this instance, not from the copy, so collection changes on the
-        // copy refresh this lamp's StatusElement and validate this lamp's Keyboard.
-        newLed.DeviceLogicalElements.CollectionChanged += LogicalElements_OnCollectionChanged;
-        newLed.ZoneLogicalElements.CollectionChanged += LogicalElements_OnCollectionChanged;
+        // The handler is taken from the copy, so collection changes on the copy refresh the
+        // copy's StatusElement and validate the copy's Keyboard.
+        newLed.DeviceLogicalElements.CollectionChanged += newLed.LogicalElements_OnCollectionChanged;
+        newLed.ZoneLogicalElements.CollectionChanged += newLed.LogicalElements_OnCollectionChanged;
         return newLed;
     }
     #endregion

@@ -189,4 +189,18 @@ public sealed class EntityRulesTests
         Assert.Empty(setting[nameof(GeneralSetting.MinFloor)]!);
         Assert.Empty(setting[nameof(GeneralSetting.MaxFloor)]!);
     }
+
+    [Fact]
+    public void PublicLed_SwitchedOffDropsItsBackLinks()
+    {
+        var element = new LogicalElement();
+        var keyboard = KeyboardHelper.AddKeyboard(new Device { Type = EDeviceType.DCF })!;
+        var led = new PublicLed { Keyboard = keyboard, Type = ELedType.ModbusNetwork, Use = true };
+        led.DevicesList = [element];
+        Assert.Contains(led, element.PublicLeds);
+
+        led.Use = false;
+        Assert.Empty(led.Devices);
+        Assert.DoesNotContain(led, element.PublicLeds);
+    }
 }

@@ -97,6 +97,7 @@ public sealed class PublicLed : KeyboardElement, IPrototype<PublicLed>, ISelecte
             Status = this.GetStatusColor();
             if (!Use && Type == ELedType.ModbusNetwork)
             {
+                this.Devices.ForEach(item => item.PublicLeds.Remove(this));
                 this.Devices.Clear();
             }
 

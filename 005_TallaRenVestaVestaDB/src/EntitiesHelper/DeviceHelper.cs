@@ -245,8 +245,13 @@ public static class DeviceHelper
     //Добавление устройств в защитах модуля питания (если необходимо)
     private static void AddIfNeedPSChildren(Device parent, IEnumerable<Device> rootDevices, EDeviceType deviceType)
     {
-        if (parent.Children.FirstOrDefault(item => item.Type == deviceType) is not null)
+        var existing = parent.Children.FirstOrDefault(item => item.Type == deviceType);
+        if (existing is not null)
+        {
+            if (existing.Address is null)
+                existing.Address = GetAddress(parent, rootDevices, DeviceInfoHelper.DeviceInfos[deviceType]);
             return;
+        }
 
         var defaultDevice = parent.Children.First();
         // The new device's serial is derived from the first existing child: that child's type
@@ -335,9 +340,10 @@ public static class DeviceHelper
                 if (device.Address <= panelDevicesCount)
                     deviceArr[device.Address!.Value - 1] = device;
             });
-        // As on the root branch, these addresses are written without range checks, so each has to
-        // be between 1 and 255.
-        devices?.ForEach(device => { deviceArr[device.Address!.Value - 1] = device; });
+        // Devices without an address are skipped. As on the root branch, the other addresses are
+        // written without range checks, so each has to be between 1 and 255.
+        devices?.Where(device => device.Address is not null)
+            .ForEach(device => { deviceArr[device.Address!.Value - 1] = device; });
         addresses?.ForEach(item =>
         {
             // A zero address is skipped because it has no slot in the array.

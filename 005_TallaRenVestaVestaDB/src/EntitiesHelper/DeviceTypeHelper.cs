@@ -315,7 +315,7 @@ public static class DeviceTypeHelper
         EDeviceType.IpdVirtual2 => new IPDLDevice(),
         EDeviceType.PooVirtual2 => new PooDevice(),
         EDeviceType.ExitPanelMiddleAmz180 => new ExitDevice(),
-        EDeviceType.ExitPanelMiddleRamp => new EntryDevice(),
+        EDeviceType.ExitPanelMiddleRamp => new ExitDevice(),
         EDeviceType.ExitPanelMiddleRampMerkeset => new ExitDevice(),
         EDeviceType.D_64 or EDeviceType.DC3232 or EDeviceType.DCWF or EDeviceType.DCF => new Device(),
         EDeviceType.AMZ_1_NC or EDeviceType.AMZ_1_NO or EDeviceType.AM_NC or EDeviceType.ModuleDetectionArmlinkA or EDeviceType.io102 or EDeviceType.io102_ex => new EntryDevice(),

@@ -111,9 +111,8 @@ public static class EntryHelper
 		if (string.IsNullOrEmpty(mode) || !int.TryParse(mode, out var pressedMode))
 			return default;
 
-		// Flow rate is read from bits 0-4, so bit 4 also catches the lowest bit of the scaled
-		// sensitivity; sensitivity is read from bits 4-15 and divided back by 1000.
-		var flowRate = pressedMode & (1 << 4 | 1 << 3 | 1 << 2 | 1 << 1 | 1 << 0);
+		// Flow rate is read from bits 0-3; sensitivity is read from bits 4-15 and divided back by 1000.
+		var flowRate = pressedMode & (1 << 3 | 1 << 2 | 1 << 1 | 1 << 0);
 		var flowSensitivity = ((pressedMode & (1 << 15 | 1 << 14 | 1 << 13 | 1 << 12 | 1 << 11 | 1 << 10 | 1 << 9 |
 												1 << 8 | 1 << 7 | 1 << 6 | 1 << 5 | 1 << 4))
 								>> 4) / 1000.0;

@@ -23,12 +23,13 @@ public class AddGuid : Migration
 	    // SQL expression that builds a random version-4 style identifier in the 8-4-4-4-12 hex
 	    // layout. randomblob(4) gives 8 hex digits, randomblob(2) gives 4, and randomblob(6) gives
 	    // 12. The third group is a literal '4' followed by the last 3 of 4 random hex digits. The
-	    // fourth group starts with one of 8, 9, a or b, picked by abs(random()) % 4 + 1 (a 1-based
-	    // index from 1 to 4 into '89ab'), then 3 more random digits. Example shape:
-	    // 3f2a9c1e-7b04-4d2e-a91f-0c5e8b7d6a43. It is pasted into each UPDATE as an expression
+	    // fourth group starts with one of 8, 9, A or B, picked by abs(random()) % 4 + 1 (a 1-based
+	    // index from 1 to 4 into '89AB'), then 3 more random digits. Hex digits are uppercase to
+	    // match how the provider writes Guids. Example shape:
+	    // 3F2A9C1E-7B04-4D2E-A91F-0C5E8B7D6A43. It is pasted into each UPDATE as an expression
 	    // rather than a value, so SQLite evaluates it again for every row and each row gets its
 	    // own identifier.
-	    const string guid = "lower(hex(randomblob(4))) || '-' || lower(hex(randomblob(2))) || '-4' || substr(lower(hex(randomblob(2))),2) || '-' || substr('89ab',abs(random()) % 4 + 1, 1) || substr(lower(hex(randomblob(2))),2) || '-' || lower(hex(randomblob(6)))";
+	    const string guid = "upper(hex(randomblob(4))) || '-' || upper(hex(randomblob(2))) || '-4' || substr(upper(hex(randomblob(2))),2) || '-' || substr('89AB',abs(random()) % 4 + 1, 1) || substr(upper(hex(randomblob(2))),2) || '-' || upper(hex(randomblob(6)))";
         // The column is added as NOT NULL, so existing rows need a default to satisfy the
         // constraint. That placeholder is replaced by the UPDATE that follows, and any later
         // insert must supply its own value.

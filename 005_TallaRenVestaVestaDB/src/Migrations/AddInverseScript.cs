@@ -43,8 +43,13 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Down removes only the column. Rows that Up moved to an even code keep that code, so
-            // after a rollback they no longer carry the negation Inverse used to record.
+            // Down moves inverted rows with a convertible code back to the odd code just above,
+            // then removes the column.
+            migrationBuilder.Sql(@"
+            UPDATE ScriptElements 
+            SET EConditionScript = EConditionScript + 1
+            WHERE Inverse = 1 AND EConditionScript IN (0, 2, 4, 6, 8, 10, 12, 14, 16, 18, 20, 28)");
+
             migrationBuilder.DropColumn(
                 name: "Inverse",
                 table: "ScriptElements");

@@ -28,7 +28,7 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
             migrationBuilder.Sql("with c (id) as (SELECT Keyboards.Id FROM Keyboards JOIN Devices ON Keyboards.DeviceId = Devices.ID WHERE Devices.Type=51)\r\n"+
 "insert into PublicLeds (Type, Sound, Use, KeyboardId, ElementGuid)\r\n"+
 "select 9, 0, 0, id,\r\n" +
-"lower(hex(randomblob(4))) || '-' || lower(hex(randomblob(2))) || '-4' || substr(lower(hex(randomblob(2))),2) || '-' || substr('89ab',abs(random()) % 4 + 1, 1) || substr(lower(hex(randomblob(2))),2) || '-' || lower(hex(randomblob(6)))  from c");
+"upper(hex(randomblob(4))) || '-' || upper(hex(randomblob(2))) || '-4' || substr(upper(hex(randomblob(2))),2) || '-' || substr('89AB',abs(random()) % 4 + 1, 1) || substr(upper(hex(randomblob(2))),2) || '-' || upper(hex(randomblob(6)))  from c");
         }
 
         /// <inheritdoc />

@@ -75,12 +75,12 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
             WHERE l2.ModbusesId = l1.ModbusesId AND l2.rowid <= l1.rowid) AS Address,
             ModbusLogicalElementsId,
             ModbusesId,
-            lower(hex(randomblob(4))) || '-' || 
-            lower(hex(randomblob(2))) || '-4' || 
-            substr(lower(hex(randomblob(2))),2) || '-' ||
-            substr('89ab',abs(random()) % 4 + 1, 1) || 
-            substr(lower(hex(randomblob(2))),2) || '-' || 
-            lower(hex(randomblob(6))) AS ElementGuid
+            upper(hex(randomblob(4))) || '-' || 
+            upper(hex(randomblob(2))) || '-4' || 
+            substr(upper(hex(randomblob(2))),2) || '-' ||
+            substr('89AB',abs(random()) % 4 + 1, 1) || 
+            substr(upper(hex(randomblob(2))),2) || '-' || 
+            upper(hex(randomblob(6))) AS ElementGuid
         FROM ModbusLinks l1
     ");
 

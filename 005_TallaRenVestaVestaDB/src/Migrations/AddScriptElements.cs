@@ -131,8 +131,8 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
             migrationBuilder.DropTable(
                 name: "ScriptElements");
 
-            // The existing column and index are renamed back rather than recreated, so their
-            // current values are kept.
+            // The existing column and index are renamed back rather than recreated. The column
+            // still holds script element ids, so its values are cleared before the key is added.
             migrationBuilder.RenameColumn(
                 name: "OperatorScriptElementId",
                 table: "Scripts",
@@ -142,6 +142,8 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
                 name: "IX_Scripts_OperatorScriptElementId",
                 table: "Scripts",
                 newName: "IX_Scripts_PanelId");
+
+            migrationBuilder.Sql("UPDATE Scripts SET PanelId = NULL;");
 
             migrationBuilder.AddForeignKey(
                 name: "FK_Scripts_Devices_PanelId",

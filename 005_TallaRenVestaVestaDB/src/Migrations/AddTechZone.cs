@@ -85,6 +85,10 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
             migrationBuilder.DropColumn(
                 name: "Type",
                 table: "Groups");
+
+            migrationBuilder.DropColumn(
+                name: "Type",
+                table: "Tactics");
         }
 
         /// <summary>

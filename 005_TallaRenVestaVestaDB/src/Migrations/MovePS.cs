@@ -35,7 +35,8 @@ UPDATE LogicalElements SET ParentId = (
 	FROM groupDevices
 	WHERE isFailure = 1
 )
-WHERE Id IN (SELECT Id FROM laProblems) ");
+WHERE Id IN (SELECT Id FROM laProblems)
+  AND (SELECT COUNT(*) FROM groupDevices WHERE isFailure = 1) = 1 ");
 
             // targetGroup is the set of group-device children under general type 3 groups, the
             // same set the statement above moves elements into.

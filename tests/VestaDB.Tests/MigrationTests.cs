@@ -91,6 +91,21 @@ public sealed class MigrationTests : IDisposable
         Assert.Equal(ETypeEntry.Delay, device.TypeEntry);
     }
 
+    [Fact]
+    public void Migrate_DeviceWithoutDeviceType_Completes()
+    {
+        using var db = new VestaDb($"Data Source={path}");
+        db.Database.Migrate("20220512072532_AddEntryInversion");
+        var connection = db.Database.GetDbConnection();
+        connection.Open();
+        Insert(connection, "Devices");
+        connection.Close();
+
+        db.Database.Migrate();
+
+        Assert.Equal(db.Database.GetMigrations().Count(), db.Database.GetAppliedMigrations().Count());
+    }
+
     private static List<(string Table, string Column, string Type)> Columns(DbConnection connection)
     {
         var tables = new List<string>();

@@ -22,7 +22,7 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
 
             // Runs before DeviceTypes is dropped, because the type value exists only there until
             // this copy is made.
-            migrationBuilder.Sql("UPDATE Devices SET Type = (SELECT EDeviceType FROM DeviceTypes WHERE Id = DeviceTypeId)");
+            migrationBuilder.Sql("UPDATE Devices SET Type = COALESCE((SELECT EDeviceType FROM DeviceTypes WHERE Id = DeviceTypeId), Type)");
 
             // Clears every reference so that no Devices row points at a DeviceTypes row once that
             // table is dropped.

@@ -112,20 +112,20 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
                     Port
                     =
                         CASE
-                            WHEN IPortAddr NOT LIKE '%:%' THEN 80
-                            ELSE CAST(SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1, LENGTH(IPortAddr) - INSTR(IPortAddr, ':') - 8) AS INT)
+                            WHEN SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1) NOT LIKE '%:%' THEN 80
+                            ELSE CAST(SUBSTR(SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1), INSTR(SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1), ':') + 1) AS INT)
                         END,
                     RoleName
                         =
                             CASE
-                                WHEN IPortAddr LIKE ':%' THEN substr(IPortAddr, 1, instr(IPortAddr, ':')-1)
+                                WHEN IPortAddr LIKE '%:%' THEN substr(IPortAddr, 1, instr(IPortAddr, ':')-1)
                                 ELSE ''
                             END,
                     ipAddr
                         =
                             CASE
-                                WHEN IPortAddr LIKE ':%' THEN SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1, LENGTH(IPortAddr) - INSTR(IPortAddr, ':') - 8)
-                                ELSE SUBSTR(IPortAddr, 1, INSTR(IPortAddr, ':') - 1)
+                                WHEN SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1) LIKE '%:%' THEN SUBSTR(SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1), 1, INSTR(SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1), ':') - 1)
+                                ELSE SUBSTR(IPortAddr, INSTR(IPortAddr, ':') + 1)
                             END;"
                 );
 

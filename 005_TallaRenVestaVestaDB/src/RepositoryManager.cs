@@ -512,9 +512,8 @@ namespace TallaRen.Vesta.Vesta.DB
 
         public void Save()
         {
-            // The save task is not awaited, so callers get no completion or failure signal from
-            // it, and any exception stays on the task.
-            devicesRepository.SaveAsync();
+            // The save runs to its end, so a failure reaches the caller as an exception.
+            devicesRepository.Save();
         }
 
         private void AddLogicalElement(Device device)
@@ -562,6 +561,7 @@ namespace TallaRen.Vesta.Vesta.DB
             AllLogicalElements.RemoveRange(allRemoveLogicalElements);
             devices.ForEach(item => item.Parent?.Children.Remove(item));
             devices.ForEach(item => item.ParentPanel?.ChildrenDevices.Remove(item));
+            descendant.ForEach(SetDevicesErrorForLogicalElements);
             descendant.ForEach(item =>
             {
                 // Multi-input modules stay in the store. GetChildrenDevice returns none of them,
@@ -572,7 +572,6 @@ namespace TallaRen.Vesta.Vesta.DB
                 }
                 devicesRepository.Remove(item.ElementGuid);
             });
-            descendant.ForEach(SetDevicesErrorForLogicalElements);
         }
         
         private static IEnumerable<LogicalElement> GetElements(Device device)
@@ -659,7 +658,7 @@ namespace TallaRen.Vesta.Vesta.DB
                 {
                     // Only children of the same panel can conflict here. ParentPanel must not be
                     // null for a device that is not a root device.
-                    device.ParentPanel.ChildrenDevices.Where(item => item.DeviceType.IsRootDevice && item.ElementGuid != device.ElementGuid && item.Address != null && item.Address == device.Address && item.Errors.ContainsKey(nameof(Device.AddressString))
+                    device.ParentPanel.ChildrenDevices.Where(item => !item.DeviceType.IsRootDevice && item.ElementGuid != device.ElementGuid && item.Address != null && item.Address == device.Address && item.Errors.ContainsKey(nameof(Device.AddressString))
                                        && item.Errors[nameof(Device.AddressString)].ErrorType == ErrorType.Critical).ForEach(item => item.ValidateAddress(new Models.CustomErrorInfo()));
                 }
             }

@@ -143,6 +143,21 @@ public sealed class EntityRulesTests
     }
 
     [Fact]
+    public void RemoveDevices_ClearsTheDuplicateAddressOfTheModuleLeft()
+    {
+        using var config = TestConfiguration.CreateNew();
+        var panel = config.AddPanel(1, "15900001");
+        var first = config.AddModule(panel, 1, "15000001");
+        var second = config.AddModule(panel, 1, "15000002");
+        config.Db.SaveChanges();
+        first.GetPropertyError(nameof(Device.AddressString), new CustomErrorInfo());
+        Assert.Equal(ErrorType.Critical, second.Errors[nameof(Device.AddressString)].ErrorType);
+
+        config.Manager.RemoveDevices([second]);
+        Assert.NotEqual(ErrorType.Critical, first.Errors[nameof(Device.AddressString)].ErrorType);
+    }
+
+    [Fact]
     public void ModuleInputSerial_GivesTheCatalogueEntryThatIsAddedUnderThePanel()
     {
         using var config = TestConfiguration.CreateNew();

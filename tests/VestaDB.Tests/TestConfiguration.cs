@@ -44,8 +44,8 @@ internal sealed class TestConfiguration : IDisposable
     public TestConfiguration Reopen() => new(Path);
 
     /// <summary>
-    /// Saves through RepositoryManager.Save, which does not wait, and waits until a second
-    /// connection sees the saved state.
+    /// Saves through RepositoryManager.Save and waits until a second connection sees the saved
+    /// state.
     /// </summary>
     public void SaveAndWait(Func<VestaDb, bool> saved)
     {

@@ -418,9 +418,9 @@ public sealed class PublicLed : KeyboardElement, IPrototype<PublicLed>, ISelecte
         copy.Devices = new ObservableCollection<LogicalElement>();
 
         this.Devices.ForEach(copy.Devices.Add);
-        // The handler is bound to the source light, so changes to the copy's devices notify and
-        // validate the original.
-        copy.Devices.CollectionChanged += this.LogicalElements_OnCollectionChanged;
+        // The handler is bound to the copy, so changes to the copy's devices notify and validate
+        // the copy.
+        copy.Devices.CollectionChanged += copy.LogicalElements_OnCollectionChanged;
         return copy;
     }
 

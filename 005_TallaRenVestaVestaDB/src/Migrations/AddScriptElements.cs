@@ -111,12 +111,12 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
                 onDelete: ReferentialAction.Cascade);
             
             // Each script gets one new root operator element. The new rows' Ids are not known
-            // after the insert, so a random GUID-shaped text, such as
-            // xxxxxxxx-xxxx-4xxx-[89ab]xxx-xxxxxxxxxxxx, is made per script in tempTable. The
+            // after the insert, so a random GUID-shaped text in the provider's uppercase form, such
+            // as XXXXXXXX-XXXX-4XXX-[89AB]XXX-XXXXXXXXXXXX, is made per script in tempTable. The
             // UPDATE then uses that text to find which element belongs to which script.
             // OperatorScript is set to 0 for every root, and the temporary table is dropped at the
             // end.
-            migrationBuilder.Sql("CREATE TEMPORARY TABLE tempTable (id INTEGER, guid TEXT);\r\n insert into tempTable\r\n SELECT Id, lower(hex(randomblob(4))) || '-' || lower(hex(randomblob(2))) || '-4' || substr(lower(hex(randomblob(2))),2) || '-' || substr('89ab',abs(random()) % 4 + 1, 1) || substr(lower(hex(randomblob(2))),2) || '-' || lower(hex(randomblob(6))) FROM Scripts;\r\n\r\n insert into ScriptElements (Type, OperatorScript, ElementGuid) select 'LogicOperatorScriptElement', 0, guid from tempTable;\r\n update Scripts SET OperatorScriptElementId = (select ScriptElements.Id FROM ScriptElements join tempTable on tempTable.guid=ElementGuid where Scripts.Id = tempTable.id);\r\n\r\n DROP  TABLE tempTable");
+            migrationBuilder.Sql("CREATE TEMPORARY TABLE tempTable (id INTEGER, guid TEXT);\r\n insert into tempTable\r\n SELECT Id, upper(hex(randomblob(4))) || '-' || upper(hex(randomblob(2))) || '-4' || substr(upper(hex(randomblob(2))),2) || '-' || substr('89AB',abs(random()) % 4 + 1, 1) || substr(upper(hex(randomblob(2))),2) || '-' || upper(hex(randomblob(6))) FROM Scripts;\r\n\r\n insert into ScriptElements (Type, OperatorScript, ElementGuid) select 'LogicOperatorScriptElement', 0, guid from tempTable;\r\n update Scripts SET OperatorScriptElementId = (select ScriptElements.Id FROM ScriptElements join tempTable on tempTable.guid=ElementGuid where Scripts.Id = tempTable.id);\r\n\r\n DROP  TABLE tempTable");
         }
 
         /// <inheritdoc />

@@ -54,8 +54,8 @@ public static class KeyboardHelper
 			if (orig == null) return;
 			orig.Use = item.Use;
 			orig.Sound = item.Sound;
-			// The list reference is assigned, not copied, so afterwards both panels share the same
-			// list objects.
+			// The getter builds a new list and the setter copies its items, so each panel keeps
+			// its own collection.
 			orig.DevicesList = item.DevicesList;
 		});
 		copyKeyboard.Leds.ForEach(item =>

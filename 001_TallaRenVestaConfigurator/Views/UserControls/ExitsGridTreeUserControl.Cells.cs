@@ -54,7 +54,7 @@ internal sealed partial class ExitsGridTreeUserControl
 
     /// <summary>
     /// An AMK module's flag is a button opening its extra settings; another exit's flag is checked
-    /// in the cell. The templates are the view's resources (ExitsGridTreeUserControl.2.axaml); the
+    /// in the cell. The templates are the view's resources (ExitsGridTreeUserControl.CellTemplates.axaml); the
     /// zone alarm flag has no button template there, so its button is BuildExitSettingButton (.3).
     /// </summary>
     private void FillFailureFlagTemplates(CheckBoxExitDeviceTemplateSelector selector, string fieldName)

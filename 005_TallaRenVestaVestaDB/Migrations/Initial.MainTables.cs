@@ -8,7 +8,7 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
     {
         /// <summary>
         /// Part of Up: the 22 principal tables of the initial schema (the target model in
-        /// Initial.2.cs), in foreign-key order. The link tables that refer to them follow in Up.
+        /// Initial.Designer.cs), in foreign-key order. The link tables that refer to them follow in Up.
         /// </summary>
         private static void CreateMainTables(MigrationBuilder migrationBuilder)
         {

@@ -6,9 +6,10 @@ using Eremex.AvaloniaUI.Controls.Editors;
 namespace TallaRen.Vesta.Configurator.Views.UserControls;
 
 /// <summary>
-/// The cell builders that InitializeComponent (.2) names: each cell gets its own name scope and
-/// the editor of the builders in .3/.4/.5. An editor that binds no value of its own is bound to
-/// its column's field, as the grid binds a template's PART_Editor.
+/// The cell builders that InitializeComponent (.Layout) names: each cell gets its own name scope
+/// and the editor of the builders in .EntryTemplates/.SettingCellTemplates/.AlarmAndResetShlEditors.
+/// An editor that binds no value of its own is bound to its column's field, as the grid binds a
+/// template's PART_Editor.
 /// </summary>
 internal sealed partial class EntriesGridTreeUserControl
 {

@@ -15,9 +15,9 @@ using TallaRen.Vesta.Configurator.Services.Selectors;
 namespace TallaRen.Vesta.Configurator.Views.UserControls;
 
 /// <summary>
-/// The cells that ExitsGridTreeUserControl.axaml leaves as empty templates: the templates of .2
-/// (the view's resources) and the builders of .3 where they have them, plain editors bound to the
-/// column's field elsewhere.
+/// The cells that ExitsGridTreeUserControl.axaml leaves as empty templates: the templates of
+/// .CellTemplates (the view's resources) and the builders of .CellBuilders where they have them,
+/// plain editors bound to the column's field elsewhere.
 /// </summary>
 internal sealed partial class ExitsGridTreeUserControl
 {
@@ -55,7 +55,7 @@ internal sealed partial class ExitsGridTreeUserControl
     /// <summary>
     /// An AMK module's flag is a button opening its extra settings; another exit's flag is checked
     /// in the cell. The templates are the view's resources (ExitsGridTreeUserControl.CellTemplates.axaml); the
-    /// zone alarm flag has no button template there, so its button is BuildExitSettingButton (.3).
+    /// zone alarm flag has no button template there, so its button is BuildExitSettingButton (.CellBuilders).
     /// </summary>
     private void FillFailureFlagTemplates(CheckBoxExitDeviceTemplateSelector selector, string fieldName)
     {

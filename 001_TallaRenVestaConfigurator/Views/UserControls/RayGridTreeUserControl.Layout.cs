@@ -44,7 +44,7 @@ internal sealed partial class RayGridTreeUserControl
 
         var rays = ZoneScreenLayout.Tree("RayTreeList", "Elements", "Children", "SelectedElement", "SelectedElements", "GridUpdateService");
         rays.Columns.Add(ZoneScreenLayout.Column(ResManager.Name, "Name", _ => CreateNameEditor()));
-        // CreateAddressEditor (.2) binds its list by ElementName, which needs the name scope of a
+        // CreateAddressEditor (.CellBuilders) binds its list by ElementName, which needs the name scope of a
         // loaded template; from code the same editor takes the list from this view's DataContext.
         rays.Columns.Add(ZoneScreenLayout.Column(ResManager.Address, "AddressString", _ => new ComboBoxEditor
         {

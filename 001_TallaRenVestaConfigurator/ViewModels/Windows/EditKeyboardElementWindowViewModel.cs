@@ -13,7 +13,7 @@ using TallaRen.Vesta.Vesta.DB.Entities.Base;
 namespace TallaRen.Vesta.Configurator.ViewModels.Windows;
 
 /// <summary>
-/// The range edit of a keyboard (Views/Windows/EditKeyboardElementWindow, laid out in its .2 file):
+/// The range edit of a keyboard (Views/Windows/EditKeyboardElementWindow, laid out in its .Layout file):
 /// a LED mode for a run of LEDs, each LED of the run linked to the next of the chosen elements (a
 /// second run takes the second kind of element of an "and" mode), and key access and action for a
 /// run of keys. Only what was chosen is applied.

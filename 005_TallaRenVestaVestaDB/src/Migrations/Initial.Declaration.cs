@@ -1,7 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-namespace TallaRen.Vesta.Vesta.DB.Migrations;
-
-public partial class Initial : Migration
-{
-}

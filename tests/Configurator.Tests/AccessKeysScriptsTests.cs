@@ -30,7 +30,7 @@ using Microsoft.Extensions.DependencyInjection;
 namespace Configurator.Tests;
 
 /// <summary>
-/// The jobs of the access keys, scripts and text-for-loading screens (issue 9), from a
+/// The jobs of the access keys, scripts and text-for-loading screens, from a
 /// configuration file the test creates, then the rules they rest on.
 /// </summary>
 public sealed class AccessKeysScriptsTests

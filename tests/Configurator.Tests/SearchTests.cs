@@ -69,7 +69,7 @@ internal sealed class PanelPort : IDisposable
 }
 
 /// <summary>
-/// The search of issue 11 from the devices screen's Search command, against the panel stand-in on
+/// The search from the devices screen's Search command, against the panel stand-in on
 /// a socat pty: what the search finds, the reads it leads to, cancel, and a port with no panel.
 /// </summary>
 public sealed class SearchTests

@@ -1034,12 +1034,12 @@ internal sealed class PanelMonitoring: IDisposable
         }
 
         var ecommand = ECommand.PanelCommand;
-        var std = new List<byte>(4)
+        var payload = new List<byte>(4)
         {
             (byte)(panelSerial), (byte)(panelSerial >> 8), (byte)(panelSerial >> 16), 10
         };
 
-        var command = CommandHelper.SendMessageCommand(ecommand, std, mainPanel.Address, ref evenByteEvents, connectAddress);
+        var command = CommandHelper.SendMessageCommand(ecommand, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
         panel.WaitResponse = true;
         waitResponse = true;

@@ -55,14 +55,14 @@ internal sealed partial class SameAddressViewModel : ViewModelBase
     {
         // Addresses are compared as strings, because the rows hold the address text. An address
         // shared by two or more units flags every unit that has it.
-        var dPanels = pList
+        var duplicateAddresses = pList
             .GroupBy(item => item.Address)
             .ToList()
             .Where(bigGroup => bigGroup.Count() > 1)
             .Select(group => group.Key.ToString()).ToList();
-        foreach (var ewd in CentralUnits.Where(ewd=>dPanels.Contains(ewd.Address.ToString())))
+        foreach (var unit in CentralUnits.Where(unit=>duplicateAddresses.Contains(unit.Address.ToString())))
         {
-            ewd.IsDuplicate = true;
+            unit.IsDuplicate = true;
         }
     }
 }

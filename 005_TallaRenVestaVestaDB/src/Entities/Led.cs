@@ -188,9 +188,9 @@ public sealed class Led : KeyboardElement, IPrototype<Led>, ISelectedElement, IS
             // saved list, setting entries would discard every exit.
             DeviceLogicalElements?.ForEach(item => item.LedsDevices.Remove(this));
             // Read before SetCollection, since after it the collection holds only the new entries.
-            var tmp = ExitsLogicalElementsList;
+            var exits = ExitsLogicalElementsList;
             DeviceLogicalElements.SetCollection(value);
-            DeviceLogicalElements.AddCollection(tmp);
+            DeviceLogicalElements.AddCollection(exits);
             DeviceLogicalElements?.ForEach(item => item.LedsDevices.Add(this));
             ValidateLed(new CustomErrorInfo());
         }
@@ -209,9 +209,9 @@ public sealed class Led : KeyboardElement, IPrototype<Led>, ISelectedElement, IS
                 // Mirrors the entries setter: the current entries are kept and only the exits are
                 // replaced.
                 DeviceLogicalElements?.ForEach(item => item.LedsDevices.Remove(this));
-                var tmp = EntriesLogicalElementsList;
+                var entries = EntriesLogicalElementsList;
                 DeviceLogicalElements.SetCollection(value);
-                DeviceLogicalElements.AddCollection(tmp);
+                DeviceLogicalElements.AddCollection(entries);
                 DeviceLogicalElements?.ForEach(item => item.LedsDevices.Add(this));
                 ValidateLed(new CustomErrorInfo());
             }
@@ -235,9 +235,9 @@ public sealed class Led : KeyboardElement, IPrototype<Led>, ISelectedElement, IS
                 // Rays and groups share ZoneLogicalElements; the groups are kept while the rays
                 // are replaced, and the back-links in LedsZones are rebuilt for the whole set.
                 ZoneLogicalElements?.ForEach(item => item.LedsZones.Remove(this));
-                var tmp = GroupsLogicalElementsList;
+                var groups = GroupsLogicalElementsList;
                 ZoneLogicalElements.SetCollection(value);
-                ZoneLogicalElements.AddCollection(tmp);
+                ZoneLogicalElements.AddCollection(groups);
                 ZoneLogicalElements?.ForEach(item => item.LedsZones.Add(this));
                 ValidateLed(new CustomErrorInfo());
             }
@@ -255,9 +255,9 @@ public sealed class Led : KeyboardElement, IPrototype<Led>, ISelectedElement, IS
         {
             // Mirrors the rays setter: the current rays are kept and only the groups are replaced.
             ZoneLogicalElements?.ForEach(item => item.LedsZones.Remove(this));
-            var tmp = RaysLogicalElementsList;
+            var rays = RaysLogicalElementsList;
             ZoneLogicalElements.SetCollection(value);
-            ZoneLogicalElements.AddCollection(tmp);
+            ZoneLogicalElements.AddCollection(rays);
             ZoneLogicalElements?.ForEach(item => item.LedsZones.Add(this));
             ValidateLed(new CustomErrorInfo());
         }

@@ -201,8 +201,8 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
         {
             // Every JSON-marked property of the source is copied, the output lists included, and
             // the setters run in turn, including the Blocked cascade and the Algorithm reset.
-            var alg = JsonConvert.SerializeObject(element);
-            JsonConvert.PopulateObject(alg, this);
+            var json = JsonConvert.SerializeObject(element);
+            JsonConvert.PopulateObject(json, this);
         }
 
 

@@ -47,10 +47,10 @@ public class UndoRedoManager : ObservableObject
         {
             return;
         }
-        var temp = obj.GetType().GetProperty(propertyName)?.GetCustomAttributes(typeof(UndoRedoAttribute), true);
+        var attributes = obj.GetType().GetProperty(propertyName)?.GetCustomAttributes(typeof(UndoRedoAttribute), true);
         // Properties without UndoRedo are skipped; a property not found by name gives a null
         // array, which passes this check and is recorded.
-        if (temp?.Length == 0)
+        if (attributes?.Length == 0)
         {
             return;
         }

@@ -1078,7 +1078,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
         if (errors.Any())
             SetError(info, ErrorType.User1, string.Join(Environment.NewLine, errors));
 
-        CustomErrorInfo str = Errors.TryGetValue(nameof(Name), out var info1)
+        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(Name), out var info1)
             ? (CustomErrorInfo)info1
             : info;
         UpdateErrorInfo(nameof(Name), info);
@@ -1086,7 +1086,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
         // The User1 summary spreads upward through the parents until one of them has no change to
         // report.
         if (Parent != null)
-            if (info.ErrorType == ErrorType.User1 || str.ErrorType == ErrorType.User1)
+            if (info.ErrorType == ErrorType.User1 || prevInfo.ErrorType == ErrorType.User1)
                 Parent.ValidateConfiguration(new CustomErrorInfo());
     }
 

@@ -109,7 +109,7 @@ public sealed class ConfiguratorSession : IDisposable
         var index = box.Items.IndexOf(value);
         box.ScrollIntoView(index);
         Dispatcher.UIThread.RunJobs();
-        Click((Control)box.ContainerFromIndex(index)!);
+        Click(box.ContainerFromIndex(index)!);
         Assert.Equal(value, editor.EditorValue);
     }
 

@@ -181,7 +181,7 @@ public sealed class KeyboardTests
         ConfiguratorSession.Click(leakage.GetVisualDescendants().OfType<Avalonia.Controls.Button>().Single(item => Equals(item.Content, "▾")));
         var list = leakage.GetVisualDescendants().OfType<Avalonia.Controls.Primitives.Popup>().Single().GetLogicalDescendants().OfType<Avalonia.Controls.ListBox>().Single();
         Assert.DoesNotContain(keyboard.ParentPanel, list.ItemsSource!.Cast<Device>());
-        ConfiguratorSession.Click((Avalonia.Controls.Control)list.ContainerFromItem(list.ItemsSource!.Cast<Device>().Single(item => item.SerialNumber == keyboard.SerialNumber))!);
+        ConfiguratorSession.Click(list.ContainerFromItem(list.ItemsSource!.Cast<Device>().Single(item => item.SerialNumber == keyboard.SerialNumber))!);
         // The reset button's access, on the control tab: the keyboard's Reset key at the section's address.
         grid.GetLogicalDescendants().OfType<MxTabControl>().Single().SelectedIndex = 1;
         session.Window.UpdateLayout();

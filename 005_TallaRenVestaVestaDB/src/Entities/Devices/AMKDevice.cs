@@ -183,13 +183,12 @@ public sealed class AMKDevice : ExitDevice
     }
 
     /// <summary>
-    /// The CRC covers the bytes that CompareProperty collects from this device, and the result is
-    /// cast to int.
+    /// The CRC covers the bytes that CompareProperty collects from this device.
     /// </summary>
     public override int GetCRC()
     {
         List<byte> bytes = CompareProperty<AMKDevice>.GetCompareSettings(this);
-        return ((int)CRC.CRC8(bytes.ToArray(), bytes.Count));
+        return CRC.CRC8(bytes.ToArray(), bytes.Count);
     }
 
     /// <summary>

@@ -965,7 +965,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
 
         // The earlier error is kept so that devices that were in conflict with the old serial can
         // be revalidated once the duplicate is gone.
-        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(SerialNumber), out var info1) ? (CustomErrorInfo)info1 : info;
+        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(SerialNumber), out var info1) ? info1 : info;
         UpdateErrorInfo(nameof(SerialNumber), info);
 
         //2 Обнаружена нарушенная целостность конфигурации: дублируются серийные номера (Имя изделия "")
@@ -1015,7 +1015,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
             Setting,
             new List<int?>());
 
-        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(AddressString), out var info1) ? (CustomErrorInfo)info1 : info;
+        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(AddressString), out var info1) ? info1 : info;
         UpdateErrorInfo(nameof(AddressString), info);
 
         //5 Обнаружена нарушенная целостность конфигурации: дублируются адреса (Имя изделия "")
@@ -1079,7 +1079,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
             SetError(info, ErrorType.User1, string.Join(Environment.NewLine, errors));
 
         CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(Name), out var info1)
-            ? (CustomErrorInfo)info1
+            ? info1
             : info;
         UpdateErrorInfo(nameof(Name), info);
 

@@ -977,13 +977,12 @@ internal sealed class PanelMonitoring: IDisposable
 
     private void SendGetPanelInfoCommand(Panel panel, uint panelSerial, byte subtype, bool waitMemory = false, CancellationToken cancellationToken = default)
     {
-        var ecommand = ECommand.PanelCommand;
         var payload = new List<byte>(5)
         {
             (byte)(panelSerial), (byte)(panelSerial >> 8), (byte)(panelSerial >> 16), subtype, 1
         };
 
-        var payloadCommand = CommandHelper.SendMessageCommand(ecommand, payload, mainPanel.Address,
+        var payloadCommand = CommandHelper.SendMessageCommand(ECommand.PanelCommand, payload, mainPanel.Address,
             ref evenByteEvents, connectAddress);
         commander.SendCommand(payloadCommand, mainPanel.Address);
         panel.WaitResponse = true;
@@ -1033,13 +1032,12 @@ internal sealed class PanelMonitoring: IDisposable
             return string.Empty;
         }
 
-        var ecommand = ECommand.PanelCommand;
         var payload = new List<byte>(4)
         {
             (byte)(panelSerial), (byte)(panelSerial >> 8), (byte)(panelSerial >> 16), 10
         };
 
-        var command = CommandHelper.SendMessageCommand(ecommand, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
+        var command = CommandHelper.SendMessageCommand(ECommand.PanelCommand, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
         panel.WaitResponse = true;
         waitResponse = true;
@@ -1121,9 +1119,8 @@ internal sealed class PanelMonitoring: IDisposable
             return new Dictionary<EAnalogType, byte>();
         }
 
-        var eCommand = ECommand.GetAnalogValue;
         var payload = new List<byte>(2) {(byte)addressDevice, (byte)addressPanel};
-        var command = CommandHelper.SendMessageCommand(eCommand, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
+        var command = CommandHelper.SendMessageCommand(ECommand.GetAnalogValue, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
 
         p.WaitResponse = true;
@@ -1146,9 +1143,8 @@ internal sealed class PanelMonitoring: IDisposable
             return (0, 0);
         }
 
-        var eCommand = ECommand.GetFirmwareBoardVersionValue;
         var payload = new List<byte>(2) {(byte)addressDevice, (byte)addressPanel};
-        var command = CommandHelper.SendMessageCommand(eCommand, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
+        var command = CommandHelper.SendMessageCommand(ECommand.GetFirmwareBoardVersionValue, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
 
         p.WaitResponse = true;
@@ -1165,32 +1161,28 @@ internal sealed class PanelMonitoring: IDisposable
 
     public void UpdateNameDevice(int addressPanel, int addressDevice)
     {
-        const ECommand commandType = ECommand.GetStatesDevice;
         var message = new List<byte>(2) {(byte) addressDevice, (byte) addressPanel};
-        SendCommand(addressPanel, commandType, message);
+        SendCommand(addressPanel, ECommand.GetStatesDevice, message);
     }
 
     public void GetDeviceType(int addressPanel, int addressDevice)
     {
-        const ECommand commandType = ECommand.GetDeviceType;
         var message = new List<byte>(2) {(byte) addressDevice, (byte) addressPanel};
-        SendCommand(addressPanel, commandType, message);
+        SendCommand(addressPanel, ECommand.GetDeviceType, message);
     }
 
     public void UpdateNameZone(int addressPanel, int addressZone)
     {
-        const ECommand commandType = ECommand.GetStatesZone;
         var message = new List<byte>(2) {(byte)addressZone, (byte)addressPanel};
-        SendCommand(addressPanel, commandType, message);
+        SendCommand(addressPanel, ECommand.GetStatesZone, message);
     }
 
     public void UpdateNamePanel(int addressPanel)
     {
-        const ECommand commandType = ECommand.GetPanelConfig;
         // The second byte is the address of the first panel that passes IsHasEvent. First throws
         // if there is none.
         var message = new List<byte>(2) {(byte) addressPanel, panels.First(i => IsHasEvent(i.Serial)).Address};
-        SendCommand(addressPanel, commandType, message);
+        SendCommand(addressPanel, ECommand.GetPanelConfig, message);
     }
 
     private void SendCommand(int panelAddress, ECommand commandType, List<byte> message)

@@ -317,8 +317,7 @@ public sealed class AccessKey : Entity, ISvgImage, ILightEntity, ILightChangeEle
                 // Rays are editable only for global and network switching, and not for the zone
                 // arming, disarming and ready actions listed here.
                 case ESwitchElement.Global or ESwitchElement.Network:
-                    var action = Action;
-                    return action is not (EAccessKeyAction.ZoneArmingWithBlock or EAccessKeyAction.ZoneArmingNight 
+                    return Action is not (EAccessKeyAction.ZoneArmingWithBlock or EAccessKeyAction.ZoneArmingNight 
                         or EAccessKeyAction.ZoneDisarming or EAccessKeyAction.ZoneReady or EAccessKeyAction.ZoneIsNotReady);
             }
 

@@ -157,8 +157,7 @@ public sealed class PublicLed : KeyboardElement, IPrototype<PublicLed>, ISelecte
     {
         get
         {
-            var type = this.Type;
-            return type is ELedType.AlarmED or ELedType.FaultED or ELedType.SpecificLed or ELedType.EvacuationED or ELedType.AlarmBuzzer or ELedType.FaultBuzzer;
+            return Type is ELedType.AlarmED or ELedType.FaultED or ELedType.SpecificLed or ELedType.EvacuationED or ELedType.AlarmBuzzer or ELedType.FaultBuzzer;
         }
     }
 

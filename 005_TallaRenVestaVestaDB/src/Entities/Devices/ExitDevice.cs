@@ -321,8 +321,7 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
             // The checksum covers only the CompareProperty settings, so PowerOn and the
             // non-compared flags do not affect it.
             var points = CompareProperty<ExitDevice>.GetCompareSettings(this);
-            var c = Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
-            return c;
+            return Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
         }
 
         protected override void ValidateConfiguration(CustomErrorInfo info)

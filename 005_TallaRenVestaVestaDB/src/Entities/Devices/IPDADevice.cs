@@ -60,8 +60,7 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
             // The checksum is an 8-bit CRC over the compared settings, so FlowRate and
             // FlowSensitivity both contribute.
             var points = CompareProperty<IPDADevice>.GetCompareSettings(this);
-            var c = Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
-            return c;
+            return Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
         }
 
         public override string GetNoCompareMessage(Device element)

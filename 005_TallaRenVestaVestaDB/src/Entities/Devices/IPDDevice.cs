@@ -88,8 +88,7 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
             // The CRC covers every CompareProperty value, including those inherited from
             // NitaDetector, so a change to any of them changes the result.
             var points = CompareProperty<IPDDevice>.GetCompareSettings(this);
-            var c = Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
-            return c;
+            return Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
         }
 
         public override string GetNoCompareMessage(Device element)

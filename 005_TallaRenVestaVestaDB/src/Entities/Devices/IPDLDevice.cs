@@ -89,8 +89,7 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
             // The 8-bit CRC takes in Sensitivity, SlowComp, PreDust and InternalLedOff along with
             // the inherited compared settings.
             var points = CompareProperty<IPDLDevice>.GetCompareSettings(this);
-            var c = Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
-            return c;
+            return Common.Extensions.CRC.CRC8(points.ToArray(), points.Count);
         }
 
         public override string GetNoCompareMessage(Device element)

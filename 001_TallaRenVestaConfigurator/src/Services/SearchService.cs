@@ -73,7 +73,7 @@ public sealed class SearchService : ISearchService
         await (searchPanels ?? Task.CompletedTask);
         using var sdk = new PanelSdk();
 
-        sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
+        sdk.Initialize(ComPort, PanelSdk.DefaultAddress, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
 
         // The list is snapshotted with ToList so changes to Panels during awaited dialogs do not
         // disturb the loop. TakeWhile stops before the next device once configuration reading is
@@ -209,7 +209,7 @@ public sealed class SearchService : ISearchService
         var sdk = new PanelSdk();
         using (sdk)
         {
-            sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
+            sdk.Initialize(ComPort, PanelSdk.DefaultAddress, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
 
             // Convert.ToInt32 followed by a cast to uint limits the accepted serial to the signed
             // 32-bit range, and a negative value wraps to a large unsigned value.
@@ -225,7 +225,7 @@ public sealed class SearchService : ISearchService
     {
         using var sdk = new PanelSdk();
 
-        sdk.Initialize(ComPort, 0, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
+        sdk.Initialize(ComPort, PanelSdk.DefaultAddress, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
         var panelInfo = DeviceInfoHelper.DeviceInfos[EDeviceType.Panel];
         var keyboardInfo = DeviceInfoHelper.DeviceInfos[EDeviceType.PIN];
         try

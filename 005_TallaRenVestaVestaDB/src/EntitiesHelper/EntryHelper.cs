@@ -99,9 +99,9 @@ public static class EntryHelper
 		// Bits 4-7 hold the threshold level, bit 3 the heating flag, bits 1-2 the detector type
 		// and bit 0 the performance mode, mirroring what CalcMode(IPFDevice) sums.
 		var level = (pressedMode & (1 << 7 | 1 << 6 | 1 << 5 | 1 << 4)).GetThresholdLevelEnum();
-		var isHeating = (pressedMode & (1 << 3)) != 0;
+		var isHeating = (pressedMode & IsHeatingBit) != 0;
 		var detectorType = ((pressedMode & (1 << 1)) + (pressedMode & (1 << 2))).GetFireDetectorTypeEnum();
-		var calcMode = (pressedMode & (1 << 0)) != 0 ? EPerformanceMode.Sens : EPerformanceMode.NotSens;
+		var calcMode = (pressedMode & PerformanceModeBit) != 0 ? EPerformanceMode.Sens : EPerformanceMode.NotSens;
 
 		return (level, isHeating, detectorType, calcMode);
 	}

@@ -84,7 +84,7 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
         // StreamWriter itself as well.
         await using var csv    = new CsvWriter(writer, CultureInfo.CurrentCulture, false);
 
-        csv.Context.RegisterClassMap<FooEvent>();
+        csv.Context.RegisterClassMap<EventMap>();
         
         // Records are written from the live ArchiveEvents collection, so it should not change
         // while the export awaits.

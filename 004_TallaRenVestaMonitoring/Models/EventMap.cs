@@ -5,9 +5,9 @@ namespace TallaRen.Vesta.Monitoring.Models;
 /// <summary>
 /// Columns of the archive events CSV export.
 /// </summary>
-public sealed class FooEvent : ClassMap<Event>
+public sealed class EventMap : ClassMap<Event>
 {
-    public FooEvent()
+    public EventMap()
     {
         Map(item => item.Number).Name("Number");
         Map(item => item.DateTime).Name("Date");

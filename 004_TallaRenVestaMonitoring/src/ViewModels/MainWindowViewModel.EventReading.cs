@@ -84,13 +84,13 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                                     // The old and new serials are both appended with no check for
                                     // duplicates. A panel that flips back and forth adds its
                                     // serials to the list again on every change.
-                                    if (!manyPanelsOneAddress.TryGetValue((int)panelEvent.Address, out var panelSerials))
+                                    if (!manyPanelsOneAddress.TryGetValue(panelEvent.Address, out var panelSerials))
                                     {
                                         panelSerials = [];
                                     }
                                     panelSerials.Add(el.Serial);
                                     panelSerials.Add(panelEvent.Serial.ToString());
-                                    manyPanelsOneAddress[(int)panelEvent.Address] = panelSerials;
+                                    manyPanelsOneAddress[panelEvent.Address] = panelSerials;
                                 }
                                 el.Serial = panelEvent.Serial.ToString();
                             }

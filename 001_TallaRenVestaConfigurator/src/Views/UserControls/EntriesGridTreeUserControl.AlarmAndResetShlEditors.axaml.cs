@@ -50,7 +50,7 @@ namespace TallaRen.Vesta.Configurator.Views.UserControls
             // through the converter.
             textBlock.Bind(TextBlock.TextProperty, new Binding
             {
-                Converter = (IValueConverter)new EnumNameConverter()
+                Converter = new EnumNameConverter()
             });
             return textBlock;
         }

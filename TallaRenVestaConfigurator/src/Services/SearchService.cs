@@ -38,7 +38,7 @@ public sealed class SearchService : ISearchService
         this.dialogService = dialogService;
     }
     private Task searchPanels;
-    private Mutex sem;
+    private Mutex portMutex;
     private CancellationTokenSource cancelTokenSource;
     private CancellationTokenSource cancelTokenSourceConfig;
 
@@ -51,7 +51,7 @@ public sealed class SearchService : ISearchService
         try
         {
             Panels.Clear();
-            sem?.ReleaseMutex();
+            portMutex?.ReleaseMutex();
         }
         catch
         {
@@ -173,7 +173,7 @@ public sealed class SearchService : ISearchService
         await dialogService.ShowDialog(progressWindow, window);
         // The mutex taken in OnSearchDevice is released only after the dialog closes, which keeps
         // the port locked for the whole read.
-        sem.ReleaseMutex();
+        portMutex.ReleaseMutex();
     }
 
     public Task OnSearchDevice(bool onlyPanel)
@@ -183,8 +183,8 @@ public sealed class SearchService : ISearchService
         // progress dialog; a mutex is owned by the thread that acquired it, so releasing from
         // another thread throws. A mutex name takes no '/', so a port path (/dev/ttyS0) gives its
         // file name.
-        sem = new Mutex(false, "LockComPort" + Path.GetFileName(ComPort));
-        sem.WaitOne();
+        portMutex = new Mutex(false, "LockComPort" + Path.GetFileName(ComPort));
+        portMutex.WaitOne();
         cancelTokenSource = new CancellationTokenSource();
         // Even without an explicit Cancel, the search loop stops on its own after two minutes.
         cancelTokenSource.CancelAfter(TimeSpan.FromMinutes(2));

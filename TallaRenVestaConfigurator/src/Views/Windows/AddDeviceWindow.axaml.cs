@@ -28,18 +28,18 @@ public sealed partial class AddDeviceWindow : MxWindow
 
         if (node1.Group == node2.Group)
         {
-            var p1 = DeviceHelper.GetDevicePriority(node1.Type);
-            var p2 = DeviceHelper.GetDevicePriority(node2.Type);
+            var priority1 = DeviceHelper.GetDevicePriority(node1.Type);
+            var priority2 = DeviceHelper.GetDevicePriority(node2.Type);
             
-            if (p1 == p2)
+            if (priority1 == priority2)
             {
-                var res = string.Compare(e.Value1.ToString(), e.Value2.ToString(), StringComparison.Ordinal);
+                var comparison = string.Compare(e.Value1.ToString(), e.Value2.ToString(), StringComparison.Ordinal);
                 // Ordinal compare returns any sign magnitude; this clamps it to -1, 0 or 1.
-                e.Result = res == 0 ? 0 : (res > 0 ? 1 : -1);
+                e.Result = comparison == 0 ? 0 : (comparison > 0 ? 1 : -1);
             }
             else
             {
-                e.Result = (p1 - p2) > 0 ? 1 : -1;
+                e.Result = (priority1 - priority2) > 0 ? 1 : -1;
             }
 
             return;

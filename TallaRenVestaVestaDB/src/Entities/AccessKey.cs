@@ -458,14 +458,14 @@ public sealed class AccessKey : Entity, ISvgImage, ILightEntity, ILightChangeEle
         // first pair overlaps the CRC digits.
         for (var i = Code.Length; i > 2; i -= 2)
         {
-            if (!byte.TryParse(Code.Substring(i - 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var temp))
+            if (!byte.TryParse(Code.Substring(i - 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var keyByte))
             {
                 SetError(info, ErrorType.Critical, string.Join(Environment.NewLine, ResManager.InvalidAccessKey));
 
                 return;
             }
 
-            bytes.Add(temp);
+            bytes.Add(keyByte);
         }
 
         var crc = global::TallaRen.Vesta.Common.Extensions.CRC.CRC8(bytes.ToArray(), bytes.Count);

@@ -52,9 +52,9 @@ public abstract class Zone : Entity
             }
             // The number after the last dot becomes Address, e.g. "3.17" gives 17; text that does
             // not parse leaves Address unchanged.
-            if (int.TryParse(AddressString?.Split('.').Last(), out var temp))
+            if (int.TryParse(AddressString?.Split('.').Last(), out var parsedAddress))
             {
-                Address = temp;
+                Address = parsedAddress;
             }
             // Rebuilt as "panel.address", or only the address without a panel; this nested set ends
             // because the second pass gets the same string and Set returns false.

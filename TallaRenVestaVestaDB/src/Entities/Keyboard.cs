@@ -515,8 +515,8 @@ namespace TallaRen.Vesta.Vesta.DB.Entities
                                    // board with 3 such children adds up to 3.
                                    item.Device.Children.Where(item => item.Type == EDeviceType.WirelessRadioSign ||
                                                                        item.Type == EDeviceType.WirelessRadioSign2)
-                                                       .Select(item2 => item2.LogicalElements.First())
-                                                       .ForEach(item3 => hashSet.Add(item3));
+                                                       .Select(child => child.LogicalElements.First())
+                                                       .ForEach(logicalElement => hashSet.Add(logicalElement));
                                }
                                else
                                {

@@ -605,7 +605,7 @@ public sealed class Led : KeyboardElement, IPrototype<Led>, ISelectedElement, IS
         
         // The previous error is read before UpdateErrorInfo replaces it, so the keyboard is also
         // revalidated when a Critical error clears, not only when one appears.
-        var error = Errors.TryGetValue(nameof(Name), out var error1) ? error1 : info;
+        var error = Errors.TryGetValue(nameof(Name), out var oldError) ? oldError : info;
         UpdateErrorInfo(nameof(Name),info);
         if (Keyboard != null && (info.ErrorType == ErrorType.Critical || error.ErrorType == ErrorType.Critical))
             keyboard.ValidateKeyboard(new CustomErrorInfo());

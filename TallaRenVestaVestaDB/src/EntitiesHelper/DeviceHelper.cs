@@ -257,10 +257,10 @@ public static class DeviceHelper
         // The new device's serial is derived from the first existing child: that child's type
         // minimum is subtracted here, and AddPS adds the new type's minimum back. A non-numeric
         // serial is copied as it is.
-        var res = int.TryParse(defaultDevice.SerialNumber, out var serial)
+        var baseSerial = int.TryParse(defaultDevice.SerialNumber, out var serial)
             ? $"{serial - defaultDevice.DeviceType.MinSerialNumber}"
             : defaultDevice.SerialNumber;
-        AddPS(parent, parent.ParentPanel, res, rootDevices, null, deviceType);
+        AddPS(parent, parent.ParentPanel, baseSerial, rootDevices, null, deviceType);
     }
 
     //Удаление устройств в защитах модуля питания (если необходимо)
@@ -365,9 +365,9 @@ public static class DeviceHelper
         // With children present, the first child's serial is range-checked against this device's
         // own type limits, not the child's.
         if (!int.TryParse(device.Children.Any() ? device.Children.First().SerialNumber : device.SerialNumber,
-                out var ser) ||
-            ser < device.DeviceType.MinSerialNumber ||
-            ser > device.DeviceType.MaxSerialNumber)
+                out var serial) ||
+            serial < device.DeviceType.MinSerialNumber ||
+            serial > device.DeviceType.MaxSerialNumber)
             return null;
         // Returns an empty string for a device with no children whose own serial is in range, but
         // null when that serial is not numeric or is out of range.

@@ -22,12 +22,12 @@ namespace TallaRen.Vesta.Vesta.DB.Migrations
             // discriminator value "UDPSHADevice" registered for that entity in the model below.
             // Renaming the class changes this string, and it would stop matching the value the
             // model expects when rows are read back.
-            string someSetting = $"UPDATE Devices SET DeviceTypeSettings = \"{nameof(UDPSHADevice)}\", " +
+            string updateSql = $"UPDATE Devices SET DeviceTypeSettings = \"{nameof(UDPSHADevice)}\", " +
                 $"{nameof(UDPSHADevice.InternalLedOff)} = 1 WHERE Type=54";
 
             // The SQL goes to the database as written. EF Core does not check it against the
             // model, so the column and value names above must match the model by hand.
-            migrationBuilder.Sql(someSetting);
+            migrationBuilder.Sql(updateSql);
         }
 
         /// <summary>

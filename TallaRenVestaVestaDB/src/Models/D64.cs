@@ -125,11 +125,11 @@ public sealed class D64 : Keyboard
                                     // Chunk length is the text length divided by the number of
                                     // cell widths it spans, rounded up; e.g. 30 chars measuring
                                     // 300 units need 3 lines, so chunks of 10 chars.
-                                    var lineses = Split(led.Description,
+                                    var wrappedLines = Split(led.Description,
                                         Convert.ToInt32(Math.Ceiling(led.Description.Length /
                                                                      Math.Ceiling(ledSize.Width /
                                                                                   124.96f))));
-                                    lines.Add(string.Join("\n", lineses));
+                                    lines.Add(string.Join("\n", wrappedLines));
                                 }
                                 else
                                 {

@@ -142,11 +142,11 @@ public sealed class DC3232 : Keyboard
                                     // Chunk length is length over the number of cell widths
                                     // needed, rounded up; e.g. 24 chars measuring 250 units span 3
                                     // widths, so chunks of 8.
-                                    var lineses = Split(key.Description,
+                                    var wrappedLines = Split(key.Description,
                                         Convert.ToInt32(Math.Ceiling(key.Description.Length /
                                                                      Math.Ceiling(descSize.Width /
                                                                                   105.08f))));
-                                    lines.Add(string.Join("\n", lineses));
+                                    lines.Add(string.Join("\n", wrappedLines));
                                 }
                                 else
                                 {
@@ -161,11 +161,11 @@ public sealed class DC3232 : Keyboard
                                 // Сколько строк нужно
                                 if (ledSize.Width > 105.08f)
                                 {
-                                    var lineses = Split(led.Description,
+                                    var wrappedLines = Split(led.Description,
                                         Convert.ToInt32(Math.Ceiling(led.Description.Length /
                                                                      Math.Ceiling(ledSize.Width /
                                                                                   105.08f))));
-                                    lines.Add(string.Join("\n", lineses));
+                                    lines.Add(string.Join("\n", wrappedLines));
                                 }
                                 else
                                 {

@@ -793,10 +793,10 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
 
         // Parts that came out null or empty are dropped before joining, so missing fields leave no
         // double spaces.
-        string res = string.Join(' ', textString.Where(item => !string.IsNullOrEmpty(item)));
+        string text = string.Join(' ', textString.Where(item => !string.IsNullOrEmpty(item)));
         // The label is capped at 21 characters: a joined text of 22 or more is cut to its first
         // 21, so a 30-character label keeps characters 0–20 and a 21-character one is kept whole.
-        return res.Length >= 22 ? res[..21] : res;
+        return text.Length >= 22 ? text[..21] : text;
     }
 
     internal virtual void SetSettings(DeviceSetting deviceSetting)
@@ -847,7 +847,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
         // ranges for the fake parent: addresses 3, 4, 5 and 8 give "a3-a5; a8", where each part is
         // that child's own address string.
         int? prev = null, first = null;
-        List<List<Device>> l = Parent.Children.Where(item =>
+        List<List<Device>> runs = Parent.Children.Where(item =>
                 item.Active &&
                 item.Address != null)
             .OrderBy(item => item.Address)
@@ -865,7 +865,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
             .ToList();
 
         Parent.AddressString = string.Join("; ",
-            l.Select(item => item.Count > 1
+            runs.Select(item => item.Count > 1
                 ? item.First().AddressString + "-" + item.Last().AddressString
                 : item.First().AddressString));
     }
@@ -965,7 +965,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
 
         // The earlier error is kept so that devices that were in conflict with the old serial can
         // be revalidated once the duplicate is gone.
-        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(SerialNumber), out var info1) ? info1 : info;
+        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(SerialNumber), out var oldInfo) ? oldInfo : info;
         UpdateErrorInfo(nameof(SerialNumber), info);
 
         //2 Обнаружена нарушенная целостность конфигурации: дублируются серийные номера (Имя изделия "")
@@ -1015,7 +1015,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
             Setting,
             new List<int?>());
 
-        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(AddressString), out var info1) ? info1 : info;
+        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(AddressString), out var oldInfo) ? oldInfo : info;
         UpdateErrorInfo(nameof(AddressString), info);
 
         //5 Обнаружена нарушенная целостность конфигурации: дублируются адреса (Имя изделия "")
@@ -1078,8 +1078,8 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
         if (errors.Any())
             SetError(info, ErrorType.User1, string.Join(Environment.NewLine, errors));
 
-        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(Name), out var info1)
-            ? info1
+        CustomErrorInfo prevInfo = Errors.TryGetValue(nameof(Name), out var oldInfo)
+            ? oldInfo
             : info;
         UpdateErrorInfo(nameof(Name), info);
 

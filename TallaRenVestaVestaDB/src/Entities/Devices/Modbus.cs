@@ -49,10 +49,10 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
 
         public override Modbus CreateDeepCopy()
         {
-            var res = (Modbus)base.CreateDeepCopy();
+            var copy = (Modbus)base.CreateDeepCopy();
             // A copy starts with an empty register list instead of sharing the source's registers.
-            res.ModbusRegisters = new SilentObservableCollection<ModbusRegister>();
-            return res;
+            copy.ModbusRegisters = new SilentObservableCollection<ModbusRegister>();
+            return copy;
         }
 
         public override void LightRelatedElement()

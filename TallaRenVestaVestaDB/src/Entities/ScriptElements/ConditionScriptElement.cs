@@ -223,16 +223,16 @@ public sealed class ConditionScriptElement : ScriptElement
     /// </summary>
     public override bool NodeFilter(TreeListNode node)
     {
-        if (node.Content is not LogicalElement obj)
+        if (node.Content is not LogicalElement logicalElement)
         {
             return false;
         }
 
         return ConditionType switch
         {
-            EConditionType.RayInactive => obj.Device is EntryDevice,
+            EConditionType.RayInactive => logicalElement.Device is EntryDevice,
             EConditionType.TacticNotWork or EConditionType.DeviceThreat or EConditionType.DeviceFlooding
-                or EConditionType.DevicePowerOff => obj.Device is ExitDevice,
+                or EConditionType.DevicePowerOff => logicalElement.Device is ExitDevice,
             _ => node.IsVisible
         };
     }

@@ -65,9 +65,8 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
 
         public override string GetNoCompareMessage(Device element)
         {
-            // Casting through object gives null for a device of another type instead of a
-            // compile-time conversion error.
-            return CompareProperty<IPDADevice>.GetCompare(this, (object)element as IPDADevice);
+            // A device of another type is passed as null to the comparer.
+            return CompareProperty<IPDADevice>.GetCompare(this, element as IPDADevice);
         }
     }
 }

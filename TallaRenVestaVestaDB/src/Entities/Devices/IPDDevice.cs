@@ -94,7 +94,7 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
         public override string GetNoCompareMessage(Device element)
         {
             // A device of another type is passed as null to the comparer.
-            return CompareProperty<IPDDevice>.GetCompare(this, (object)element as IPDDevice);
+            return CompareProperty<IPDDevice>.GetCompare(this, element as IPDDevice);
         }
     }
 }

@@ -100,9 +100,9 @@ namespace TallaRen.Vesta.Vesta.DB
             // FlagNumber must not do so before WaitAll returns.
             Task setGlobalTacticNumbersTask = Task.Run(() =>
             {
-                GlobalTactics.Where(item => item.GlobalTactic == EGlobalTactic.None).ForEach((t, number) =>
+                GlobalTactics.Where(item => item.GlobalTactic == EGlobalTactic.None).ForEach((tactic, number) =>
                 {
-                    t.FlagNumber = number;
+                    tactic.FlagNumber = number;
                 });
             });
             taskList.Add(setGlobalTacticNumbersTask);

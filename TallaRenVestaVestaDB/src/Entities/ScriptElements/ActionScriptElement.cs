@@ -234,11 +234,11 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.ScriptElements
         /// rays using the Perimeter1 algorithm; other actions and non-logical nodes keep the node's
         /// own visibility.
         /// </summary>
-        public override bool NodeFilter(TreeListNode node) => node.Content is LogicalElement contentle
+        public override bool NodeFilter(TreeListNode node) => node.Content is LogicalElement logicalElement
                                                               ? EActionScript switch
                                                               {
-                                                                  EActionScript.ArmingDisarming => contentle.Device is ExitDevice,
-                                                                  EActionScript.Disable => contentle.Ray?.Algorithm == EAlgorithm.Perimeter1,
+                                                                  EActionScript.ArmingDisarming => logicalElement.Device is ExitDevice,
+                                                                  EActionScript.Disable => logicalElement.Ray?.Algorithm == EAlgorithm.Perimeter1,
                                                                   _ => node.IsVisible
                                                               }
                                                               : node.IsVisible;

@@ -591,7 +591,7 @@ public class Device : Entity, ISortPriority, ISvgImage, IPrototype<Device>, IAdd
     public virtual int MaxLogicalElement => (IsExitDevice ||
                                             IsEntryDevice || DeviceTypeHelper.IsDragDeviceAndChildren(Type)) &&
                                             LogicalElements.All(item => item.Parent?.Parent?.Group?.IsGeneralGroup != true)
-        ? 4
+        ? Panel.MaxZonesPerDevice
         : !DeviceTypeHelper.IsNoDragDeviceInZone(Type)
             ? 1
             : 0;

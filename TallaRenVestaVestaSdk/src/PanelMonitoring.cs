@@ -384,7 +384,7 @@ internal sealed class PanelMonitoring: IDisposable
         } while (count < 5);
         logger.Info("Answer events: " + string.Join(" ", answer.Select(it => it.ToString("X"))));
 
-        if (answer.Count == 0 || answer[0] != (byte)(128 + mainPanel.Address) || Helper.GetXor(answer) != 0)
+        if (answer.Count == 0 || answer[0] != (byte)(CommandHelper.AddressFlag + mainPanel.Address) || Helper.GetXor(answer) != 0)
         {
             throw new SdkException(SdkException.ErrorTypes.WrongAnswer);
         }
@@ -407,7 +407,7 @@ internal sealed class PanelMonitoring: IDisposable
     /// </summary>
     private void ParseIvent(List<byte> answer)
     {
-        if (answer[1] != 1)
+        if (answer[1] != CommandHelper.MessageMark)
         {
             return;
         }
@@ -886,8 +886,8 @@ internal sealed class PanelMonitoring: IDisposable
         {
             var payload = new List<byte>
             {
-                (byte)(128 + mainPanel.Address),
-                1,
+                (byte)(CommandHelper.AddressFlag + mainPanel.Address),
+                CommandHelper.MessageMark,
                 0,
                 evenByteEvents,
                 0
@@ -1068,8 +1068,8 @@ internal sealed class PanelMonitoring: IDisposable
             {
                 var payload = new List<byte>
                 {
-                    (byte)(128 + mainPanel.Address),
-                    1,
+                    (byte)(CommandHelper.AddressFlag + mainPanel.Address),
+                    CommandHelper.MessageMark,
                     0,
                     evenByteEvents,
                     0,

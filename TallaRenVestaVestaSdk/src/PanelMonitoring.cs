@@ -449,13 +449,13 @@ internal sealed class PanelMonitoring: IDisposable
             {
                 switch (splitAnswers[0])
                 {
-                    case 1:
+                    case (byte)ECommand.NewDeviceState:
                         logger.Info($"Answer device state panel {panel.Address}");
                         es = DeviceHelper.ParseDeviceState(panel, splitAnswers, logger);
 
                         events.AddRange(es.Select(item => (item.Item1, item.Item2)));
                         break;
-                    case 2:
+                    case (byte)ECommand.DeviceState:
                         logger.Info($"Answer device state on request panel {panel.Address}");
                         es = DeviceHelper.ParseDeviceState(panel, splitAnswers ,logger);
                         events.AddRange(es.Select(item => (item.Item1, item.Item2)));
@@ -469,7 +469,7 @@ internal sealed class PanelMonitoring: IDisposable
                         }
 
                         break;
-                    case 3:
+                    case (byte)ECommand.NewZoneState:
                     {
                         logger.Info($"Answer zone state panel {panel.Address}");
                         es = ZoneHelper.ParseZoneState(panel, splitAnswers, logger);
@@ -477,7 +477,7 @@ internal sealed class PanelMonitoring: IDisposable
                     }
 
                         break;
-                    case 4:
+                    case (byte)ECommand.ZoneState:
                         logger.Info($"Answer zone state on request panel {panel.Address}");
                         es = ZoneHelper.ParseZoneState(panel, splitAnswers, logger);
                         events.AddRange(es.Select(item => (item.Item1, item.Item2)));
@@ -488,7 +488,7 @@ internal sealed class PanelMonitoring: IDisposable
                         }
 
                         break;
-                    case 5: //Статус панели
+                    case (byte)ECommand.PanelState: //Статус панели
                         logger.Info($"Answer panel state panel {panel.Address}");
                         es = PanelHelper.ParsePanelEvent(panel, splitAnswers, logger);
 
@@ -504,7 +504,7 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case 8: //Обновление версии прошивки и плат устроства
                         break;
-                    case 9: //Название устроства
+                    case (byte)ECommand.DeviceText: //Название устроства
                         events.AddRange(DeviceHelper.ParseText(panel, splitAnswers));
                         panel.WaitResponse = false;
                         if (panels.Count(item => item.WaitResponse) < needRequestCount)
@@ -515,7 +515,7 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case 10: //Доп информация для устроства
                         break;
-                    case 11: //Зона текст
+                    case (byte)ECommand.ZoneText: //Зона текст
                         var zoneTexts = ZoneHelper.ParseText(panel, splitAnswers);
                         events.AddRange(zoneTexts);
                         panel.WaitResponse = false;
@@ -525,14 +525,14 @@ internal sealed class PanelMonitoring: IDisposable
                         }
 
                         break;
-                    case 12: //Ответ с панели на команду клиента
+                    case (byte)ECommand.PanelCommand: //Ответ с панели на команду клиента
                         // These messages reach the queue through AddMessages after the switch, not
                         // through the events list.
                         es.Add(PanelHelper.ParsePanelCommand(panel, splitAnswers));
                         break;
                     case 13: //устроства конфигурации
                         break;
-                    case 34: //Получить тип устроства
+                    case (byte)ECommand.DeviceType: //Получить тип устроства
                         events.AddRange(DeviceHelper.UpdateDeviceType(panel, splitAnswers));
                         panel.WaitResponse = false;
                         // Unlike most kinds, this one ends the wait only when no panel at all is
@@ -543,7 +543,7 @@ internal sealed class PanelMonitoring: IDisposable
                         }
 
                         break;
-                    case 14:
+                    case (byte)ECommand.PanelMessage:
                     {
                         logger.Info($"Answer panel message panel {panel.Address}");
                         events.AddRange(PanelHelper.ParsePanelMessage(panel, splitAnswers, logger));
@@ -557,7 +557,7 @@ internal sealed class PanelMonitoring: IDisposable
                     }
                     case 15:
                         break;
-                    case 16:
+                    case (byte)ECommand.PanelInfo:
                         switch (splitAnswers[1])
                         {
                             case 6:
@@ -656,7 +656,7 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case 20:
                         break;
-                    case 21: //Конфиг устроств на панели
+                    case (byte)ECommand.PanelConfig: //Конфиг устроств на панели
                         events.AddRange(PanelHelper.ParsePanelConfig(panel, splitAnswers, logger));
                         panel.WaitResponse = false;
                         if (panels.Count(item => item.WaitResponse) < needRequestCount)
@@ -667,7 +667,7 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case 22:
                         break;
-                    case 23: //События панели
+                    case (byte)ECommand.Event: //События панели
                         if (monitoringState == EMonitoringState.ReadEvent)
                         {
                             // Index 0xFFFF is the header reply carrying the archive size and
@@ -785,7 +785,7 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case 24:
                         break;
-                    case 25:
+                    case (byte)ECommand.AnalogValue:
                         events.AddRange(DeviceHelper.UpdateAnalogValue(panel, splitAnswers, logger));
                         if (panels.Count(item => item.WaitResponse) == 0)
                         {
@@ -799,7 +799,7 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case 28:
                         break;
-                    case 29:
+                    case (byte)ECommand.PanelText:
                         events.AddRange(PanelHelper.ParseText(panels, splitAnswers));
                         panel.WaitResponse = false;
                         if (panels.Count(item => item.WaitResponse) < needRequestCount)
@@ -810,7 +810,7 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case 30:
                         break;
-                    case 31:
+                    case (byte)ECommand.DeviceFirmware:
                         DeviceHelper.UpdateFirmwareBoardVersionValue(panel, splitAnswers);
                         if (panels.Count(item => item.WaitResponse) == 0)
                         {
@@ -847,7 +847,7 @@ internal sealed class PanelMonitoring: IDisposable
         commander.SendCommand(command, mainPanel.Address);
         List<byte> answerMessage = new()
         {
-            12
+            (byte)ECommand.PanelCommand
         };
         answerMessage.AddRange(message);
         var (_, _, vestaMessage) = PanelHelper.ParsePanelCommand(new Panel { Address = 0 }, answerMessage);
@@ -902,7 +902,7 @@ internal sealed class PanelMonitoring: IDisposable
                 payload.AddRange(new List<byte>
                 {
                     6,
-                    15,
+                    (byte)ECommand.GetPanelInfo,
                     (byte)serial,
                     (byte)(serial >> 8),
                     (byte)(serial >> 16),
@@ -1074,7 +1074,7 @@ internal sealed class PanelMonitoring: IDisposable
                     evenByteEvents,
                     0,
                     6,
-                    15,
+                    (byte)ECommand.GetPanelInfo,
                     (byte)currentSerial.Value,
                     (byte)(currentSerial >> 8),
                     (byte)(currentSerial >> 16),

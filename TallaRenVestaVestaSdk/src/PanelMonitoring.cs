@@ -117,14 +117,14 @@ internal sealed class PanelMonitoring: IDisposable
     /// </summary>
     internal List<(EEventType, Event.Event)> GetChangeEvents()
     {
-        List<(EEventType, Event.Event)> es;
+        List<(EEventType, Event.Event)> changeEvents;
         lock (eventsLock)
         {
-            es = events.ToList();
+            changeEvents = events.ToList();
             events.Clear();
         }
 
-        return es;
+        return changeEvents;
     }
 
     internal List<(EMessageType, Message)> GetMessages()
@@ -352,8 +352,8 @@ internal sealed class PanelMonitoring: IDisposable
         // The first package is sent once with a sequence byte of 128 and then with the running
         // evenByteEvents. The working counter therefore starts at 1 and is advanced by
         // SendMessageCommand.
-        byte e = 128;
-        var command = CommandHelper.SendMessageCommand(ECommand.FirstPackage, new List<byte>(), mainPanel.Address, ref e, connectAddress);
+        byte firstSequence = 128;
+        var command = CommandHelper.SendMessageCommand(ECommand.FirstPackage, new List<byte>(), mainPanel.Address, ref firstSequence, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
         command = CommandHelper.SendMessageCommand(ECommand.FirstPackage, new List<byte>(), mainPanel.Address, ref evenByteEvents, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
@@ -442,7 +442,7 @@ internal sealed class PanelMonitoring: IDisposable
             // The next record then starts at i+4.
             var contentLength = answer[i] - 1;
             var splitAnswers = answer.GetRange(i + 1, contentLength);
-            var es = new List<(EEventType, Event.Event, List<Message>)>();
+            var recordEvents = new List<(EEventType, Event.Event, List<Message>)>();
             // Parsing runs under eventsLock because GetChangeEvents drains the same list from
             // another thread. The messages built here are queued after the lock is released.
             lock (eventsLock)
@@ -451,14 +451,14 @@ internal sealed class PanelMonitoring: IDisposable
                 {
                     case (byte)ECommand.NewDeviceState:
                         logger.Info($"Answer device state panel {panel.Address}");
-                        es = DeviceHelper.ParseDeviceState(panel, splitAnswers, logger);
+                        recordEvents = DeviceHelper.ParseDeviceState(panel, splitAnswers, logger);
 
-                        events.AddRange(es.Select(item => (item.Item1, item.Item2)));
+                        events.AddRange(recordEvents.Select(item => (item.Item1, item.Item2)));
                         break;
                     case (byte)ECommand.DeviceState:
                         logger.Info($"Answer device state on request panel {panel.Address}");
-                        es = DeviceHelper.ParseDeviceState(panel, splitAnswers ,logger);
-                        events.AddRange(es.Select(item => (item.Item1, item.Item2)));
+                        recordEvents = DeviceHelper.ParseDeviceState(panel, splitAnswers ,logger);
+                        events.AddRange(recordEvents.Select(item => (item.Item1, item.Item2)));
                         panel.WaitResponse = false;
                         // needRequestCount is set by the PanelHelper request builders. The request
                         // counts as done once fewer panels than that are still waiting, so a
@@ -472,15 +472,15 @@ internal sealed class PanelMonitoring: IDisposable
                     case (byte)ECommand.NewZoneState:
                     {
                         logger.Info($"Answer zone state panel {panel.Address}");
-                        es = ZoneHelper.ParseZoneState(panel, splitAnswers, logger);
-                        events.AddRange(es.Select(item => (item.Item1, item.Item2)));
+                        recordEvents = ZoneHelper.ParseZoneState(panel, splitAnswers, logger);
+                        events.AddRange(recordEvents.Select(item => (item.Item1, item.Item2)));
                     }
 
                         break;
                     case (byte)ECommand.ZoneState:
                         logger.Info($"Answer zone state on request panel {panel.Address}");
-                        es = ZoneHelper.ParseZoneState(panel, splitAnswers, logger);
-                        events.AddRange(es.Select(item => (item.Item1, item.Item2)));
+                        recordEvents = ZoneHelper.ParseZoneState(panel, splitAnswers, logger);
+                        events.AddRange(recordEvents.Select(item => (item.Item1, item.Item2)));
                         panel.WaitResponse = false;
                         if (panels.Count(item => item.WaitResponse) < needRequestCount)
                         {
@@ -490,9 +490,9 @@ internal sealed class PanelMonitoring: IDisposable
                         break;
                     case (byte)ECommand.PanelState: //Статус панели
                         logger.Info($"Answer panel state panel {panel.Address}");
-                        es = PanelHelper.ParsePanelEvent(panel, splitAnswers, logger);
+                        recordEvents = PanelHelper.ParsePanelEvent(panel, splitAnswers, logger);
 
-                        events.AddRange(es.Select(item => (item.Item1, item.Item2)));
+                        events.AddRange(recordEvents.Select(item => (item.Item1, item.Item2)));
                         // A combined flags event is raised after every panel status record. It is
                         // the OR of every known panel's Flags, not just this panel's.
                         events.Add((EEventType.Flags,
@@ -528,7 +528,7 @@ internal sealed class PanelMonitoring: IDisposable
                     case (byte)ECommand.PanelCommand: //Ответ с панели на команду клиента
                         // These messages reach the queue through AddMessages after the switch, not
                         // through the events list.
-                        es.Add(PanelHelper.ParsePanelCommand(panel, splitAnswers));
+                        recordEvents.Add(PanelHelper.ParsePanelCommand(panel, splitAnswers));
                         break;
                     case 13: //устроства конфигурации
                         break;
@@ -566,29 +566,29 @@ internal sealed class PanelMonitoring: IDisposable
                                 // The serial is the same 3-byte little-endian form used for the
                                 // main panel. For example, 0x40 0xE2 0x01 gives 123456.
                                 var serial = (uint)splitAnswers[2] | ((uint)splitAnswers[3] << 8) | ((uint)splitAnswers[4] << 16);
-                                var p = panels.FirstOrDefault(item => item.Serial == serial) ??
+                                var infoPanel = panels.FirstOrDefault(item => item.Serial == serial) ??
                                         (mainPanel.Serial == serial ? mainPanel : null);
-                                if (p == null)
+                                if (infoPanel == null)
                                 {
                                     // A serial seen for the first time is registered under the
                                     // address of the panel that relayed the answer.
-                                    p = new Panel { Serial = serial, Address = answer[2] };
-                                    panels.Add(p);
+                                    infoPanel = new Panel { Serial = serial, Address = answer[2] };
+                                    panels.Add(infoPanel);
                                 }
 
-                                p.Serial = serial;
-                                p.Type = splitAnswers[5];
-                                p.Format = splitAnswers[7];
-                                p.Version = splitAnswers[9];
-                                p.NextSerial = (uint)splitAnswers[11] | ((uint)splitAnswers[12] << 8) | ((uint)splitAnswers[13] << 16);
-                                logger.Info($"Current panel info {panel.Address}; Serial:{p.Serial}; Format:{p.Format}; Version:{p.Version}; NetSerial:{p.NextSerial}");
+                                infoPanel.Serial = serial;
+                                infoPanel.Type = splitAnswers[5];
+                                infoPanel.Format = splitAnswers[7];
+                                infoPanel.Version = splitAnswers[9];
+                                infoPanel.NextSerial = (uint)splitAnswers[11] | ((uint)splitAnswers[12] << 8) | ((uint)splitAnswers[13] << 16);
+                                logger.Info($"Current panel info {panel.Address}; Serial:{infoPanel.Serial}; Format:{infoPanel.Format}; Version:{infoPanel.Version}; NetSerial:{infoPanel.NextSerial}");
 
                                 // systems is keyed by serial here. CheckDuplicate follows
                                 // NextSerial links through this bag.
-                                var ps = systems.FirstOrDefault(it => it.Serial == serial);
-                                if (ps == null)
+                                var knownSystem = systems.FirstOrDefault(it => it.Serial == serial);
+                                if (knownSystem == null)
                                 {
-                                    systems.Add(p);
+                                    systems.Add(infoPanel);
                                 }
 
                                 panel.WaitResponse = false;
@@ -601,19 +601,19 @@ internal sealed class PanelMonitoring: IDisposable
                             case 7:
                             {
                                 var serial = (uint)splitAnswers[2] | ((uint)splitAnswers[3] << 8) | ((uint)splitAnswers[4] << 16);
-                                var p = panels.FirstOrDefault(item => item.Serial == serial) ??
+                                var infoPanel = panels.FirstOrDefault(item => item.Serial == serial) ??
                                         (mainPanel.Serial == serial ? mainPanel : null) ;
-                                if (p == null)
+                                if (infoPanel == null)
                                 {
-                                    p = new Panel { Serial = serial, Address = answer[2] };
-                                    panels.Add(p);
+                                    infoPanel = new Panel { Serial = serial, Address = answer[2] };
+                                    panels.Add(infoPanel);
                                 }
 
-                                DeviceHelper.UpdateUnknownDeviceInfo(p, splitAnswers);
+                                DeviceHelper.UpdateUnknownDeviceInfo(infoPanel, splitAnswers);
                                 // Memory reaching 1023 marks the device list as fully read. Until
                                 // then, the global wait stays up so that further records can
                                 // arrive.
-                                if (p.Memory >= 1023)
+                                if (infoPanel.Memory >= 1023)
                                 {
                                     panel.WaitResponse = false;
                                     waitResponse = false;
@@ -624,19 +624,19 @@ internal sealed class PanelMonitoring: IDisposable
                             case 9: //Получение uid ключа на запись
                             {
                                 var serial = (uint)splitAnswers[2] | ((uint)splitAnswers[3] << 8) | ((uint)splitAnswers[4] << 16);
-                                var p = panels.FirstOrDefault(item => item.Serial == serial) ??
+                                var infoPanel = panels.FirstOrDefault(item => item.Serial == serial) ??
                                         (mainPanel.Serial == serial ? mainPanel : null) ;
-                                if (p == null)
+                                if (infoPanel == null)
                                 {
-                                    p = new Panel { Serial = serial, Address = answer[2] };
-                                    panels.Add(p);
+                                    infoPanel = new Panel { Serial = serial, Address = answer[2] };
+                                    panels.Add(infoPanel);
                                 }
 
                                 // The 8 key bytes are reversed before hex formatting, so the last
                                 // byte received comes first in AccessKey.
                                 var accessKey = splitAnswers.GetRange(5, 8);
                                 accessKey.Reverse();
-                                p.AccessKey = BitConverter.ToString(accessKey.ToArray()).Replace("-", "");
+                                infoPanel.AccessKey = BitConverter.ToString(accessKey.ToArray()).Replace("-", "");
                                 panel.WaitResponse = false;
                                 if (panels.Count(item => item.WaitResponse) < needRequestCount)
                                 {
@@ -832,7 +832,7 @@ internal sealed class PanelMonitoring: IDisposable
                 }
             }
 
-            AddMessages(es.SelectMany(item => item.Item3).ToList());
+            AddMessages(recordEvents.SelectMany(item => item.Item3).ToList());
 
             // This moves to the next record. The last byte of the answer is the XOR check byte, so
             // the loop stops before it.
@@ -894,10 +894,10 @@ internal sealed class PanelMonitoring: IDisposable
             };
             foreach (var serial in item)
             {
-                var p = panels.FirstOrDefault(it => it.Serial == serial);
-                if (p != null)
+                var panel = panels.FirstOrDefault(it => it.Serial == serial);
+                if (panel != null)
                 {
-                    p.WaitResponse = true;
+                    panel.WaitResponse = true;
                 }
                 payload.AddRange(new List<byte>
                 {
@@ -921,9 +921,9 @@ internal sealed class PanelMonitoring: IDisposable
         });
         serials.ForEach(serial =>
         {
-            var p = panels.FirstOrDefault(it => it.Serial == serial);
+            var panel = panels.FirstOrDefault(it => it.Serial == serial);
             // A serial that never answered is reported with version 0 and format 0.
-            versions.Add(p != null ? (p.Serial, p.Version, p.Format) : (serial,0,0));
+            versions.Add(panel != null ? (panel.Serial, panel.Version, panel.Format) : (serial,0,0));
         });
         return versions;
     }
@@ -1092,14 +1092,14 @@ internal sealed class PanelMonitoring: IDisposable
                     Thread.Sleep(MaxCountElementOnePanel * 50);
                 }
 
-                var sys = systems.FirstOrDefault(it => it.Serial == currentSerial);
-                if (sys?.NextSerial == 0)
+                var system = systems.FirstOrDefault(it => it.Serial == currentSerial);
+                if (system?.NextSerial == 0)
                 {
                     currentSerial = null;
                 }
                 else
                 {
-                    currentSerial = sys?.NextSerial ?? null;
+                    currentSerial = system?.NextSerial ?? null;
                 }
                 logger.Info($"CurrentSerial {currentSerial}");
             } while (currentSerial != null && currentSerial != mainSerial);
@@ -1113,8 +1113,8 @@ internal sealed class PanelMonitoring: IDisposable
 
     internal Dictionary<EAnalogType, byte> GetAnalogValue(int addressPanel, int addressDevice)
     {
-        var p = WaitPanel(addressPanel);
-        if (p == null)
+        var panel = WaitPanel(addressPanel);
+        if (panel == null)
         {
             return new Dictionary<EAnalogType, byte>();
         }
@@ -1123,8 +1123,8 @@ internal sealed class PanelMonitoring: IDisposable
         var command = CommandHelper.SendMessageCommand(ECommand.GetAnalogValue, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
 
-        p.WaitResponse = true;
-        p.WaitResponseAddress = (byte)addressDevice;
+        panel.WaitResponse = true;
+        panel.WaitResponseAddress = (byte)addressDevice;
         waitResponse = true;
         while (waitResponse)
         {
@@ -1132,13 +1132,13 @@ internal sealed class PanelMonitoring: IDisposable
         }
 
         // First throws if the panel has no device at this address.
-        return p.Devices.First(item => item.Address == (byte) addressDevice).AnalogSignals;
+        return panel.Devices.First(item => item.Address == (byte) addressDevice).AnalogSignals;
     }
 
     internal (byte firmware, byte boardVersion) GetFirmwareBoardVersionValue(int addressPanel, int addressDevice)
     {
-        var p = WaitPanel(addressPanel);
-        if (p == null)
+        var panel = WaitPanel(addressPanel);
+        if (panel == null)
         {
             return (0, 0);
         }
@@ -1147,15 +1147,15 @@ internal sealed class PanelMonitoring: IDisposable
         var command = CommandHelper.SendMessageCommand(ECommand.GetFirmwareBoardVersionValue, payload, mainPanel.Address, ref evenByteEvents, connectAddress);
         commander.SendCommand(command, mainPanel.Address);
 
-        p.WaitResponse = true;
-        p.WaitResponseAddress = (byte)addressDevice;
+        panel.WaitResponse = true;
+        panel.WaitResponseAddress = (byte)addressDevice;
         waitResponse = true;
         while (waitResponse)
         {
             Thread.Sleep(MaxCountElementOnePanel * 50);
         }
 
-        var device = p.Devices.First(item => item.Address == (byte) addressDevice);
+        var device = panel.Devices.First(item => item.Address == (byte) addressDevice);
         return (device.Firmware, device.BoardVersion);
     }
 
@@ -1354,11 +1354,11 @@ internal sealed class PanelMonitoring: IDisposable
                 i++;
             } while (countDevices < MaxCountElementInMessage && noLoadedDevice.Count != 0);
 
-            var pans = currentDevice.Select(it => it.PanelAddress).Distinct().ToList();
+            var devicePanelAddresses = currentDevice.Select(it => it.PanelAddress).Distinct().ToList();
 
             logger.Info("Get Statuses device "+string.Join(", ", currentDevice.Select(item => $"{item.PanelAddress}.{item.Address}")));
 
-            PanelHelper.GetStatusesDevices(currentDevice, mainPanel.Address, panels.Where(item => pans.Contains(item.Address)).ToList(), commander, ref evenByteEvents, ref waitResponse, ref needRequestCount, connectAddress);
+            PanelHelper.GetStatusesDevices(currentDevice, mainPanel.Address, panels.Where(item => devicePanelAddresses.Contains(item.Address)).ToList(), commander, ref evenByteEvents, ref waitResponse, ref needRequestCount, connectAddress);
             waitResponseCount = 0;
             return;
         }
@@ -1390,9 +1390,9 @@ internal sealed class PanelMonitoring: IDisposable
             j++;
         } while (countZones < MaxCountElementInMessage && noLoadedZone.Count != 0);
 
-        var pansz = currentZone.Select(it => it.PanelAddress).Distinct().ToList();
+        var zonePanelAddresses = currentZone.Select(it => it.PanelAddress).Distinct().ToList();
         logger.Info("Get Statuses zone "+string.Join(", ", currentZone.Select(item => $"{item.PanelAddress}.{item.Address}")));
-        PanelHelper.GetStatusesZones(currentZone, mainPanel.Address, panels.Where(item => pansz.Contains(item.Address)).ToList(), commander, ref evenByteEvents, ref waitResponse, ref needRequestCount, connectAddress);
+        PanelHelper.GetStatusesZones(currentZone, mainPanel.Address, panels.Where(item => zonePanelAddresses.Contains(item.Address)).ToList(), commander, ref evenByteEvents, ref waitResponse, ref needRequestCount, connectAddress);
         waitResponseCount = 0;
     }
 
@@ -1457,17 +1457,17 @@ internal sealed class PanelMonitoring: IDisposable
         {
             if (lastResponceEventRead == 0)
             {
-                List<byte> ed = new()
+                List<byte> eventRequest = new()
                 {
                     (byte)readPanelId,
                     255,
                     255
                 };
-                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, ed, mainPanel.Address, ref evenByteEvents, connectAddress);
-                var t = commander.SendAndReceive(command, 3);
+                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, eventRequest, mainPanel.Address, ref evenByteEvents, connectAddress);
+                var answer = commander.SendAndReceive(command, 3);
                 // The panel must return the exact 3-byte acknowledgement. Any other reply throws
                 // and makes Loop redo InitPanel.
-                if (!t.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
+                if (!answer.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
                 {
                     throw new SdkException(SdkException.ErrorTypes.WrongAnswer);
                 }
@@ -1478,15 +1478,15 @@ internal sealed class PanelMonitoring: IDisposable
             }
             else
             {
-                List<byte> ed = new()
+                List<byte> eventRequest = new()
                 {
                     (byte)readPanelId,
                     (byte)lastReadEventRead,
                     (byte)(lastReadEventRead >> 8)
                 };
-                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, ed, mainPanel.Address, ref evenByteEvents, connectAddress);
-                var t = commander.SendAndReceive(command, 3);
-                if (!t.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
+                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, eventRequest, mainPanel.Address, ref evenByteEvents, connectAddress);
+                var answer = commander.SendAndReceive(command, 3);
+                if (!answer.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
                 {
                     throw new SdkException(SdkException.ErrorTypes.WrongAnswer);
                 }
@@ -1502,14 +1502,14 @@ internal sealed class PanelMonitoring: IDisposable
             if (lastResponceEvent < lastEvent)
             {
                 lastResponceEvent = Helper.CalcEvent(lastResponceEvent, lastEvent);
-                var ed = new List<byte>
+                var eventRequest = new List<byte>
                 {
                     mainPanel.IsPanel ? mainPanel.Address : panels.First(item => IsHasEvent(item.Serial)).Address, (byte) lastResponceEvent,
                     (byte) (lastResponceEvent >> 8)
                 };
-                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, ed, mainPanel.Address, ref evenByteEvents, connectAddress);
-                var t = commander.SendAndReceive(command, 3);
-                if (!t.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
+                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, eventRequest, mainPanel.Address, ref evenByteEvents, connectAddress);
+                var answer = commander.SendAndReceive(command, 3);
+                if (!answer.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
                 {
                     throw new SdkException(SdkException.ErrorTypes.WrongAnswer);
                 }
@@ -1536,15 +1536,15 @@ internal sealed class PanelMonitoring: IDisposable
 
                 var panelAddress = mainPanel.IsPanel ? mainPanel.Address : panels.First(item => IsHasEvent(item.Serial)).Address;
                 logger.Info($"Get last event number panel address {panelAddress}");
-                List<byte> ed = new()
+                List<byte> eventRequest = new()
                 {
                     panelAddress,
                     255,
                     255
                 };
-                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, ed, mainPanel.Address, ref evenByteEvents, connectAddress);
-                var t = commander.SendAndReceive(command, 3);
-                if (!t.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
+                var command = CommandHelper.SendMessageCommand(ECommand.GetEvent, eventRequest, mainPanel.Address, ref evenByteEvents, connectAddress);
+                var answer = commander.SendAndReceive(command, 3);
+                if (!answer.SequenceEqual(CommandHelper.PackageResponse(mainPanel.Address)))
                 {
                     throw new SdkException(SdkException.ErrorTypes.WrongAnswer);
                 }
@@ -1746,31 +1746,31 @@ internal sealed class PanelMonitoring: IDisposable
                         {
                             messages.Add((EMessageType.EvPanelChange, new PanelMessage(DateTime.Now, panel.Address, 1)));
                         }
-                        panel.Devices.ForEach(chDevice =>
+                        panel.Devices.ForEach(device =>
                         {
                             events.Add((EEventType.Device,
                                 new DeviceEvent
                                 {
-                                    DeviceAddress = chDevice.Address,
+                                    DeviceAddress = device.Address,
                                     NewState = null,
-                                    OldState = chDevice.State,
+                                    OldState = device.State,
                                     PanelAddress = panel.Address
                                 }));
-                            chDevice.State = null;
-                            chDevice.AnalogSignals.Clear();
-                            events.Add((EEventType.AnalogSignal, DeviceHelper.CreateAnalogSignalEvent(panel, chDevice)));
+                            device.State = null;
+                            device.AnalogSignals.Clear();
+                            events.Add((EEventType.AnalogSignal, DeviceHelper.CreateAnalogSignalEvent(panel, device)));
                         });
-                        panel.Zones.ForEach(chZone =>
+                        panel.Zones.ForEach(zone =>
                         {
                             events.Add((EEventType.Zone,
                                 new ZoneEvent
                                 {
-                                    ZoneAddress = chZone.Address,
+                                    ZoneAddress = zone.Address,
                                     NewState = null,
-                                    OldState = chZone.State,
+                                    OldState = zone.State,
                                     PanelAddress = panel.Address
                                 }));
-                            chZone.State = null;
+                            zone.State = null;
                         });
                     }
                 });

@@ -114,11 +114,11 @@ internal sealed class TcpCommander : ICommander
                 // run.
                 if (answerCount != 0x00)
                 {
-                    // With no expected count, up to 131 bytes are read in one call. Only the l
+                    // With no expected count, up to 131 bytes are read in one call. Only the
                     // bytes actually received are kept.
                     bytes = new byte[answerCount ?? 131];
-                    var l = client.Client.Receive(bytes);
-                    result.AddRange(bytes.ToList().GetRange(0, l));
+                    var received = client.Client.Receive(bytes);
+                    result.AddRange(bytes.ToList().GetRange(0, received));
 
                     if (result.Count == 131)
                     {

@@ -20,17 +20,17 @@ static class ZoneHelper
 
         foreach (var item in zones)
         {
-            var list1 = item.ToList();
+            var record = item.ToList();
 
             // An unknown zone address creates the zone, so the panel's zone list grows from state
             // replies alone.
-            var zone = panel.Zones.FirstOrDefault(it => it.Address == list1[0]);
+            var zone = panel.Zones.FirstOrDefault(it => it.Address == record[0]);
             if (zone == null)
             {
                 zone = new Zone
                 {
-                    Address = list1[0],
-                    PanelAddress = list1[1]
+                    Address = record[0],
+                    PanelAddress = record[1]
                 };
                 panel.Zones.Add(zone);
             }
@@ -43,12 +43,12 @@ static class ZoneHelper
                 ZoneAddress = zone.Address,
                 OldState = zone.State,
                 NewState = zone.State =
-                    Enum.IsDefined(typeof(EZoneState), list1[2] & 0x1F)
-                        ? (EZoneState)(list1[2] & 0x1F)
+                    Enum.IsDefined(typeof(EZoneState), record[2] & 0x1F)
+                        ? (EZoneState)(record[2] & 0x1F)
                         : EZoneState.UnknownState,
-                Parameter = zone.Parameter = list1[3],
+                Parameter = zone.Parameter = record[3],
                 OldDefectState = zone.IsDefect,
-                IsDefect = zone.IsDefect = (list1[2] & 0x80) != 0,
+                IsDefect = zone.IsDefect = (record[2] & 0x80) != 0,
                 TextForLoaded = zone.TextForLoaded!
             };
             logger.Info(
@@ -80,8 +80,8 @@ static class ZoneHelper
 
         // Zone addresses are 1-based, eight per bitmask byte: index 2, bit 3 gives address 8*2+3+1
         // = 20.
-        var zoneEx = panel.Zones.Find(item => item.Address == (byte)(8 * index + bitCount + 1));
-        return zoneEx == null;
+        var existingZone = panel.Zones.Find(item => item.Address == (byte)(8 * index + bitCount + 1));
+        return existingZone == null;
     }
 
     /// <summary>

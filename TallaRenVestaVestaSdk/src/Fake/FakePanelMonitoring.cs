@@ -106,21 +106,21 @@ namespace TallaRen.Vesta.VestaSdk.Fake
                     // the wait.
                     foreach (var _ in Enumerable.Range(0, 1).TakeWhile(_ => !cancelTokenSource.IsCancellationRequested))
                     {
-                        var ch = rnd.Next(0, 3);
+                        var change = rnd.Next(0, 3);
 
-                        switch (ch)
+                        switch (change)
                         {
                             case 0:
                                 {
                                     // Next's upper bound is exclusive, so panel is 1..4 and
                                     // address is 1..254; address 255 is never picked.
-                                    var panel = rnd.Next(1, 5);
+                                    var panelAddress = rnd.Next(1, 5);
                                     var address = rnd.Next(1, 255);
 
                                     // First throws if Init stopped early on cancellation and the
                                     // panel or zone is missing; the outer catch then ends the
                                     // loop.
-                                    var zone = panels.First(item => item.Address == panel).Zones.First(item => item.Address == address);
+                                    var zone = panels.First(item => item.Address == panelAddress).Zones.First(item => item.Address == address);
 
                                     var oldState = zone.State;
                                     // The last value of the enum is never chosen because the
@@ -150,10 +150,10 @@ namespace TallaRen.Vesta.VestaSdk.Fake
                                 }
                             case 1:
                                 {
-                                    var panel = rnd.Next(1, 5);
+                                    var panelAddress = rnd.Next(1, 5);
                                     var address = rnd.Next(1, 255);
 
-                                    var device = panels.First(item => item.Address == panel).Devices.First(item => item.Address == address);
+                                    var device = panels.First(item => item.Address == panelAddress).Devices.First(item => item.Address == address);
 
                                     var oldState = device.State;
                                     device.State = Enum.GetValues<EDeviceState>()[rnd.Next(0, Enum.GetValues<EDeviceState>().Length - 1)];
@@ -177,19 +177,19 @@ namespace TallaRen.Vesta.VestaSdk.Fake
                                 }
                             case 2:
                                 {
-                                    var panel = rnd.Next(1, 5);
+                                    var panelAddress = rnd.Next(1, 5);
 
-                                    var item = panels.First(item => item.Address == panel);
+                                    var panel = panels.First(item => item.Address == panelAddress);
                                     // Both values are at least 2^30, so the low-word draw always
                                     // sets bit 30 before the shift and OR mix in the high bits.
-                                    item.Flags = (uint)(rnd.Next(1073741823, int.MaxValue) | (rnd.Next(1073741823, int.MaxValue) << 16));
+                                    panel.Flags = (uint)(rnd.Next(1073741823, int.MaxValue) | (rnd.Next(1073741823, int.MaxValue) << 16));
 
                                     lock (eventsLock)
                                     {
                                         events.Add((EEventType.Panel, new PanelEvent
                                         {
-                                            Address = item.Address,
-                                            Serial = item.Serial,
+                                            Address = panel.Address,
+                                            Serial = panel.Serial,
                                             AlarmCount = rnd.Next(0, 100),
                                             BlockedCount = rnd.Next(0, 100),
                                             DefectCount = rnd.Next(0, 100)
@@ -226,9 +226,9 @@ namespace TallaRen.Vesta.VestaSdk.Fake
 
                 lock (eventsLock)
                 {
-                    var e = panel.CreateEvent();
-                    e.Serial = panel.Serial;
-                    events.Add((EEventType.Panel, e));
+                    var panelEvent = panel.CreateEvent();
+                    panelEvent.Serial = panel.Serial;
+                    events.Add((EEventType.Panel, panelEvent));
                 }
             }
 

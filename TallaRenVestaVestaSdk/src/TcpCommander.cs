@@ -18,7 +18,7 @@ internal sealed class TcpCommander : ICommander
 
     private const int BaudRate = 9600;
 
-    private readonly object comPortLock;
+    private readonly object clientLock;
     private TcpClient? client;
 
     public TcpCommander(string ip, int port, ILogger logger)
@@ -26,7 +26,7 @@ internal sealed class TcpCommander : ICommander
         _ip = ip;
         _port = port;
         _logger = logger;
-        comPortLock = new object();
+        clientLock = new object();
     }
 
     public void SendCommand(List<byte> send, byte address)
@@ -42,7 +42,7 @@ internal sealed class TcpCommander : ICommander
         List<byte> answer;
         int tryNumber;
 
-        lock (comPortLock)
+        lock (clientLock)
         {
             tryNumber = 0;
             do

@@ -88,7 +88,7 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
                 }
                 else
                 {
-                    SDK.Initialize(this.ComPort, (byte)this.Address, new NLogLogger(App.Logger), 120, true);
+                    SDK.Initialize(this.ComPort, (byte)this.Address, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive, true);
                 }
                 // The mutex watch is started only for the serial connection, as only a COM port is
                 // shared between instances.
@@ -101,7 +101,7 @@ internal sealed partial class MainWindowViewModel : ViewModelBase
                     this.MonitoringStatus = NoConnectStatus;
                     return;
                 }
-                SDK.InitializeTcp(this.Ip, this.Port, (byte)this.Address, new NLogLogger(App.Logger), 120);
+                SDK.InitializeTcp(this.Ip, this.Port, (byte)this.Address, new NLogLogger(App.Logger), PanelSdk.DefaultTimeToLive);
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

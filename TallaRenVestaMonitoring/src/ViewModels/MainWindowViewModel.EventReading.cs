@@ -72,14 +72,14 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                                 Elements.Add(panel);
                                 return;
                             }
-                            var el = (PanelElement)element;
+                            var knownPanel = (PanelElement)element;
                             // A changed serial at a known address means another panel now answers
                             // there.
-                            if (el.Serial != panelEvent.Serial.ToString())
+                            if (knownPanel.Serial != panelEvent.Serial.ToString())
                             {
                                 // A stored serial of "0" counts as not yet known, so filling it in
                                 // is not recorded as a conflict.
-                                if (el.Serial != "0")
+                                if (knownPanel.Serial != "0")
                                 {
                                     // The old and new serials are both appended with no check for
                                     // duplicates. A panel that flips back and forth adds its
@@ -88,21 +88,21 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                                     {
                                         panelSerials = [];
                                     }
-                                    panelSerials.Add(el.Serial);
+                                    panelSerials.Add(knownPanel.Serial);
                                     panelSerials.Add(panelEvent.Serial.ToString());
                                     manyPanelsOneAddress[panelEvent.Address] = panelSerials;
                                 }
-                                el.Serial = panelEvent.Serial.ToString();
+                                knownPanel.Serial = panelEvent.Serial.ToString();
                             }
-                            el.State = panelEvent.NewStates;
-                            el.AlarmCount = panelEvent.AlarmCount;
-                            el.DefectCount = panelEvent.DefectCount;
-                            el.BlockedCount = panelEvent.BlockedCount;
-                            el.PowerOn = panelEvent.PowerOnNew;
+                            knownPanel.State = panelEvent.NewStates;
+                            knownPanel.AlarmCount = panelEvent.AlarmCount;
+                            knownPanel.DefectCount = panelEvent.DefectCount;
+                            knownPanel.BlockedCount = panelEvent.BlockedCount;
+                            knownPanel.PowerOn = panelEvent.PowerOnNew;
                             // The load text is set only once, from the first event that carries a
                             // non-empty value. Later texts never replace it.
-                            if (string.IsNullOrEmpty(el.TextForLoaded) && !string.IsNullOrEmpty(panelEvent.TextForLoaded))
-                                el.TextForLoaded = panelEvent.TextForLoaded;
+                            if (string.IsNullOrEmpty(knownPanel.TextForLoaded) && !string.IsNullOrEmpty(panelEvent.TextForLoaded))
+                                knownPanel.TextForLoaded = panelEvent.TextForLoaded;
                             return;
                         });
                         break;
@@ -130,18 +130,18 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                                 elementsDictionary[deviceKey] = device;
                                 return;
                             }
-                            var el = (DeviceElement)element;
-                            el.State = deviceEvent.NewState;
-                            el.Flag = deviceEvent.NewFlag;
+                            var knownDevice = (DeviceElement)element;
+                            knownDevice.State = deviceEvent.NewState;
+                            knownDevice.Flag = deviceEvent.NewFlag;
                             // Unlike state and type, a serial that is already set is never
                             // overwritten.
-                            if (deviceEvent.Serial != null && string.IsNullOrEmpty(el.Serial))
-                                el.Serial = deviceEvent.Serial.Value.ToString("00000000");
-                            el.DeviceType = deviceEvent.DeviceType;
+                            if (deviceEvent.Serial != null && string.IsNullOrEmpty(knownDevice.Serial))
+                                knownDevice.Serial = deviceEvent.Serial.Value.ToString("00000000");
+                            knownDevice.DeviceType = deviceEvent.DeviceType;
                             // An empty incoming text keeps the current text. Any other differing
                             // text replaces it.
-                            if (!string.IsNullOrEmpty(deviceEvent.TextForLoaded) && el.TextForLoaded != deviceEvent.TextForLoaded)
-                                el.TextForLoaded = deviceEvent.TextForLoaded;
+                            if (!string.IsNullOrEmpty(deviceEvent.TextForLoaded) && knownDevice.TextForLoaded != deviceEvent.TextForLoaded)
+                                knownDevice.TextForLoaded = deviceEvent.TextForLoaded;
                             
                             // The selected element's button states depend on its state and type,
                             // so they are raised again after every device update while a device is
@@ -167,14 +167,14 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                             elementsDictionary.TryGetValue(zoneKey, out element);
                             if (element is null)
                             {
-                                var el = new ZoneElement(zoneEvent.PanelAddress, zoneEvent.ZoneAddress)
+                                var newZone = new ZoneElement(zoneEvent.PanelAddress, zoneEvent.ZoneAddress)
                                 {
                                     State = zoneEvent.NewState,
                                     IsDefect = zoneEvent.IsDefect,
                                     TextForLoaded = zoneEvent.TextForLoaded
                                 };
-                                Elements.Add(el);
-                                elementsDictionary[zoneKey] = el;
+                                Elements.Add(newZone);
+                                elementsDictionary[zoneKey] = newZone;
                                 return;
                             }
                             var zone = (ZoneElement)element;
@@ -229,19 +229,19 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
                                 elementsDictionary[deviceKey] = device;
                                 return;
                             }
-                            var el = (DeviceElement)element;
+                            var knownDevice = (DeviceElement)element;
                             // When logs are collected, an event is logged only if its signals
                             // differ from the stored ones. The comparison is ordered, so the same
                             // pairs in a different order also count as a change.
-                            if (IsCollectLogs && el.AnalogSignals.SequenceEqual(analogSignalEvent.AnalogSignals) == false)
+                            if (IsCollectLogs && knownDevice.AnalogSignals.SequenceEqual(analogSignalEvent.AnalogSignals) == false)
                                 analogSignalEvents.Add(analogSignalEvent);
                             // An empty signal set clears every stored signal. A non-empty set
                             // merges in by key, so keys missing from the event are kept.
                             if (analogSignalEvent.AnalogSignals.Any())
-                                analogSignalEvent.AnalogSignals.ForEachM(it => el.AnalogSignals[it.Key] = it.Value);
+                                analogSignalEvent.AnalogSignals.ForEachM(it => knownDevice.AnalogSignals[it.Key] = it.Value);
                             else
-                                el.AnalogSignals.Clear();
-                            el.UpdateStateString();
+                                knownDevice.AnalogSignals.Clear();
+                            knownDevice.UpdateStateString();
                         });
                         if (IsCollectLogs && analogSignalEvents.Any())
                             CollectLogs(analogSignalEvents);

@@ -22,7 +22,7 @@ public sealed partial class CommandsDescriptionViewModel : ViewModelBase
     {
         // A command with several types becomes one entry per type, each carrying only that type;
         // one with no types is kept as a single entry with an empty type list.
-        List<Command> commandsV = commands.SelectMany(command =>
+        List<Command> commandsByType = commands.SelectMany(command =>
             command.CommandType.Any()
                 ? command.CommandType.Select(type =>
                 {
@@ -53,8 +53,8 @@ public sealed partial class CommandsDescriptionViewModel : ViewModelBase
                 ]).ToList();
 
         // Commands whose kind is neither action nor query appear in neither list.
-        ActionCommands = commandsV.Where(c => c.CommandKind == ECommandKind.Action).ToList();
-        QueryCommands = commandsV.Where(c => c.CommandKind == ECommandKind.Query).ToList();
+        ActionCommands = commandsByType.Where(c => c.CommandKind == ECommandKind.Action).ToList();
+        QueryCommands = commandsByType.Where(c => c.CommandKind == ECommandKind.Query).ToList();
 
         // Hides the query section when no query command remains after splitting.
         VisibilityQueryCommands = QueryCommands.Any();

@@ -282,8 +282,8 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
         // otherwise they are never saved.
         if(Elements.Any(item => string.IsNullOrEmpty(item.TextForLoaded) is false))
         {
-            var result1 = await MxMessageBox.ShowAsync(parent, ResManager.IsSaveDescriptions, string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            saveText = result1 == MessageBoxResult.Yes;
+            var saveDescriptionsAnswer = await MxMessageBox.ShowAsync(parent, ResManager.IsSaveDescriptions, string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            saveText = saveDescriptionsAnswer == MessageBoxResult.Yes;
         }
  
         var storageProvider = parent.StorageProvider;
@@ -306,7 +306,7 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
         
         // Creating the StreamWriter with a path overwrites the file, so the earlier delete only
         // clears out any old content.
-        await using var write = new StreamWriter(path);
+        await using var writer = new StreamWriter(path);
         
         var filter = new Filter
         {
@@ -321,7 +321,7 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
                 .Select(item => (item.Id, item.TextForLoaded)).ToList();
         }
         
-        await write.WriteAsync(JsonConvert.SerializeObject(filter));
+        await writer.WriteAsync(JsonConvert.SerializeObject(filter));
     }
 
     private bool CanImportFilter()

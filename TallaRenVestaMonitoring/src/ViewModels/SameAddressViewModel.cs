@@ -51,11 +51,11 @@ internal sealed partial class SameAddressViewModel : ViewModelBase
     {
         thisWindow.Close();
     }
-    private void CheckDuplicates(IEnumerable<Panel> pList)
+    private void CheckDuplicates(IEnumerable<Panel> panels)
     {
         // Addresses are compared as strings, because the rows hold the address text. An address
         // shared by two or more units flags every unit that has it.
-        var duplicateAddresses = pList
+        var duplicateAddresses = panels
             .GroupBy(item => item.Address)
             .ToList()
             .Where(bigGroup => bigGroup.Count() > 1)

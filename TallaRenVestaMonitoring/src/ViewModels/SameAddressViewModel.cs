@@ -60,7 +60,7 @@ internal sealed partial class SameAddressViewModel : ViewModelBase
             .ToList()
             .Where(bigGroup => bigGroup.Count() > 1)
             .Select(group => group.Key.ToString()).ToList();
-        foreach (var unit in CentralUnits.Where(unit=>duplicateAddresses.Contains(unit.Address.ToString())))
+        foreach (var unit in CentralUnits.Where(unit=>duplicateAddresses.Contains(unit.Address)))
         {
             unit.IsDuplicate = true;
         }

@@ -704,9 +704,9 @@ internal sealed class PanelMonitoring: IDisposable
                                         // through maxEventCount. For example, with max 1000 and
                                         // index 3 the next index is 1000-7-3=990.
                                         lastReadEventRead =
-                                            eventIndex - 7 < 0
-                                                ? maxEventCount - 7 - eventIndex
-                                                : eventIndex - 7;
+                                            eventIndex - Helper.EventBlockSize < 0
+                                                ? maxEventCount - Helper.EventBlockSize - eventIndex
+                                                : eventIndex - Helper.EventBlockSize;
                                         if (needReadEventCount != 0)
                                         {
                                             // In count mode the last block is trimmed so that

@@ -299,11 +299,11 @@ public sealed class Server : IDisposable
                 ClientCommand(data[0], data[1], data[2]);
                 break;
             case 0x0C when data.Count >= 4:
-                SerialRequest(Helper24(data, 0), data[3]);
+                SerialRequest(ReadUInt24(data, 0), data[3]);
                 break;
             case 0x0F when data.Count == 4:
             {
-                var panel = Installation.PanelBySerial(Helper24(data, 0));
+                var panel = Installation.PanelBySerial(ReadUInt24(data, 0));
                 if (panel != null)
                 {
                     Queue(panel, PanelInfo(panel));
@@ -760,7 +760,7 @@ public sealed class Server : IDisposable
 
     private static byte Xor(IEnumerable<byte> bytes) => bytes.Aggregate((byte)0, (x, b) => (byte)(x ^ b));
 
-    private static uint Helper24(IReadOnlyList<byte> bytes, int index) =>
+    private static uint ReadUInt24(IReadOnlyList<byte> bytes, int index) =>
         bytes[index] | ((uint)bytes[index + 1] << 8) | ((uint)bytes[index + 2] << 16);
 
     /// <summary>Serial of a service request: 3 bytes of 7 bits and their top bits in byte 4.</summary>

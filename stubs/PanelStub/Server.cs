@@ -1,4 +1,4 @@
-// Stand-in for the fire panel device that the SDK (003 VestaSdk) talks to over TCP or, through a
+// Stand-in for the fire panel device that the SDK (VestaSdk) talks to over TCP or, through a
 // socat pseudo-terminal, over a serial port. It listens on 127.0.0.1 and answers the SDK's frames
 // from the simulated Installation: the handshake, the message frames (acknowledged, their answers
 // queued), the change poll and every record kind the SDK reads. Nothing is canned: each answer is

@@ -58,8 +58,8 @@ public static class FieldAccess
         if (target.IsEnum)
             return value is string text ? Enum.Parse(target, text) : Enum.ToObject(target, value);
         var converter = TypeDescriptor.GetConverter(target);
-        if (value is string str && converter.CanConvertFrom(typeof(string)))
-            return converter.ConvertFromString(null, CultureInfo.CurrentCulture, str);
+        if (value is string valueText && converter.CanConvertFrom(typeof(string)))
+            return converter.ConvertFromString(null, CultureInfo.CurrentCulture, valueText);
         return Convert.ChangeType(value, target, CultureInfo.CurrentCulture);
     }
 }

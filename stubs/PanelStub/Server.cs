@@ -769,7 +769,7 @@ public sealed class Server : IDisposable
         uint serial = 0;
         for (var i = 0; i < 3; i++)
         {
-            var b = (uint)frame[1 + i] | ((frame[4] >> i & 1) != 0 ? 0x80u : 0u);
+            var b = frame[1 + i] | ((frame[4] >> i & 1) != 0 ? 0x80u : 0u);
             serial |= b << (8 * i);
         }
 

@@ -65,7 +65,7 @@ public static class Pickers
     private static IStorageFile? File(string path)
     {
         var file = DispatchProxy.Create<IStorageFile, FileProxy>();
-        ((FileProxy)(object)file).FilePath = path;
+        ((FileProxy)file).FilePath = path;
         return file;
     }
 }

@@ -55,11 +55,7 @@ namespace TallaRen.Vesta.Vesta.DB.Autogenerate
         public bool EnabledState { get { return true; } }
 
         public bool EditEntrySignal { get { return true; } }
-        /// <summary>
-        /// Normally closed is still the default here despite the class name; change it only
-        /// together with the entry logic that reads it.
-        /// </summary>
-        public EEntryTypeSignal DefaultEntryTypeSignal { get { return EEntryTypeSignal.NormallyClosed; } }
+        public EEntryTypeSignal DefaultEntryTypeSignal { get { return EEntryTypeSignal.NormallyOpen; } }
         public bool EditTypeEntry { get { return true; } }
         public ETypeEntry DefaultTypeEntry { get { return ETypeEntry.Alarm; } }
         public bool EditExitSignal { get { return false; } }

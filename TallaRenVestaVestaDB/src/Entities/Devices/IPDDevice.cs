@@ -74,13 +74,12 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
         {
             base.SetSettings(deviceSetting);
             
-            // Order matters: NoBadNet is loaded before InternalLedOff. If the loaded LED flag is
-            // false and differs from the current value, its setter overwrites NoBadNet with
-            // Disabled.
+            // Order matters: InternalLedOff is loaded before NoBadNet, so its setter cannot
+            // overwrite the loaded NoBadNet with Disabled.
             SmokeDay = deviceSetting.SmokeDay;
             PreDust = deviceSetting.PreDust;
-            NoBadNet = deviceSetting.NoBadNet;
             InternalLedOff = deviceSetting.InternalLedOff;
+            NoBadNet = deviceSetting.NoBadNet;
         }
 
         public override int GetCRC()

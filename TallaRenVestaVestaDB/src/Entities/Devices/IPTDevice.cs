@@ -63,10 +63,10 @@ namespace TallaRen.Vesta.Vesta.DB.Entities.Devices
 
             TermFire = deviceSetting.TempFire;
             RiseFire = deviceSetting.RiseFire;
-            // NoBadNet is assigned before InternalLedOff; when the default has the LED on, the
-            // later setter may reset the NoBadNet just copied to None.
-            NoBadNet = deviceSetting.NoBadNet;
+            // InternalLedOff is assigned before NoBadNet, so its setter cannot reset the NoBadNet
+            // just copied to None.
             InternalLedOff = deviceSetting.InternalLedOff;
+            NoBadNet = deviceSetting.NoBadNet;
         }
 
         public override int GetCRC()

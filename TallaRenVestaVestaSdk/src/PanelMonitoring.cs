@@ -70,7 +70,7 @@ internal sealed class PanelMonitoring: IDisposable
 
     private readonly List<(EMessageType, Message)> archiveMessages;
 
-    private readonly ConcurrentStack<List<byte>> newLineEvents;
+    private readonly ConcurrentQueue<List<byte>> newLineEvents;
 
     private int waitResponseCount;
 
@@ -108,7 +108,7 @@ internal sealed class PanelMonitoring: IDisposable
         events = new List<(EEventType, Event.Event)>();
         messages = new List<(EMessageType, Message)>();
         archiveMessages = new List<(EMessageType, Message)>();
-        newLineEvents = new ConcurrentStack<List<byte>>();
+        newLineEvents = new ConcurrentQueue<List<byte>>();
     }
 
     /// <summary>
@@ -395,9 +395,9 @@ internal sealed class PanelMonitoring: IDisposable
             return;
         }
 
-        // Answers are handed to LoopNewEvent through a stack, so when several are pending the
-        // newest is parsed first.
-        newLineEvents.Push(answer);
+        // Answers are handed to LoopNewEvent through a queue, so when several are pending the
+        // oldest is parsed first.
+        newLineEvents.Enqueue(answer);
     }
 
     /// <summary>
@@ -1682,7 +1682,7 @@ internal sealed class PanelMonitoring: IDisposable
     }
 
     /// <summary>
-    /// Parsing happens only on this thread. When the stack is empty it sleeps 100 ms.
+    /// Parsing happens only on this thread. When the queue is empty it sleeps 100 ms.
     /// </summary>
     private void LoopNewEvent()
     {
@@ -1696,7 +1696,7 @@ internal sealed class PanelMonitoring: IDisposable
                     continue;
                 }
 
-                if (newLineEvents.TryPop(out var item))
+                if (newLineEvents.TryDequeue(out var item))
                 {
                     ParseIvent(item);
                 }

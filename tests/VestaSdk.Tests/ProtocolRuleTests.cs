@@ -91,6 +91,27 @@ public sealed class ProtocolRuleTests
     }
 
     [Fact]
+    public void ChangeAnswers_PendingBeforeTheParserRuns_AreParsedOldestFirst()
+    {
+        // Zone 4 of panel 7 goes to Alarm, then back to Ok, in two answers read before parsing.
+        var answers = new Queue<List<byte>>(new[] { Frame(7, 6, 3, 4, 7, 4, 0), Frame(7, 6, 3, 4, 7, 0, 0) });
+        var monitoring = Monitoring(new ScriptedCommander(_ => answers.Dequeue()), mainAddress: 1);
+        Invoke(monitoring, "GetEvents");
+        Invoke(monitoring, "GetEvents");
+
+        var events = new List<(EEventType, Event)>();
+        var parser = Task.Run(() => Invoke(monitoring, "LoopNewEvent"));
+        var parsed = SpinWait.SpinUntil(() => { events.AddRange(monitoring.GetChangeEvents()); return events.Count >= 2; }, 5000);
+        monitoring.Dispose();
+        parser.Wait();
+
+        Assert.True(parsed);
+        var last = Assert.IsType<ZoneEvent>(events[1].Item2);
+        Assert.Equal((EZoneState?)EZoneState.Alarm, last.OldState);
+        Assert.Equal((EZoneState?)EZoneState.Ok, last.NewState);
+    }
+
+    [Fact]
     public void MessageFrame_XorsToZeroAndAdvancesTheSequence()
     {
         byte seq = 5;

@@ -1,4 +1,6 @@
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.LogicalTree;
 using TallaRen.Vesta.Monitoring.Enums;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.VestaSdk.Elements.State;
@@ -171,5 +173,19 @@ public class ElementCommandTests
         session.Vm.GetVersionCommand.Execute(null);
         await Session.Until(() => panel.Info != string.Empty);
         Assert.Equal("23", panel.Info);
+    }
+
+    [AvaloniaFact]
+    public async Task A_command_the_panel_fails_is_reported_to_the_operator()
+    {
+        using var session = await Session.Start();
+        session.Select<DeviceElement>("Device1.1");
+        session.Server.Dispose();
+
+        session.Vm.GetAnalogSignalCommand.Execute(null);
+
+        await Session.Until(() => Session.Opened.Any(window => window.IsVisible && window.GetLogicalDescendants()
+            .OfType<TextBlock>().Any(text => text.Text?.StartsWith("Не удалось выполнить команду") == true)));
+        await Session.Answer("OK");
     }
 }

@@ -2,12 +2,14 @@ using TallaRen.Vesta.Common;
 using TallaRen.Vesta.Common.Enums;
 using TallaRen.Vesta.Common.Extensions;
 using TallaRen.Vesta.Common.UI;
+using TallaRen.Vesta.Common.UI.Managers;
 using Icons = TallaRen.Vesta.Common.UI.Icons;
 using TallaRen.Vesta.Monitoring.Models;
 using TallaRen.Vesta.Monitoring.Models.Base;
 using TallaRen.Vesta.VestaSdk.Elements.State;
 using TallaRen.Vesta.VestaSdk.Event;
 using Avalonia.Media;
+using Avalonia.Threading;
 using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
@@ -255,15 +257,20 @@ namespace TallaRen.Vesta.Monitoring.ViewModels
 
         private void ElementAction(Action action)
         {
-            // The action runs off the caller's thread while a splash screen is shown. The finally
-            // block hides the splash even if the action throws, but the exception stays inside the
-            // unobserved task.
+            // The action runs off the caller's thread while a splash screen is shown. An exception
+            // is logged and reported to the operator on the UI thread; the finally block hides the
+            // splash either way.
             Task.Run(() =>
             {
                 try
                 {
                     SplashScreenService.ShowSplashScreen();
                     action.Invoke();
+                }
+                catch (Exception exc)
+                {
+                    App.Logger.Error($"{exc.Message}{Environment.NewLine}{exc.StackTrace}");
+                    Dispatcher.UIThread.Post(() => Ask.FailedAsync($"Не удалось выполнить команду: {exc.Message}"));
                 }
                 finally
                 {

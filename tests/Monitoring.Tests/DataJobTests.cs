@@ -47,6 +47,21 @@ public class DataJobTests
         Assert.Equal(session.Server.Read(installation => installation.Main.Archive.Count(item => item.Time >= date)), vm.ArchiveEvents.Count);
     }
 
+    [AvaloniaFact]
+    public async Task Archive_export_to_a_path_that_cannot_be_written_is_reported()
+    {
+        using var session = await Session.Start();
+        var vm = session.Vm;
+        session.Select<PanelElement>("Panel1");
+        await Collect(vm, options => (options.IsCollectCount, options.Count) = (true, 1));
+        await Session.Until(() => vm.ArchiveEvents.Count == 1 && vm.ExportArchiveEventsCommand.CanExecute(null), 60);
+        Pickers.Next = Path.GetTempPath();
+
+        var export = vm.ExportArchiveEventsCommand.ExecuteAsync(null);
+        await Session.Answer("OK");
+        await export;
+    }
+
     /// <summary>
     /// Runs Сбор событий with the dialog's options set, then holds the UI thread while the panel
     /// answers, so the collection ends between two ticks of the view model's timer.

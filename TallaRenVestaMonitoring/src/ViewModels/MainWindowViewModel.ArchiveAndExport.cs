@@ -72,23 +72,33 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
 
         var path = file.Path.LocalPath;
         
-        // The file is deleted first because FileMode.OpenOrCreate does not truncate; writing a
-        // shorter CSV over an existing file would leave its old tail behind.
-        if(File.Exists(path))
-            File.Delete(path);
-        
-        await using var fs     = new FileStream(path, FileMode.OpenOrCreate);
-        await using var writer = new StreamWriter(fs, Encoding.UTF8);
-        // The CSV uses the current culture, so the delimiter and number format follow the
-        // operator's regional settings. The false argument makes the writer dispose the
-        // StreamWriter itself as well.
-        await using var csv    = new CsvWriter(writer, CultureInfo.CurrentCulture, false);
+        try
+        {
+            // The file is deleted first because FileMode.OpenOrCreate does not truncate; writing a
+            // shorter CSV over an existing file would leave its old tail behind. Deletion and
+            // export share one try block, so a locked or unwritable target is logged and reported
+            // to the operator instead of crashing the command.
+            if(File.Exists(path))
+                File.Delete(path);
+            
+            await using var fs     = new FileStream(path, FileMode.OpenOrCreate);
+            await using var writer = new StreamWriter(fs, Encoding.UTF8);
+            // The CSV uses the current culture, so the delimiter and number format follow the
+            // operator's regional settings. The false argument makes the writer dispose the
+            // StreamWriter itself as well.
+            await using var csv    = new CsvWriter(writer, CultureInfo.CurrentCulture, false);
 
-        csv.Context.RegisterClassMap<EventMap>();
-        
-        // Records are written from the live ArchiveEvents collection, so it should not change
-        // while the export awaits.
-        await csv.WriteRecordsAsync(ArchiveEvents);
+            csv.Context.RegisterClassMap<EventMap>();
+            
+            // Records are written from the live ArchiveEvents collection, so it should not change
+            // while the export awaits.
+            await csv.WriteRecordsAsync(ArchiveEvents);
+        }
+        catch(Exception exc)
+        {
+            App.Logger.Error($"{exc.Message}{Environment.NewLine}{exc.StackTrace}");
+            await Ask.FailedAsync($"Не удалось сохранить архив: {exc.Message}");
+        }
     }
 
     private bool CanExportArchiveEvents() => ArchiveEvents.Any();

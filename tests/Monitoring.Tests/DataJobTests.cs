@@ -62,6 +62,22 @@ public class DataJobTests
         await export;
     }
 
+    [AvaloniaFact]
+    public async Task Collecting_can_be_stopped_while_a_device_is_selected()
+    {
+        using var session = await Session.Start();
+        var vm = session.Vm;
+        session.Select<PanelElement>("Panel1");
+        var button = session.Buttons(vm.CollectEventsCommand).Single();
+        await Collect(vm, options => (options.IsCollectCount, options.Count) = (true, 1000));
+        Assert.True(vm.IsCollectEvent);
+
+        session.Select<DeviceElement>("Device1.1");
+        Assert.True(button.IsEffectivelyEnabled);
+        button.Command!.Execute(null);
+        await Session.Until(() => !vm.IsCollectEvent && vm.State == EMonitoringState.Connect);
+    }
+
     /// <summary>
     /// Runs Сбор событий with the dialog's options set, then holds the UI thread while the panel
     /// answers, so the collection ends between two ticks of the view model's timer.

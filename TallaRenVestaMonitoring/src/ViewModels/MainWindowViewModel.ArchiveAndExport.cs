@@ -143,10 +143,12 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
 
     private bool CanCollectEvents()
     {
-        // Collecting can always be stopped once started; starting needs a running monitor and a
-        // panel whose serial parses to at least 10300000. Convert.ToInt32 throws on a non-numeric
-        // serial and returns 0 for null, which disables the command.
-        if(IsCollectEvent || State == EMonitoringState.Connect)
+        // Collecting can always be stopped once started, whatever is selected; starting needs a
+        // running monitor and a panel whose serial parses to at least 10300000. Convert.ToInt32
+        // throws on a non-numeric serial and returns 0 for null, which disables the command.
+        if(IsCollectEvent)
+            return true;
+        if(State == EMonitoringState.Connect)
             if(SelectedElement is PanelElement panelElement)
                 return Convert.ToInt32(panelElement.Serial) >= 10300000;
 

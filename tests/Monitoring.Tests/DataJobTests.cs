@@ -167,6 +167,13 @@ public class DataJobTests
         Assert.True(session.Element<PanelElement>("Panel1").Hide);
         Assert.False(session.Element<ZoneElement>("Zone1.2").Hide);
         File.Delete(path);
+
+        // A target that can't be written is reported.
+        Pickers.Next = Path.GetTempPath();
+        var failed = vm.ExportFilterCommand.ExecuteAsync(null);
+        await Session.Answer("Yes");
+        await Session.Answer("OK");
+        await failed;
     }
 
     [AvaloniaFact]

@@ -313,27 +313,36 @@ internal sealed partial class MainWindowViewModel: ViewModelBase
 
         var path = file.Path.LocalPath;
         
-        if(File.Exists(path))
-            File.Delete(path);
-        
-        // Creating the StreamWriter with a path overwrites the file, so the earlier delete only
-        // clears out any old content.
-        await using var writer = new StreamWriter(path);
-        
-        var filter = new Filter
+        try
         {
-            VisibleNodes = Elements.Where(item => item.Hide).Select(item => item.Id).ToList(),
-        };
+            if(File.Exists(path))
+                File.Delete(path);
+        
+            // Creating the StreamWriter with a path overwrites the file, so the earlier delete only
+            // clears out any old content. A locked or unwritable target is logged and reported to
+            // the operator instead of crashing the command.
+            await using var writer = new StreamWriter(path);
+        
+            var filter = new Filter
+            {
+                VisibleNodes = Elements.Where(item => item.Hide).Select(item => item.Id).ToList(),
+            };
 
-        if(saveText)
-        {
-            // Descriptions are saved as (Id, TextForLoaded) pairs for every element with text,
-            // hidden or not.
-            filter.VisibleNodesForLoaded = Elements.Where(item => string.IsNullOrEmpty(item.TextForLoaded) is false)
-                .Select(item => (item.Id, item.TextForLoaded)).ToList();
-        }
+            if(saveText)
+            {
+                // Descriptions are saved as (Id, TextForLoaded) pairs for every element with text,
+                // hidden or not.
+                filter.VisibleNodesForLoaded = Elements.Where(item => string.IsNullOrEmpty(item.TextForLoaded) is false)
+                    .Select(item => (item.Id, item.TextForLoaded)).ToList();
+            }
         
-        await writer.WriteAsync(JsonConvert.SerializeObject(filter));
+            await writer.WriteAsync(JsonConvert.SerializeObject(filter));
+        }
+        catch(Exception exc)
+        {
+            App.Logger.Error($"{exc.Message}{Environment.NewLine}{exc.StackTrace}");
+            await Ask.FailedAsync($"Не удалось сохранить фильтр: {exc.Message}");
+        }
     }
 
     private bool CanImportFilter()

@@ -21,6 +21,7 @@ public sealed class Server : IDisposable
     private readonly object sync = new();
     private readonly Queue<List<byte>> changes = new();
     private readonly Dictionary<SimPanel, DateTime> lastReports = new();
+    private readonly List<Socket> sockets = new();
     private byte answerSeq;
     private List<byte>? current;
 
@@ -60,10 +61,15 @@ public sealed class Server : IDisposable
         }
     }
 
+    /// <summary>Stops listening and closes every open connection, so no frame is answered afterwards.</summary>
     public void Dispose()
     {
         cancel.Cancel();
         listener.Stop();
+        lock (sockets)
+        {
+            sockets.ForEach(socket => socket.Close());
+        }
     }
 
     private async Task AcceptLoop()
@@ -78,6 +84,11 @@ public sealed class Server : IDisposable
             catch
             {
                 return;
+            }
+
+            lock (sockets)
+            {
+                sockets.Add(socket);
             }
 
             _ = Task.Run(() => Serve(socket));

@@ -179,10 +179,10 @@ public class ElementCommandTests
     public async Task A_command_the_panel_fails_is_reported_to_the_operator()
     {
         using var session = await Session.Start();
-        session.Select<DeviceElement>("Device1.1");
+        session.Select<PanelElement>("Panel1");
         session.Server.Dispose();
 
-        session.Vm.GetAnalogSignalCommand.Execute(null);
+        session.Vm.GetVersionCommand.Execute(null);
 
         await Session.Until(() => Session.Opened.Any(window => window.IsVisible && window.GetLogicalDescendants()
             .OfType<TextBlock>().Any(text => text.Text?.StartsWith("Не удалось выполнить команду") == true)));
